@@ -1,0 +1,10 @@
+using XLua;
+
+/// <summary>
+/// No members; it exists only as a hotfix target.
+/// </summary>
+[Hotfix]
+public class MutipBattleMatch
+{
+
+}

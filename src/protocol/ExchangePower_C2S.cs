@@ -1,0 +1,28 @@
+namespace protocol
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"ExchangePower_C2S")]
+  public partial class ExchangePower_C2S : global::ProtoBuf.IExtensible
+  {
+    /// <summary>
+    /// Client request to exchange for energy.
+    /// </summary>
+    public ExchangePower_C2S() {}
+    
+    private bool _isContinue;
+    /// <summary>
+    /// Required; false is still written on the wire.
+    /// </summary>
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"isContinue", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public bool isContinue
+    {
+      get { return _isContinue; }
+      set { _isContinue = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+  
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    
+  }
+  
+}

@@ -1,0 +1,16 @@
+using LitJson;
+using ProtoBuf;
+using System;
+namespace protocol
+{
+    /// <summary>
+    /// Empty request body; the message type alone asks for the list.
+    /// </summary>
+    [Serializable, ProtoContract(Name=@"UserMessageList_C2S")]
+    public class UserMessageList_C2S : IExtensible
+    {
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}
