@@ -1,4 +1,3 @@
-using welleza;
 using ProtoBuf;
 using protocol;
 using System;
