@@ -4,7 +4,6 @@ using UnityEngine;
 using LitJson;
 using UnityEngine.UI;
 using protocol;
-using protocol.ExtraDataClass;
 using UnityEngine.Events;
 using XLua;
 /// <summary>

@@ -1,4 +1,3 @@
-using ilib;
 using UnityEngine;
 using UnityEngine.UI;
 using XLua;

@@ -2,7 +2,6 @@ using protocol;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
-using MessageProcessor = SimMessage.Core.MessageProcessor;
 
 #pragma warning disable 0108
 

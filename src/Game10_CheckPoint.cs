@@ -1,5 +1,3 @@
-using CyreTec;
-using Proto;
 using protocol;
 using System.Collections.Generic;
 using UnityEngine;

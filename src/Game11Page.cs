@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using cfg;
 using UnityEngine;
 using XLua;
 using Random = UnityEngine.Random;

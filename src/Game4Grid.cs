@@ -3,6 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using XLua;
 
+namespace Game4Page;
+
 /// <summary>
 /// 每个格子的信息
 /// </summary>

@@ -7,6 +7,8 @@ using UnityEngine;
 using UnityEngine.Events;
 using XLua;
 
+namespace Game4Page;
+
 [Hotfix(HotfixFlag.Stateless)]
 public class Game4DataRecord : GameCheckPointDataModel
 {

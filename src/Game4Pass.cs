@@ -3,6 +3,8 @@ using protocol;
 using UnityEngine;
 using XLua;
 
+namespace Game4Page;
+
 /// <summary>
 /// 每轮的信息管理器
 /// </summary>

@@ -4,6 +4,8 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using XLua;
 
+namespace Game4Page;
+
 [Hotfix(HotfixFlag.Stateless)]
 public class Game4Result : MonoBehaviour
 {

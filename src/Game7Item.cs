@@ -2,7 +2,6 @@ using protocol;
 using UnityEngine;
 using DG.Tweening;
 using XLua;
-using DarkTonic.MasterAudio;
 
 [Hotfix]
 public class Game7Item : MonoBehaviour {

@@ -626,7 +626,7 @@ public class GamePageBase : Page
                 gameModel.currentFailCount = gameModel.maxFailCount - result.errorLeftTime;
                 gameModel.currentRoundFailCount = gameModel.currentRoundMaxFailCount - result.roundErrorLeftTime;
                 gameTop.SetScoring(gameModel.currentFailCount, gameModel.maxFailCount);
-                gameTop.SetCombo(result.comboCountMultiple, result.comboCount);
+                gameTop.SetCombo((float)result.comboCountMultiple, result.comboCount);
             }
         }
         else//其它模式，有对战关系的都使用这个逻辑，排位模式、对决模式
@@ -636,7 +636,7 @@ public class GamePageBase : Page
                 gameModel.currentScore = result.currentGameScore;
                 gameModel.currentFailCount = gameModel.maxFailCount - result.errorLeftTime;
                 gameModel.currentRoundFailCount = gameModel.currentRoundMaxFailCount - result.roundErrorLeftTime;
-                gameTop.SetCombo(result.comboCountMultiple, result.comboCount);
+                gameTop.SetCombo((float)result.comboCountMultiple, result.comboCount);
             }
             else
             {

@@ -3,6 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using XLua;
 
+namespace Game4Page;
+
 [Hotfix(HotfixFlag.Stateless)]
 public class Gamer4AnswerGroup : MonoBehaviour
 {
@@ -116,10 +118,10 @@ public class Gamer4AnswerGroup : MonoBehaviour
     /// <returns></returns>
     public bool ChangeDone()
     {
-        // True only when no answer is still NORMAL; an empty array yields true.
+        // True only when every answer is CORRECT; an empty array yields true.
         for (int i = 0; i < AnswerArray.Length; ++i)
         {
-            if (AnswerArray[i].CurState == Game4Answer.ANSWERSTATE.NORMAL)
+            if (AnswerArray[i].CurState != ANSWERTYPE.CORRECT)
                 return false;
         }
 

@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 using LitJson;
 using protocol;
 using System;

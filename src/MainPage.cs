@@ -302,7 +302,7 @@ public class MainPage : Page
         string nameStr = string.Format(MultilingualManager.Instance.GetTextDescribeFromId("250200001"), UserInfoModel.Instance.currentNameLevel.ToString());
         currentName.text = UserInfoModel.Instance.currentName + "  " + nameStr;
         nameProgress.fillAmount = UserInfoModel.Instance.nameProgress;
-        roleHead.ShowHead(nameLevel, UserInfoModel.Instance.vipLevel, UserInfoModel.Instance.userId, UserInfoModel.Instance.nick, (int)UserInfoModel.Instance.headImg, UserInfoModel.Instance.battleLevel, (int)UserInfoModel.Instance.sex);
+        roleHead.ShowHead(nameLevel, UserInfoModel.Instance.vipLevel, UserInfoModel.Instance.userId, UserInfoModel.Instance.nick, UserInfoModel.Instance.headImg, UserInfoModel.Instance.battleLevel, (int)UserInfoModel.Instance.sex);
         
     }
 

@@ -109,9 +109,8 @@ public static class RuntimeTool{
 	/// <param name="isLightScreen">是否闪屏</param>
 	public static void ShakeScreen(bool isLightScreen = true , bool isShake = true)
 	{
-        // Assumes the current page is a PageBase; otherwise the cast yields null and this line
-        // throws.
-        var go = (PageManager.Instance.CurrentPage as PageBase).gameObject;
+        // Assumes a page is open; with no current page this line throws.
+        var go = (PageManager.Instance.CurrentPage as Page).gameObject;
         // A new CommonAnimation is added on every call; only the shake path destroys it when its
         // points finish.
         var ca = go.AddComponent<CommonAnimation>();

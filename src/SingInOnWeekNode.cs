@@ -332,7 +332,7 @@ public class SingInOnWeekNode : Node
     {
         // Child order in the prefab is fixed: 1 is the icon, 2 the count and 3 the name.
         item.transform.GetChild(1).GetComponent<Image>().sprite = 
-            PropManager.Instance.GetIcon(commonReward.itemId.ToString());
+            PropManager.Instance.GetIcon(commonReward.itemId.ToString(), commonReward.itemType.ToString());
         item.transform.GetChild(2).GetComponent<Text>().text = commonReward.num.ToString();
         item.transform.GetChild(3).GetComponent<Text>().text = 
             PropManager.Instance.GetPropName(commonReward.itemId.ToString());
@@ -346,7 +346,7 @@ public class SingInOnWeekNode : Node
     void TipsSignInAward(GameObject item, CommonReward commonReward)
     {
         item.transform.GetChild(1).GetComponent<Image>().sprite = 
-            PropManager.Instance.GetIcon(commonReward.itemId.ToString());
+            PropManager.Instance.GetIcon(commonReward.itemId.ToString(), commonReward.itemType.ToString());
         // Shows the count as, for example, "X  5" for num 5.
         item.transform.GetChild(2).GetComponent<Text>().text = "X  " + commonReward.num.ToString();
     }

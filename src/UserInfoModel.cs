@@ -1,4 +1,3 @@
-using CyreTec;
 using UnityEngine;
 using protocol;
 using System.Collections.Generic;

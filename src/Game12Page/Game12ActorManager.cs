@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Framework;
 using LitJson;
 using XLua;
 namespace Game12Page

@@ -7,7 +7,6 @@ using UnityEngine.Events;
 
 using LitJson;
 using protocol;
-using Framework;
 using XLua;
 
 namespace Game12Page

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using UnityEngine.Events;
-using Framework;
 using protocol;
 using LitJson;
 using XLua;

@@ -47,7 +47,7 @@ namespace Game16Page
             Content.text = string.Empty;
             for (int i = 0; i < _formula.Formula.Length; i++)
             {
-                char _char = _formula.Formula[i];
+                string _char = _formula.Formula[i];
                 Content.text += _char;
             }
             int conentWidth = GetCharactersLen(Content.text);

@@ -1,4 +1,3 @@
-using BridgeNet;
 using DG.Tweening;
 using UnityEngine;
 using XLua;

@@ -1,4 +1,3 @@
-using BridgeNet;
 using UnityEngine;
 using XLua;
 

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using LitJson;
-using Message;
 using protocol;
 using System.Collections.Generic;
 using UnityEngine;
@@ -58,7 +57,7 @@ namespace Game4Page
         private Vector2 GridLU;
         private Vector2 GridRD;
         private Game4Grid CurDragGrid;
-        private Game4Page.Game4Grid.GRIDSTATE CurDragState;
+        private Game4Grid.GRIDSTATE CurDragState;
 
         /// <summary>
         /// 加载关卡
@@ -276,7 +275,7 @@ namespace Game4Page
         {
             // Clearing the drag state makes the next touch start a new stroke.
             CurDragGrid = null;
-            CurDragState = Game4Page.Game4Grid.GRIDSTATE.UNSELECT;
+            CurDragState = Game4Grid.GRIDSTATE.UNSELECT;
         }
         /// <summary>
         /// 格子状态改变

@@ -11,6 +11,9 @@ namespace protocol
 		[ProtoEnum(Name="FREE", Value=-1)]
 		FREE = -1,
 		
+		[ProtoEnum(Name="NONE", Value=-1)]
+		NONE = -1,
+		
 		[ProtoEnum(Name="GOLD", Value=0)]
 		GOLD = 0,
 		

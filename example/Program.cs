@@ -1,0 +1,51 @@
+// The host: does Unity's part for the game's first scene and nothing more. It creates the
+// GameObject that carries StartGame, points the game at its server and runs frames, reading
+// player commands from standard input:
+//   wait SECONDS | click PATH | type PATH TEXT | drag PATH DX DY | focus on|off | dump | quit
+using System;
+using System.Globalization;
+using UnityEngine;
+using UnityEngine.StandIn;
+
+public static class Program
+{
+    /// <summary>args: [server address, e.g. http://localhost:17653] [persistent data folder]</summary>
+    public static int Main(string[] args)
+    {
+        if (args.Length > 0) NetWorkConfigUtils.ipAndPort = args[0];
+        if (args.Length > 1) Application.persistentDataPath = args[1];
+
+        new GameObject("StartGame").AddComponent<StartGame>();
+        Host.RunFrame();
+
+        string line;
+        while (!Application.quitRequested && (line = Console.ReadLine()) != null)
+        {
+            string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) continue;
+            try
+            {
+                switch (words[0])
+                {
+                    case "wait": Host.RunSeconds(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
+                    case "click": Host.Click(words[1]); Host.RunFrame(); break;
+                    case "type": Host.Type(words[1], words.Length > 2 ? words[2] : ""); Host.RunFrame(); break;
+                    case "drag":
+                        string[] d = words[2].Split(' ');
+                        Host.Drag(words[1], float.Parse(d[0], CultureInfo.InvariantCulture), float.Parse(d[1], CultureInfo.InvariantCulture));
+                        Host.RunFrame();
+                        break;
+                    case "focus": Host.Focus(words[1] == "on"); Host.RunFrame(); break;
+                    case "dump": Console.WriteLine(Host.Dump()); break;
+                    case "quit": return 0;
+                    default: Console.WriteLine("unknown command: " + words[0]); break;
+                }
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("error: " + e.Message);
+            }
+        }
+        return 0;
+    }
+}

@@ -1,0 +1,17 @@
+#!/usr/bin/env bash
+# Builds, starts the stand-in game server on loopback, runs the host reading player commands from
+# standard input, and stops the server when the host exits.
+# Settings: PORT (default 17653), DATA (persistent data folder; default the stand-in's temp folder).
+set -euo pipefail
+cd "$(dirname "$0")/.."
+PORT="${PORT:-17653}"
+dotnet build example/Example.csproj -nologo -v q >&2
+dotnet build stubs/GameServer/GameServer.csproj -nologo -v q >&2
+dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll "$PORT" >&2 &
+SERVER=$!
+trap 'kill $SERVER 2>/dev/null || true' EXIT
+for i in $(seq 1 100); do
+  (exec 3<>"/dev/tcp/127.0.0.1/$PORT") 2>/dev/null && break
+  sleep 0.1
+done
+dotnet example/bin/Debug/net10.0/Example.dll "http://localhost:$PORT" ${DATA:+"$DATA"}

@@ -1,0 +1,147 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// 节点管理。节点预制体在 Common 包里，名字等于类名，实例化在当前页面下，随页面一起销毁；
+/// DontDestroyAtChangePage 把节点移到 PageManager 下，换页时保留。
+/// 普通节点（OpenNode）记入历史：打开新节点时隐藏上一个；关闭时 isOpenLast 为 true 重新显示上一个，
+/// 为 false 则历史里隐藏的节点一起关闭。浮动节点（OpenFloatNode）盖在上面，不进历史。
+/// 已经打开的节点再次打开时不再实例化，只重新显示并调用 Open。
+/// </summary>
+public static class NodeManager
+{
+    static List<Node> history = new List<Node>();
+    static List<Node> floatNodes = new List<Node>();
+    static List<Node> keepNodes = new List<Node>();
+
+    /// <summary>
+    /// 打开节点，记入历史
+    /// </summary>
+    public static T OpenNode<T>() where T : Node
+    {
+        T node = GetNode<T>();
+        if (history.Count > 0 && history[history.Count - 1] != node)
+            history[history.Count - 1].gameObject.SetActive(false);
+        return ShowNode(node, history);
+    }
+
+    /// <summary>
+    /// 打开浮动节点，不进历史
+    /// </summary>
+    public static T OpenFloatNode<T>() where T : Node
+    {
+        return ShowNode(GetNode<T>(), floatNodes);
+    }
+
+    /// <summary>
+    /// 打开着的节点，没有则为 null
+    /// </summary>
+    public static T GetNode<T>() where T : Node
+    {
+        history.RemoveAll(n => !n);
+        floatNodes.RemoveAll(n => !n);
+        keepNodes.RemoveAll(n => !n);
+        foreach (Node node in history)
+            if (node is T)
+                return (T)node;
+        foreach (Node node in floatNodes)
+            if (node is T)
+                return (T)node;
+        return null;
+    }
+
+    /// <summary>
+    /// 关闭节点
+    /// </summary>
+    public static void CloseNode<T>(bool isOpenLast = true) where T : Node
+    {
+        T node = GetNode<T>();
+        if (node)
+            node.Close(isOpenLast);
+    }
+
+    /// <summary>
+    /// 换页时保留该节点
+    /// </summary>
+    public static void DontDestroyAtChangePage(Node node)
+    {
+        if (!keepNodes.Contains(node))
+            keepNodes.Add(node);
+        node.transform.SetParent(PageManager.Instance.transform, false);
+        node.transform.SetAsLastSibling();
+    }
+
+    /// <summary>
+    /// Node.Close 调用：移除并销毁节点
+    /// </summary>
+    internal static void RemoveNode(Node node, bool isOpenLast)
+    {
+        bool isTop = history.Count > 0 && history[history.Count - 1] == node;
+        history.Remove(node);
+        floatNodes.Remove(node);
+        keepNodes.Remove(node);
+        if (node)
+            Object.Destroy(node.gameObject);
+        if (!isTop)
+            return;
+        history.RemoveAll(n => !n);
+        if (isOpenLast)
+        {
+            if (history.Count > 0)
+            {
+                Node last = history[history.Count - 1];
+                last.gameObject.SetActive(true);
+                last.Open();
+            }
+        }
+        else
+        {
+            foreach (Node hidden in history)
+                Object.Destroy(hidden.gameObject);
+            history.Clear();
+        }
+    }
+
+    /// <summary>
+    /// 换页时 PageManager 调用：关闭页面上的节点
+    /// </summary>
+    internal static void ClosePageNodes()
+    {
+        foreach (Node node in history.FindAll(n => !keepNodes.Contains(n)))
+            CloseWithPage(node);
+        foreach (Node node in floatNodes.FindAll(n => !keepNodes.Contains(n)))
+            CloseWithPage(node);
+    }
+
+    static void CloseWithPage(Node node)
+    {
+        history.Remove(node);
+        floatNodes.Remove(node);
+        if (node)
+            Object.Destroy(node.gameObject);
+    }
+
+    static T ShowNode<T>(T node, List<Node> list) where T : Node
+    {
+        bool isNew = !node;
+        if (isNew)
+        {
+            GameObject go = BundleManager.Instance.GetGameObject(typeof(T).Name, "Common");
+            Page page = PageManager.Instance.CurrentPage;
+            go.transform.SetParent(page ? page.transform : PageManager.Instance.transform, false);
+            go.name = typeof(T).Name;
+            node = go.GetComponent<T>();
+            if (!node)
+                node = go.AddComponent<T>();
+        }
+        history.Remove(node);
+        floatNodes.Remove(node);
+        list.Add(node);
+        node.gameObject.SetActive(true);
+        node.transform.SetAsLastSibling();
+        if (isNew)
+            node.Init();
+        node.Open();
+        return node;
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// QQ 分享结果
+/// </summary>
+public enum QQErrorCode
+{
+    Success,
+    Fail,
+    Cancel
+}

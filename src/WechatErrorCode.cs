@@ -1,0 +1,9 @@
+/// <summary>
+/// 微信分享结果
+/// </summary>
+public enum WechatErrorCode
+{
+    Success,
+    Fail,
+    Cancel
+}

@@ -1,0 +1,29 @@
+using ProtoBuf;
+using System;
+namespace protocol
+{
+    /// <summary>
+    /// An item and its count.
+    /// </summary>
+    [Serializable, ProtoContract(Name=@"CommonItem")]
+    public class CommonItem : IExtensible
+    {
+        private int _itemId;
+        [ProtoMember(1, IsRequired = true, Name=@"itemId", DataFormat = DataFormat.TwosComplement)]
+        public int itemId
+        {
+            get { return _itemId; }
+            set { _itemId = value; }
+        }
+        private int _num;
+        [ProtoMember(2, IsRequired = true, Name=@"num", DataFormat = DataFormat.TwosComplement)]
+        public int num
+        {
+            get { return _num; }
+            set { _num = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

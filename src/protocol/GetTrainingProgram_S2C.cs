@@ -1,0 +1,22 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+namespace protocol
+{
+    /// <summary>
+    /// The training programme.
+    /// </summary>
+    [Serializable, ProtoContract(Name=@"GetTrainingProgram_S2C")]
+    public class GetTrainingProgram_S2C : IExtensible
+    {
+        private readonly List<int> _trainingItemIds = new List<int>();
+        [ProtoMember(1, Name=@"trainingItemIds", DataFormat = DataFormat.TwosComplement)]
+        public List<int> trainingItemIds
+        {
+            get { return _trainingItemIds; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

@@ -1,0 +1,183 @@
+// Stand-in for the prefabs whose data is missing (DESIGN.md "Placeholders"): a placeholder prefab carries the
+// game's MonoBehaviour named like it; a component added to a placeholder object gets a blank child for each
+// empty serialized reference field; and on a placeholder, a lookup that finds nothing makes a blank part.
+// Plain, written from the game's callers.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    internal static class Placeholders
+    {
+        const int MaxDepth = 4;
+        const int MaxPartsPerFill = 400;
+        static readonly Dictionary<string, Type> behaviourTypes = new Dictionary<string, Type>();
+        static readonly Dictionary<Module, HashSet<int>> storedFields = new Dictionary<Module, HashSet<int>>();
+        static int fillLevel;
+        static int partsMade;
+
+        /// <summary>A blank prefab (an asset: not in the scene) with the game's MonoBehaviour of that class name.</summary>
+        internal static GameObject MakePrefab(string name)
+        {
+            var go = new GameObject(name, true, false) { placeholder = true };
+            Type type = FindBehaviourType(name);
+            if (type != null) go.AddComponent(type);
+            return go;
+        }
+
+        /// <summary>A MonoBehaviour subclass with that class name in a loaded assembly (namespace ignored).</summary>
+        static Type FindBehaviourType(string name)
+        {
+            lock (behaviourTypes)
+            {
+                if (behaviourTypes.TryGetValue(name, out Type found)) return found;
+                foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    if (asm.IsDynamic) continue;
+                    Type[] types;
+                    try { types = asm.GetTypes(); }
+                    catch (ReflectionTypeLoadException ex) { types = ex.Types; }
+                    foreach (Type t in types)
+                        if (t != null && t.Name == name && typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters
+                            && (found == null || found.Assembly == typeof(Object).Assembly))
+                            found = t;
+                }
+                behaviourTypes[name] = found;
+                return found;
+            }
+        }
+
+        internal static bool CanMake(Type type) =>
+            typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.ContainsGenericParameters && !typeof(Transform).IsAssignableFrom(type);
+
+        /// <summary>Hidden from the inspector and stored into by the game's code (outside constructors): the field
+        /// holds run-time state (a selection, a current item), not a part the prefab wires.</summary>
+        static bool IsRunTimeState(FieldInfo field)
+        {
+            if (!field.IsDefined(typeof(HideInInspector), false)) return false;
+            HashSet<int> stored;
+            lock (storedFields)
+            {
+                if (!storedFields.TryGetValue(field.Module, out stored))
+                    storedFields[field.Module] = stored = ScanStores(field.Module);
+            }
+            return stored.Contains(field.MetadataToken);
+        }
+
+        /// <summary>Tokens that follow a stfld opcode (0x7D) in the module's method bodies, constructors left out.</summary>
+        static HashSet<int> ScanStores(Module module)
+        {
+            var tokens = new HashSet<int>();
+            const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            Type[] types;
+            try { types = module.GetTypes(); }
+            catch (ReflectionTypeLoadException ex) { types = ex.Types; }
+            foreach (Type t in types)
+            {
+                if (t == null) continue;
+                foreach (MethodInfo m in t.GetMethods(all))
+                {
+                    byte[] il;
+                    try { il = m.GetMethodBody()?.GetILAsByteArray(); }
+                    catch (Exception) { continue; }
+                    if (il == null) continue;
+                    for (int i = 0; i + 4 < il.Length; i++)
+                        if (il[i] == 0x7D && il[i + 4] == 0x04) tokens.Add(BitConverter.ToInt32(il, i + 1));
+                }
+            }
+            return tokens;
+        }
+
+        /// <summary>A component of that type on the object or above it: a part's reference back to what holds it
+        /// (an item's page, a map's page).</summary>
+        static Component FindAbove(Transform t, Type type, Component self)
+        {
+            for (; t != null; t = t.parentField)
+                foreach (Component c in t.m_GameObject.components)
+                    if (type.IsInstanceOfType(c) && !ReferenceEquals(c, self)) return c;
+            return null;
+        }
+
+        /// <summary>A field that names a prefab (itemPf, buffPfb, giftPrefab...; not ...Parent) refers to an asset,
+        /// not to a part of the object.</summary>
+        static bool IsPrefabField(string name) =>
+            !name.EndsWith("Parent") && (name.EndsWith("Pf") || name.IndexOf("Pfb", StringComparison.OrdinalIgnoreCase) >= 0
+                || name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0);
+
+        /// <summary>A blank placeholder prefab (an asset, not in the scene), optionally carrying a component.</summary>
+        static Component MakeAsset(string name, Type componentType)
+        {
+            var go = new GameObject(name, true, false) { placeholder = true };
+            return componentType != null && CanMake(componentType) ? go.AddComponent(componentType) : go.transform;
+        }
+
+        /// <summary>A blank placeholder child (UI: with a RectTransform) under parent, optionally carrying a component;
+        /// answers the component, or the child's transform.</summary>
+        internal static Component MakeChild(Transform parent, string name, Type componentType)
+        {
+            var go = new GameObject(name, true, false) { placeholder = true };
+            go.transform.AttachTo(parent, -1);
+            Component result = go.transform;
+            if (componentType != null && CanMake(componentType)) result = go.AddComponent(componentType);
+            if (parent.m_GameObject.live) go.GoLive();
+            return result;
+        }
+
+        /// <summary>Each null serialized reference field (public or [SerializeField]; GameObject, Transform or a
+        /// Component type; not hidden run-time state) of a game component gets a blank child named after the
+        /// field (a blank prefab asset where the field names a prefab; the component itself where the object or one
+        /// above it already has one of that type); serialized lists, arrays and strings start empty, as
+        /// Unity's deserialized data does. Nesting is bounded.</summary>
+        internal static void FillReferences(Component c)
+        {
+            Type type = c.GetType();
+            if (type.Assembly == typeof(Object).Assembly) return;
+            GameObject go = c.m_GameObject;
+            if (fillLevel == 0) partsMade = 0;
+            fillLevel++;
+            try
+            {
+                bool deep = fillLevel <= MaxDepth;
+                for (Type t = type; t != null && t != typeof(MonoBehaviour) && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
+                        if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
+                        Type ft = f.FieldType;
+                        object value = f.GetValue(c);
+                        if (ft == typeof(string))
+                        {
+                            if (value == null) f.SetValue(c, "");
+                        }
+                        else if (ft.IsArray && ft.GetArrayRank() == 1)
+                        {
+                            if (value == null) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                        }
+                        else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+                        {
+                            if (value == null) f.SetValue(c, Activator.CreateInstance(ft));
+                        }
+                        else if (deep && !IsRunTimeState(f) && partsMade < MaxPartsPerFill && (value == null || (value is Object o && !o))
+                            && (ft == typeof(GameObject) || typeof(Transform).IsAssignableFrom(ft) || CanMake(ft)))
+                        {
+                            Type carried = ft == typeof(GameObject) || typeof(Transform).IsAssignableFrom(ft) ? null : ft;
+                            Component above = carried == null ? null : FindAbove(go.transform, carried, c);
+                            if (above != null)
+                            {
+                                f.SetValue(c, above);
+                                continue;
+                            }
+                            partsMade++;
+                            Component part = IsPrefabField(f.Name) ? MakeAsset(f.Name, carried) : MakeChild(go.transform, f.Name, carried);
+                            f.SetValue(c, ft == typeof(GameObject) ? (object)part.gameObject : part);
+                        }
+                    }
+            }
+            finally
+            {
+                fillLevel--;
+            }
+        }
+    }
+}
