@@ -9,7 +9,7 @@ namespace GameServer
     /// Everything the stand-in server knows. Callers hold the lock on this object while they read or
     /// change it.
     /// </summary>
-    public class ServerState
+    public partial class ServerState
     {
         /// <summary>The folder whose files are offered as bundles.</summary>
         public string DataFolder;
@@ -98,7 +98,7 @@ namespace GameServer
     /// <summary>
     /// One account and its game data.
     /// </summary>
-    public class User
+    public partial class User
     {
         public string UserId;
         public string Nick;
