@@ -1,7 +1,8 @@
 // The host: does Unity's part for the game's first scene and nothing more. It creates the
 // GameObject that carries StartGame, points the game at its server and runs frames, reading
 // player commands from standard input:
-//   wait SECONDS | click PATH | type PATH TEXT | drag PATH DX DY | focus on|off | dump | quit
+//   wait SECONDS | click PATH | down PATH | up PATH | type PATH TEXT | drag PATH DX DY | focus on|off | dump | quit
+//   restart: closes the game and starts it again, as a player would (the server keeps running).
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -15,8 +16,7 @@ public static class Program
         if (args.Length > 0) NetWorkConfigUtils.ipAndPort = args[0];
         if (args.Length > 1) Application.persistentDataPath = args[1];
 
-        new GameObject("StartGame").AddComponent<StartGame>();
-        Host.RunFrame();
+        StartFirstScene();
 
         string line;
         while (!Application.quitRequested && (line = Console.ReadLine()) != null)
@@ -29,6 +29,8 @@ public static class Program
                 {
                     case "wait": Host.RunSeconds(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
                     case "click": Host.Click(words[1]); Host.RunFrame(); break;
+                    case "down": Host.Down(words[1]); Host.RunFrame(); break;
+                    case "up": Host.Up(words[1]); Host.RunFrame(); break;
                     case "type": Host.Type(words[1], words.Length > 2 ? words[2] : ""); Host.RunFrame(); break;
                     case "drag":
                         string[] d = words[2].Split(' ');
@@ -37,6 +39,7 @@ public static class Program
                         break;
                     case "focus": Host.Focus(words[1] == "on"); Host.RunFrame(); break;
                     case "dump": Console.WriteLine(Host.Dump()); break;
+                    case "restart": Host.Reset(); StartFirstScene(); break;
                     case "quit": return 0;
                     default: Console.WriteLine("unknown command: " + words[0]); break;
                 }
@@ -47,5 +50,12 @@ public static class Program
             }
         }
         return 0;
+    }
+
+    /// <summary>The first scene: its object carrying StartGame.</summary>
+    private static void StartFirstScene()
+    {
+        new GameObject("StartGame").AddComponent<StartGame>();
+        Host.RunFrame();
     }
 }

@@ -29,6 +29,8 @@ public class ClassifyItem : MonoBehaviour
         UGUIEventListener.Get(classifyTypeBtn).onClick = DetailListClick;
         //赛事配置表
         SignUpBattleConfig = ConfigCache.Instance.GetCacheData("signupbattleconfig");
+        // The category's three top rows; where the prefab's rows are missing they are found by name.
+        for (int i = classifyRankItemList.Count; i < 3; i++) classifyRankItemList.Add(transform.Find("RankInfoItem" + (i + 1)).GetComponent<RankInfoItem>());
     }
 
     //典范抽屉/分类抽屉(显示界面、分组)

@@ -77,7 +77,7 @@ public class FriendNode : Node
             if (typeItem)
             {
                 FriendTypeItem item = typeItem.GetComponent<FriendTypeItem>();
-                item.RefreshOnlineCount(numList[i].onlineNum, numList[i].sumNum);
+                item.RefreshOnlineCount(numList[i].sumNum, numList[i].onlineNum);
             }
         }
     }

@@ -299,6 +299,8 @@ public class LoginPage : Page
         MessageProcessor.SendMessage(ProtoId.GET_BRAIN_VALUE_C2S, false);
         MessageProcessor.SendMessage(ProtoId.GET_USER_POWER_C2S, false);
         MessageProcessor.SendMessage(ProtoId.REQUEST_SIGN_STATUS_C2S, false);
+        MessageProcessor.SendMessage(ProtoId.GET_TRAINING_PROGRAM_C2S, false);
+        MessageProcessor.SendMessage(ProtoId.GET_TRAINING_REMINDER_C2S, false);
         FriendManager.Instance.GetAllNewFriendMessages();
         FriendManager.Instance.GetFriendList();
         NewGuideManager.Instance.RequestNewGuideProgress();

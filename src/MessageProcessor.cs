@@ -73,6 +73,8 @@ public class MessageProcessor
         MessageEventPoolManager.AddMessageListener(ProtoId.REQUEST_GAME_DATE_S2C, SynvServerTime);
         MessageEventPoolManager.AddMessageListener(ProtoId.GET_OTHER_USER_INFO_S2C, GetOtherUserInfo);
         MessageEventPoolManager.AddMessageListener(ProtoId.SHARE_SUCCESS_S2C, ShareSuccess);
+        MessageEventPoolManager.AddMessageListener(ProtoId.GET_TRAINING_PROGRAM_S2C, RefreshTrainingProgram);
+        MessageEventPoolManager.AddMessageListener(ProtoId.GET_TRAINING_REMINDER_S2C, RefreshTrainingReminder);
     }
 
     /// <summary>

@@ -7,12 +7,15 @@ using UnityEngine;
 /// 普通节点（OpenNode）记入历史：打开新节点时隐藏上一个；关闭时 isOpenLast 为 true 重新显示上一个，
 /// 为 false 则历史里隐藏的节点一起关闭。浮动节点（OpenFloatNode）盖在上面，不进历史。
 /// 已经打开的节点再次打开时不再实例化，只重新显示并调用 Open。
+/// 关闭的节点隐藏起来留着（消息监听仍然有效，关闭后才到的回复照样处理），再次打开时同样只重新显示并调用 Open；
+/// 换页时和页面一起销毁。
 /// </summary>
 public static class NodeManager
 {
     static List<Node> history = new List<Node>();
     static List<Node> floatNodes = new List<Node>();
     static List<Node> keepNodes = new List<Node>();
+    static List<Node> closedNodes = new List<Node>();
 
     /// <summary>
     /// 打开节点，记入历史
@@ -72,16 +75,14 @@ public static class NodeManager
     }
 
     /// <summary>
-    /// Node.Close 调用：移除并销毁节点
+    /// Node.Close 调用：移除并隐藏节点
     /// </summary>
     internal static void RemoveNode(Node node, bool isOpenLast)
     {
         bool isTop = history.Count > 0 && history[history.Count - 1] == node;
         history.Remove(node);
         floatNodes.Remove(node);
-        keepNodes.Remove(node);
-        if (node)
-            Object.Destroy(node.gameObject);
+        Hide(node);
         if (!isTop)
             return;
         history.RemoveAll(n => !n);
@@ -97,9 +98,18 @@ public static class NodeManager
         else
         {
             foreach (Node hidden in history)
-                Object.Destroy(hidden.gameObject);
+                Hide(hidden);
             history.Clear();
         }
+    }
+
+    static void Hide(Node node)
+    {
+        if (!node)
+            return;
+        node.gameObject.SetActive(false);
+        if (!closedNodes.Contains(node))
+            closedNodes.Add(node);
     }
 
     /// <summary>
@@ -111,18 +121,27 @@ public static class NodeManager
             CloseWithPage(node);
         foreach (Node node in floatNodes.FindAll(n => !keepNodes.Contains(n)))
             CloseWithPage(node);
+        foreach (Node node in closedNodes.FindAll(n => !keepNodes.Contains(n)))
+            CloseWithPage(node);
     }
 
     static void CloseWithPage(Node node)
     {
         history.Remove(node);
         floatNodes.Remove(node);
+        closedNodes.Remove(node);
         if (node)
             Object.Destroy(node.gameObject);
     }
 
     static T ShowNode<T>(T node, List<Node> list) where T : Node
     {
+        if (!node)
+        {
+            closedNodes.RemoveAll(n => !n);
+            node = (T)closedNodes.Find(n => n is T);
+        }
+        closedNodes.Remove(node);
         bool isNew = !node;
         if (isNew)
         {

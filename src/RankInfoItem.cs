@@ -27,6 +27,8 @@ public class RankInfoItem : MonoBehaviour
     private void Awake()
     {
         nullRankTxt = MultilingualManager.Instance.GetTextDescribeFromId("450600034");
+        // The medals of places 1-3 are the prefab's art; where it is missing the three slots are empty.
+        if (scoreSpri.Length == 0) scoreSpri = new Sprite[3];
         UGUIEventListener.Get(headImg.gameObject).onClick = LookUserMainPage;
     }
 

@@ -26,6 +26,8 @@ public class SubScore : MonoBehaviour
         Anim.pointList.Add(origPos);
         Anim.pointList.Add(_targetPos);
         Active();
+        // The score flies in from its start each time, also when a finished one is reused while still active.
+        Anim.Play();
     }
 
     public void Die()

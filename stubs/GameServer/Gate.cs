@@ -23,11 +23,19 @@ namespace GameServer
 
         public int Port { get; private set; }
 
+        /// <summary>Raised (under the state lock) when a user's first connection opens or the last one closes.</summary>
+        public event Action<User> OnlineChanged;
+
         public Gate(ServerState state)
         {
             this.state = state;
             UserHandlers.Register(this, state);
             FriendHandlers.Register(this, state);
+            ProfileHandlers.Register(this, state);
+            GameFlow.Register(this, state);
+            StoreHandlers.Register(this, state);
+            RankHandlers.Register(this, state);
+            MainHandlers.Register(this, state);
         }
 
         public void On(ProtoId id, Action<Session, Msg_C2S> handler)
@@ -103,7 +111,7 @@ namespace GameServer
             }
             lock (state)
             {
-                if (session.User != null) session.User.Connections--;
+                if (session.User != null && --session.User.Connections == 0 && OnlineChanged != null) OnlineChanged(session.User);
             }
             lock (sessions) sessions.Remove(session);
             session.Close();
@@ -126,7 +134,7 @@ namespace GameServer
             {
                 if (session.User != null) session.User.Connections--;
                 session.User = user;
-                user.Connections++;
+                if (++user.Connections == 1 && OnlineChanged != null) OnlineChanged(user);
             }
             Action<Session, Msg_C2S> handler;
             if (!handlers.TryGetValue(msg.protoId, out handler))

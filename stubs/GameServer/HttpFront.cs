@@ -105,6 +105,7 @@ namespace GameServer
         private object Route(string path, NameValueCollection form)
         {
             if (path.StartsWith("/bundle/file/")) return BundleFile(path.Substring("/bundle/file/".Length));
+            if (path.StartsWith("/image/")) return Image(path.Substring("/image/".Length));
             switch (path)
             {
                 case "/version/check": return CheckVersion(form);
@@ -159,7 +160,8 @@ namespace GameServer
         #region accounts
         /// <summary>
         /// loginType 1: loginChannel (wx/qq) + userInfoJson; 2: token; 3: machineCode (visitor);
-        /// 4: phoneNumber + password. Types 1 and 3 create the account on first use.
+        /// 4: phoneNumber + password. Types 1 and 3 create the account on first use. The message of a
+        /// refused login or register is a LanguageConfig text id: LoginPage shows it through that table.
         /// </summary>
         private object Login(NameValueCollection form)
         {
@@ -171,7 +173,7 @@ namespace GameServer
                     break;
                 case "2":
                     user = state.UserOfToken(form["token"]);
-                    if (user == null) return Reply(0, "token invalid", new Dictionary<string, object>());
+                    if (user == null) return Reply(0, "770105000", new Dictionary<string, object>());
                     break;
                 case "3":
                     string machineCode = form["machineCode"];
@@ -187,7 +189,7 @@ namespace GameServer
                     string phone = form["phoneNumber"];
                     string password = form["password"];
                     user = state.FindUser(u => u.Phone == phone && u.Password != null && u.Password == password);
-                    if (user == null) return Reply(0, "wrong phone number or password", new Dictionary<string, object>());
+                    if (user == null) return Reply(0, "100100045", new Dictionary<string, object>());
                     break;
                 default:
                     return Reply(0, "unknown loginType", new Dictionary<string, object>());
@@ -197,12 +199,13 @@ namespace GameServer
 
         /// <summary>
         /// The account of a QQ or WeChat identity: the "openid" of the sign-in JSON (the whole JSON
-        /// when it has none); a new account takes its "nickname".
+        /// when it has none); a new account takes its "nickname" and "headimgurl".
         /// </summary>
         private User ChannelUser(string channel, string userInfoJson)
         {
             string id = userInfoJson ?? "";
             string nick = null;
+            string head = null;
             try
             {
                 using (JsonDocument doc = JsonDocument.Parse(userInfoJson))
@@ -210,6 +213,7 @@ namespace GameServer
                     JsonElement element;
                     if (doc.RootElement.TryGetProperty("openid", out element)) id = element.ToString();
                     if (doc.RootElement.TryGetProperty("nickname", out element)) nick = element.ToString();
+                    if (doc.RootElement.TryGetProperty("headimgurl", out element)) head = element.ToString();
                 }
             }
             catch (Exception)
@@ -220,6 +224,7 @@ namespace GameServer
             if (user == null)
             {
                 user = state.CreateUser(nick);
+                user.HeadImgUrl = head ?? "";
                 user.ChannelId = channelId;
             }
             return user;
@@ -231,11 +236,11 @@ namespace GameServer
             string phone = form["phoneNumber"];
             string phoneOfToken;
             if (form["codeToken"] == null || !state.CodeTokens.TryGetValue(form["codeToken"], out phoneOfToken) || phoneOfToken != phone)
-                return Reply(0, "verification required", new Dictionary<string, object>());
+                return Reply(0, "100100043", new Dictionary<string, object>());
             if (string.IsNullOrEmpty(form["password"]))
                 return Reply(0, "password missing", new Dictionary<string, object>());
             if (state.FindUser(u => u.Phone == phone) != null)
-                return Reply(0, "phone number already registered", new Dictionary<string, object>());
+                return Reply(0, "100100046", new Dictionary<string, object>());
             state.CodeTokens.Remove(form["codeToken"]);
             User user = state.CreateUser(null);
             user.Phone = phone;
@@ -248,7 +253,7 @@ namespace GameServer
             Console.WriteLine("[http] login of user " + user.UserId);
             return Reply(1, "", new Dictionary<string, object>
             {
-                { "token", state.TokenOf(user) },
+                { "token", AccountHandlers.Login(state, gate, user) },
                 { "gateServerInfo", new Dictionary<string, object> { { "address", "127.0.0.1" }, { "port", gate.Port.ToString() } } }
             });
         }
@@ -277,6 +282,16 @@ namespace GameServer
             return Reply(1, "", new Dictionary<string, object> { { "codeToken", codeToken } });
         }
         #endregion
+
+        /// <summary>An image (a head picture) of the data folder; a blank 1x1 PNG for a name it doesn't hold.</summary>
+        private object Image(string name)
+        {
+            string path = Path.Combine(state.DataFolder, name);
+            return File.Exists(path) ? File.ReadAllBytes(path) : BlankPng;
+        }
+
+        private static readonly byte[] BlankPng = Convert.FromBase64String(
+            "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
 
         /// <summary>
         /// {"status":1,"message":"","data":{"longitude","latitude","province","city","cityCode"}}, all strings.

@@ -54,6 +54,7 @@ namespace GameServer
                     protoId = ProtoId.SIGN_INFO_S2C,
                     signInfo_S2C = new SignInfo_S2C { todayFirstStart = first }
                 });
+                MainHandlers.AfterStart(s, state);
             });
 
             gate.On(ProtoId.NOVICE_GUIDE_ISPLAY_C2S, (s, m) => s.Send(new Msg_S2C

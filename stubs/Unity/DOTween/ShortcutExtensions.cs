@@ -49,12 +49,6 @@ namespace DG.Tweening
             });
         }
 
-        /// <summary>Rotates along the shortest way to the rotation of the given Euler angles.</summary>
-        public static Tweener DORotate(this Transform target, Vector3 endValue, float duration)
-        {
-            return target.DORotateQuaternion(Quaternion.Euler(endValue), duration);
-        }
-
         public static Tweener DORotateQuaternion(this Transform target, Quaternion endValue, float duration)
         {
             return new Tweener(target, duration, () =>
@@ -73,7 +67,7 @@ namespace DG.Tweening
             });
         }
 
-        /// <summary>Linear interpolation without clamping (Back eases overshoot).</summary>
+        /// <summary>Linear interpolation.</summary>
         internal static Vector3 Lerp(Vector3 a, Vector3 b, float f)
         {
             return a + (b - a) * f;
@@ -125,16 +119,6 @@ namespace DG.Tweening
                     c.a = start + (endValue - start) * f;
                     target.color = c;
                 };
-            });
-        }
-
-        public static Tweener DOColor(this Graphic target, Color endValue, float duration)
-        {
-            return new Tweener(target, duration, () =>
-            {
-                Color start = target.color;
-                return f => target.color = new Color(start.r + (endValue.r - start.r) * f, start.g + (endValue.g - start.g) * f,
-                    start.b + (endValue.b - start.b) * f, start.a + (endValue.a - start.a) * f);
             });
         }
 

@@ -1,6 +1,6 @@
 // Stand-in for DOTween (DG.Tweening): tweens that the frame loop advances on scaled time. A tween starts
-// on the next frame, waits its delay, takes its start value then, eases towards the end value, honours
-// its loops, lands exactly on the end value and then calls OnComplete. A tween whose target is destroyed
+// on the next frame, takes its start value then, eases towards the end value (DOTween's default ease),
+// lands exactly on the end value and then calls OnComplete. A tween whose target is destroyed
 // is killed without its callback.
 using System;
 using System.Collections.Generic;
@@ -10,25 +10,10 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    public enum Ease
-    {
-        Unset = 0, Linear = 1,
-        InSine, OutSine, InOutSine,
-        InQuad, OutQuad, InOutQuad,
-        InCubic, OutCubic, InOutCubic,
-        InBack = 26, OutBack = 27, InOutBack = 28,
-    }
-
-    public enum LoopType { Restart = 0, Yoyo = 1 }
-
     public abstract class Tween
     {
         internal UnityEngine.Object target;
         internal float duration;
-        internal float delay;
-        internal int loops = 1;
-        internal LoopType loopType;
-        internal Ease ease = Ease.OutQuad;
         internal TweenCallback onComplete;
         internal bool playing = true;
         internal bool active = true;
@@ -52,26 +37,21 @@ namespace DG.Tweening
             }
             if (!playing) return true;
             elapsed += deltaTime;
-            if (elapsed < delay) return true;
             if (!started)
             {
                 started = true;
                 Begin();
             }
-            float time = elapsed - delay;
-            if (loops >= 0 && time >= duration * Math.Max(1, loops))
+            if (elapsed >= duration)
             {
                 Complete();
                 return false;
             }
-            int loop = duration > 0 ? (int)(time / duration) : 0;
-            float fraction = duration > 0 ? time / duration - loop : 1;
-            if (loopType == LoopType.Yoyo && loop % 2 == 1) fraction = 1 - fraction;
-            Apply(EaseManager.Evaluate(ease, fraction, 1));
+            Apply(EaseManager.Evaluate(elapsed, duration));
             return true;
         }
 
-        /// <summary>Sets the end value of the last loop and calls OnComplete.</summary>
+        /// <summary>Sets the end value and calls OnComplete.</summary>
         internal void Complete()
         {
             if (!active || !target) return;
@@ -81,8 +61,7 @@ namespace DG.Tweening
                 Begin();
             }
             active = false;
-            bool backAtStart = loopType == LoopType.Yoyo && loops > 0 && loops % 2 == 0;
-            Apply(backAtStart ? 0 : 1);
+            Apply(1);
             if (onComplete != null) onComplete();
         }
     }
@@ -148,26 +127,6 @@ namespace DG.Tweening
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween
         {
             t.onComplete = action;
-            return t;
-        }
-
-        public static T SetEase<T>(this T t, Ease ease) where T : Tween
-        {
-            t.ease = ease;
-            return t;
-        }
-
-        /// <summary>Number of loops; -1 loops for ever (OnComplete is then never called).</summary>
-        public static T SetLoops<T>(this T t, int loops, LoopType loopType = LoopType.Restart) where T : Tween
-        {
-            t.loops = loops == 0 ? 1 : loops;
-            t.loopType = loopType;
-            return t;
-        }
-
-        public static T SetDelay<T>(this T t, float delay) where T : Tween
-        {
-            t.delay = delay;
             return t;
         }
     }

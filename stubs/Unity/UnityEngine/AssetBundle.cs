@@ -30,7 +30,8 @@ namespace UnityEngine
 
         public Object LoadAsset(string name, Type type)
         {
-            if (destroyed || string.IsNullOrEmpty(name)) return null;
+            // A web address (a downloaded head picture) is never an asset of a bundle.
+            if (destroyed || string.IsNullOrEmpty(name) || name.Contains("://")) return null;
             string key = type.FullName + "|" + name;
             if (loaded.TryGetValue(key, out Object asset) && asset) return asset;
             asset = Make(name, type);
@@ -42,8 +43,8 @@ namespace UnityEngine
         {
             string shortName = Path.GetFileNameWithoutExtension(name);
             if (type == typeof(TextAsset)) return ReadText(name);
-            if (type == typeof(GameObject)) return Placeholders.MakePrefab(shortName);
-            if (typeof(Component).IsAssignableFrom(type)) return Placeholders.MakePrefab(shortName).GetComponent(type);
+            if (type == typeof(GameObject)) return MakePrefab(shortName);
+            if (typeof(Component).IsAssignableFrom(type)) return MakePrefab(shortName).GetComponent(type);
             if (type == typeof(Sprite)) return new Sprite(shortName, new Texture2D(shortName));
             if (type == typeof(Texture2D) || type == typeof(Texture)) return new Texture2D(shortName);
             if (type == typeof(Material)) return new Material(shortName);
@@ -52,6 +53,15 @@ namespace UnityEngine
             if (type == typeof(Shader)) return new Shader(shortName);
             if (type == typeof(Object)) return (Object)ReadText(name) ?? Placeholders.MakePrefab(shortName);
             return null;
+        }
+
+        /// <summary>The placeholder prefab with the serialized values of its data `name.prefab`, where the bundle has one.</summary>
+        GameObject MakePrefab(string name)
+        {
+            GameObject prefab = Placeholders.MakePrefab(name);
+            TextAsset values = ReadText(name + ".prefab");
+            if (values != null) Placeholders.ApplyValues(prefab, values.text);
+            return prefab;
         }
 
         TextAsset ReadText(string name)

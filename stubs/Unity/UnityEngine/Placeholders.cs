@@ -105,6 +105,120 @@ namespace UnityEngine
             !name.EndsWith("Parent") && (name.EndsWith("Pf") || name.IndexOf("Pfb", StringComparison.OrdinalIgnoreCase) >= 0
                 || name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0);
 
+        /// <summary>A prefab field whose component has a serialized field for the holder (an item's node) names a
+        /// template inside the holder's prefab, not a separate asset: an asset could not refer back to it.</summary>
+        static bool RefersTo(Type carried, Component holder)
+        {
+            if (carried == null) return false;
+            foreach (FieldInfo f in carried.GetFields(BindingFlags.Instance | BindingFlags.Public))
+                if (f.FieldType != typeof(GameObject) && f.FieldType.IsInstanceOfType(holder)) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// The serialized values a prefab's data gives (a text asset `Name.prefab`): {"path/of/part": {"Component":
+        /// {"field": value}}}, "" for the root, "Transform" for the part's transform. The parts and components are
+        /// made as placeholder lookups make them ({"GameObject": {"active": false}} sets a part inactive); numbers, strings and booleans go to value and enum fields or
+        /// properties, [x, y, z] to Vector3 ones, [[x, y, z], ...] to List<Vector3> ones, ["path", ...] (parts under
+        /// the part) to lists of parts (List<GameObject> or of a component type), "path" (from the prefab's root) to a
+        /// reference field (a part the prefab wires to another, e.g. a sibling's component), and {"Component": {...}}
+        /// to the part a reference field refers to (a template asset's own values).
+        /// </summary>
+        internal static void ApplyValues(GameObject prefab, string json)
+        {
+            using (var doc = System.Text.Json.JsonDocument.Parse(json))
+                foreach (var part in doc.RootElement.EnumerateObject())
+                    ApplyPart(part.Name.Length == 0 ? prefab.transform : prefab.transform.Find(part.Name), part.Value);
+        }
+
+        static void ApplyPart(Transform t, System.Text.Json.JsonElement components)
+        {
+            foreach (var comp in components.EnumerateObject())
+            {
+                if (comp.Name == "GameObject")
+                {
+                    t.m_GameObject.SetActive(comp.Value.GetProperty("active").GetBoolean());
+                    continue;
+                }
+                if (comp.Value.ValueKind == System.Text.Json.JsonValueKind.Array)
+                {
+                    // Several components of one type, in order.
+                    Type type = FindBehaviourType(comp.Name);
+                    int i = 0;
+                    foreach (var values in comp.Value.EnumerateArray())
+                    {
+                        Component[] have = Array.FindAll(t.m_GameObject.components.ToArray(), x => type.IsInstanceOfType(x));
+                        ApplyFields(t, i < have.Length ? have[i] : t.m_GameObject.AddComponent(type), values);
+                        i++;
+                    }
+                    continue;
+                }
+                ApplyFields(t, comp.Name == "Transform" ? t : t.m_GameObject.GetComponent(FindBehaviourType(comp.Name)), comp.Value);
+            }
+        }
+
+        static void ApplyFields(Transform t, Component c, System.Text.Json.JsonElement fields)
+        {
+            const BindingFlags members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            foreach (var value in fields.EnumerateObject())
+            {
+                FieldInfo f = c.GetType().GetField(value.Name, members);
+                PropertyInfo p = f == null ? c.GetType().GetProperty(value.Name, members) : null;
+                Type ft = f != null ? f.FieldType : p.PropertyType;
+                var e = value.Value;
+                if (e.ValueKind == System.Text.Json.JsonValueKind.String && typeof(Object).IsAssignableFrom(ft))
+                {
+                    Transform root = t;
+                    while (root.parentField != null) root = root.parentField;
+                    Transform target = root.Find(e.GetString());
+                    object reference = ft == typeof(GameObject) ? target.gameObject
+                        : typeof(Transform).IsAssignableFrom(ft) ? (object)target : target.m_GameObject.GetComponent(ft);
+                    if (f != null) f.SetValue(c, reference);
+                    else p.SetValue(c, reference);
+                    continue;
+                }
+                if (e.ValueKind == System.Text.Json.JsonValueKind.Object)
+                {
+                    object target = f != null ? f.GetValue(c) : p.GetValue(c);
+                    ApplyPart(target is GameObject g ? g.transform : ((Component)target).transform, e);
+                    continue;
+                }
+                bool list = ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>);
+                object v = e.ValueKind == System.Text.Json.JsonValueKind.Array && list && ft != typeof(List<Vector3>) ? PartsAt(t, e, ft)
+                    : e.ValueKind == System.Text.Json.JsonValueKind.Array && list ? Vectors(e)
+                    : e.ValueKind == System.Text.Json.JsonValueKind.Array ? Vector(e)
+                    : e.ValueKind == System.Text.Json.JsonValueKind.String ? e.GetString()
+                    : e.ValueKind == System.Text.Json.JsonValueKind.Number ? e.GetDouble() : (object)e.GetBoolean();
+                if (ft.IsEnum) v = Enum.ToObject(ft, Convert.ToInt32(v));
+                else if (v is IConvertible) v = Convert.ChangeType(v, ft, System.Globalization.CultureInfo.InvariantCulture);
+                if (f != null) f.SetValue(c, v);
+                else p.SetValue(c, v);
+            }
+        }
+
+        static Vector3 Vector(System.Text.Json.JsonElement e) => new Vector3(e[0].GetSingle(), e[1].GetSingle(), e[2].GetSingle());
+
+        static List<Vector3> Vectors(System.Text.Json.JsonElement e)
+        {
+            var list = new List<Vector3>();
+            foreach (var v in e.EnumerateArray()) list.Add(Vector(v));
+            return list;
+        }
+
+        /// <summary>The parts at the paths of a JSON array (["list/a", ...]) under t, for a List&lt;GameObject&gt; field
+        /// or a list of a component type (the part's component).</summary>
+        static System.Collections.IList PartsAt(Transform t, System.Text.Json.JsonElement paths, Type listType)
+        {
+            var parts = (System.Collections.IList)Activator.CreateInstance(listType);
+            Type item = listType.GetGenericArguments()[0];
+            foreach (var path in paths.EnumerateArray())
+            {
+                Transform part = t.Find(path.GetString());
+                parts.Add(item == typeof(GameObject) ? part.gameObject : (object)part.m_GameObject.GetComponent(item));
+            }
+            return parts;
+        }
+
         /// <summary>A blank placeholder prefab (an asset, not in the scene), optionally carrying a component.</summary>
         static Component MakeAsset(string name, Type componentType)
         {
@@ -158,6 +272,12 @@ namespace UnityEngine
                         {
                             if (value == null) f.SetValue(c, Activator.CreateInstance(ft));
                         }
+                        else if (ft.IsClass && !typeof(Object).IsAssignableFrom(ft) && ft.IsDefined(typeof(SerializableAttribute), false)
+                            && ft.GetConstructor(Type.EmptyTypes) != null)
+                        {
+                            // A serialized plain class (settings) is never null in deserialized data.
+                            if (value == null) f.SetValue(c, Activator.CreateInstance(ft));
+                        }
                         else if (deep && !IsRunTimeState(f) && partsMade < MaxPartsPerFill && (value == null || (value is Object o && !o))
                             && (ft == typeof(GameObject) || typeof(Transform).IsAssignableFrom(ft) || CanMake(ft)))
                         {
@@ -169,7 +289,7 @@ namespace UnityEngine
                                 continue;
                             }
                             partsMade++;
-                            Component part = IsPrefabField(f.Name) ? MakeAsset(f.Name, carried) : MakeChild(go.transform, f.Name, carried);
+                            Component part = IsPrefabField(f.Name) && !RefersTo(carried, c) ? MakeAsset(f.Name, carried) : MakeChild(go.transform, f.Name, carried);
                             f.SetValue(c, ft == typeof(GameObject) ? (object)part.gameObject : part);
                         }
                     }
