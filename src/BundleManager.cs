@@ -47,13 +47,13 @@ public class BundleManager
     public AssetBundle GetBundle(string bundlePath)
     {
         AssetBundle bundle;
-        if (bundles.TryGetValue(bundlePath, out bundle) && bundle)
-            return bundle;
         string path = GlobalVariableUtils.AssetBundleFolderPath + bundlePath;
         if (!Directory.Exists(path))
             path = Path.Combine(Application.streamingAssetsPath, bundlePath);
+        if (bundles.TryGetValue(path, out bundle) && bundle)
+            return bundle;
         bundle = AssetBundle.LoadFromFile(path);
-        bundles[bundlePath] = bundle;
+        bundles[path] = bundle;
         return bundle;
     }
 

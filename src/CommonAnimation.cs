@@ -19,6 +19,11 @@ public class CommonAnimation : MonoBehaviour
     /// </summary>
     public bool isAutoPlay;
     /// <summary>
+    /// Hides the object when all three tracks have finished (an effect the code only switches on,
+    /// such as a game's right or wrong mark, plays again each time it is shown).
+    /// </summary>
+    public bool isAutoHide;
+    /// <summary>
     /// Plays the point track.
     /// </summary>
     public bool point = true;
@@ -81,6 +86,13 @@ public class CommonAnimation : MonoBehaviour
         {
             transform.localScale = Evaluate(scaleList, 0, scaleTime);
         }
+        // Like a tween, it runs whether the object is shown or not: one started on a hidden object
+        // (which gets no Update) ends at once instead of waiting to end when the object is shown.
+        if (!gameObject.activeInHierarchy)
+        {
+            pointElapsed = angleElapsed = scaleElapsed = float.MaxValue;
+            Update();
+        }
     }
 
     /// <summary>
@@ -141,6 +153,10 @@ public class CommonAnimation : MonoBehaviour
                 if (scaleEndAction != null)
                 {
                     scaleEndAction();
+                }
+                if (isAutoHide && !pointPlaying && !anglePlaying)
+                {
+                    gameObject.SetActive(false);
                 }
             }
         }

@@ -92,6 +92,14 @@ public class GameManager : MonoBehaviour
         // listeners, instead of returning a destroyed one.
         _instance = null;
     }
+
+    /// <summary>
+    /// Coming back to the app during a game asks the server for the game's time (and its settle when it is over).
+    /// </summary>
+    void OnApplicationFocus(bool isFocus)
+    {
+        RuntimeTool.SyncServerTime(isFocus);
+    }
     #endregion
 
     #region 初始化

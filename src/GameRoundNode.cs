@@ -6,10 +6,11 @@ public class GameRoundNode : Node
 {
     public MultilingualText Txt;
     
-    public override void Init()
+    public override void Open()
     {
-        base.Init();
-        // Shows "current/total", read once at Init. For example, round 2 of 5 shows "2/5".
+        base.Open();
+        // Shows "current/total" each time the node opens (a kept node is opened again each round).
+        // For example, round 2 of 5 shows "2/5".
         Txt.SetText(GameManager.Instance.GamePage.gameModel.currentRound+"/"+GameManager.Instance.GamePage.gameModel.allRoundNum);
     }
 

@@ -24,9 +24,6 @@ public class PayNode : Node
     public override void Init()
     {
         base.Init();
-        // The buttons are named after their PayChannel, which PayBtnClick parses from the name.
-        weiXinBtn.name = PayChannel.WECHAT.ToString();
-        alipayBtn.name = PayChannel.ALIPAY.ToString();
         // Handlers use += in Init, so each Init call adds another listener to the same buttons.
         UGUIEventListener.Get(weiXinBtn).onClick += (go) => { PayBtnClick(weiXinBtn.name); };
         UGUIEventListener.Get(alipayBtn).onClick += (go) => { PayBtnClick(alipayBtn.name); };

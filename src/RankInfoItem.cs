@@ -19,7 +19,8 @@ public class RankInfoItem : MonoBehaviour
     public Image headImg;
     public Image topRankNumImg;
     public Image RankNumImg;
-    public Sprite[] scoreSpri;
+    // The medals of places 1 to 3 (the prefab's art; without it the three slots stay empty).
+    public Sprite[] scoreSpri = new Sprite[3];
 
     private string nullRankTxt;
     private string _userId;
@@ -27,8 +28,6 @@ public class RankInfoItem : MonoBehaviour
     private void Awake()
     {
         nullRankTxt = MultilingualManager.Instance.GetTextDescribeFromId("450600034");
-        // The medals of places 1-3 are the prefab's art; where it is missing the three slots are empty.
-        if (scoreSpri.Length == 0) scoreSpri = new Sprite[3];
         UGUIEventListener.Get(headImg.gameObject).onClick = LookUserMainPage;
     }
 

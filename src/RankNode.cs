@@ -49,9 +49,6 @@ public class RankNode : Node {
 
     public override void Init() {
         base.Init();
-        // The tabs are named "1".."6" by their place in the strip, which OnButtonClick scrolls to.
-        GameObject[] tabs = { ToggleBrain, ToggleAppelation, ToggleQualifying, ToggleCollegeTask, ToggleSignUp, ToggleTraining };
-        for (int i = 0; i < tabs.Length; i++) tabs[i].name = (i + 1).ToString();
         BindMsgEvent ();
         BtnClick ();
         // The count is above 1, and Scrollbar.value clamps to 0..1, so the tab strip starts

@@ -14,12 +14,6 @@ public class RankSharePanl : MonoBehaviour {
     public  List<GameObject> ClearRankInfoItem;
     public SelfInfo SelfInfo;
 
-    private void Awake()
-    {
-        // The picture's five rows (the share asks for the top five); where the prefab's rows are missing they are found by name.
-        for (int i = userInfoItems.Count; i < 5; i++) userInfoItems.Add(transform.Find("UserInfoItem" + (i + 1)).gameObject);
-    }
-
     private void OnEnable()
     {
         SelfInfo.Refresh();

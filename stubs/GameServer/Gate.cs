@@ -33,9 +33,11 @@ namespace GameServer
             FriendHandlers.Register(this, state);
             ProfileHandlers.Register(this, state);
             GameFlow.Register(this, state);
+            CollegeHandlers.Register(this, state);
             StoreHandlers.Register(this, state);
             RankHandlers.Register(this, state);
             MainHandlers.Register(this, state);
+            BattleHandlers.Register(this, state);
         }
 
         public void On(ProtoId id, Action<Session, Msg_C2S> handler)
@@ -207,7 +209,7 @@ namespace GameServer
                 {
                     stream.Write(frame, 0, frame.Length);
                 }
-                catch (IOException e)
+                catch (Exception e) when (e is IOException || e is ObjectDisposedException)
                 {
                     Console.WriteLine("[gate] send of " + msg.protoId + " failed: " + e.Message);
                 }

@@ -31,7 +31,9 @@ namespace GameServer
             gate = new Gate(State);
             gate.Start();
             http = new HttpFront(State, gate);
-            return http.Start(port);
+            int httpPort = http.Start(port);
+            State.HttpAddress = "http://127.0.0.1:" + httpPort;
+            return httpPort;
         }
 
         public void Stop()

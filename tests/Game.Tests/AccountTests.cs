@@ -207,9 +207,11 @@ public class AccountTests
             p.Click(Player.Page + "MainPage/SettingNode/setBtnsWindow/resetPassword");
             const string reset = Player.Page + "MainPage/ResetPasswordNode/";
             Assert.True(Active(p, reset + "noBtn"));
+            Assert.False(Active(p, reset + "countdown"));
 
             string code = GetCode(p, reset, Phone);
             Assert.True(Active(p, reset + "countdown"));
+            Assert.False(Active(p, reset + "btnGetVerCode"));
             p.Type(reset + "inputVerificationCode", code);
             p.Type(reset + "inputPass", "newpass");
             p.Click(reset + "yesBtn");
@@ -234,9 +236,10 @@ public class AccountTests
 
             // The same account logs in on another device.
             using (HttpClient other = new HttpClient())
+            using (HttpResponseMessage reply = other.Send(new HttpRequestMessage(HttpMethod.Post, NetWorkConfigUtils.HttpLoginUrl)
+                { Content = new FormUrlEncodedContent(Form("loginType", "4", "phoneNumber", Phone, "password", "pass123")) }))
             {
-                other.PostAsync(NetWorkConfigUtils.HttpLoginUrl, new FormUrlEncodedContent(
-                    Form("loginType", "4", "phoneNumber", Phone, "password", "pass123"))).Result.EnsureSuccessStatusCode();
+                reply.EnsureSuccessStatusCode();
             }
             p.WaitFor(() => TipShows(p, "AlertTip", AccountHandlers.KickReason));
             lock (p.State) Assert.Null(p.State.UserOfToken(oldToken));

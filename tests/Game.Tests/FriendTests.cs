@@ -242,6 +242,7 @@ public class FriendTests
             p.Click(row + "btnFollow");
             p.WaitFor(() => TipShows(p, "SimpleTip", Say("601000035")));
             Assert.Equal(Say("601000039"), p.Text(row + "buttonTxt"));
+            p.Click(Node + "friendPnlParent/2/6/tabTitle");
             Assert.True(Shows(p, Node + "friendPnlParent/2/6/rtfListParent/" + bob.User.UserId));
             Assert.Equal(UserMessageTypeEnum.ADDFRIEND, bob.Wait(ProtoId.SEND_USER_MESSAGE_S2C).sendUserMessage_S2C.userMessage.userMessageType);
             lock (p.State)
@@ -382,6 +383,7 @@ public class FriendTests
             LongPress(p, bobRow);
             p.Click(panel + "btnSure");
             p.WaitFor(() => !Shows(p, bobRow));
+            p.Click(Node + "friendPnlParent/2/5/tabTitle");
             Assert.True(Shows(p, Node + "friendPnlParent/2/5/rtfListParent/" + bob.User.UserId));
             Assert.Equal(FriendlyType.ME_FOLLOW, bob.Wait(ProtoId.DEL_FRIEND_S2C).delFriend_S2C.friendlyType);
             lock (p.State) Assert.Equal(FriendlyType.FOLLOW_ME, p.State.RelationOf(me, bob.User));
@@ -422,8 +424,26 @@ public class FriendTests
                 p.State.Follow(me, bob.User);
                 p.State.Follow(bob.User, me);
             }
-            p.LoginAsVisitor();
+            bob.Send(new Msg_C2S
+            {
+                protoId = ProtoId.LAUNCH_FRIEND_PK_C2S,
+                launchFriendPK_C2S = new LaunchFriendPK_C2S { pkUserId = me.UserId, gameId = 5, gameGrade = 1 }
+            });
+            p.WaitFor(() => { lock (p.State) return me.Messages.Count == 1; });
 
+            // An invitation made while offline waits in the message list; refused from there.
+            OpenFriends(p);
+            p.Click(Node + "messageListPnlParent/1/tabTitle");
+            string row;
+            lock (p.State) row = Node + "messageListPnlParent/1/rtfListParent/" + me.Messages[0].messageId + "/";
+            Assert.Equal("Bob", p.Text(row + "nickNameTxt"));
+            Assert.Equal(GameManager.Instance.GetGameName("5"), p.Text(row + "gameNameTxt"));
+            Assert.Equal("c", p.Text(row + "gameDifficultTxt"));
+            p.Click(row + "btnCancel");
+            Assert.Equal("Amy", bob.Wait(ProtoId.USER_REFUSE_PK_S2C).userRefusePK_S2C.nickName);
+            lock (p.State) Assert.Empty(me.Messages);
+
+            // A live invitation pops up.
             FriendPkNode node = Invite(p, bob, me);
             string path = PathOf(node) + "/";
             Assert.Equal(string.Format(Say("601000009"), "Bob"), p.Text(path + "pkInfoTxt"));
@@ -493,10 +513,14 @@ public class FriendTests
                     p.State.Follow(me, friend);
                     p.State.Follow(friend, me);
                 }
-                me.RecordOf(9).Reached = 6;
+                me.RecordOf(2).Reached = 6;
             }
             p.LoginAsVisitor();
-            GameManager.Instance.SendGetGameProcessConfig(GameBattleType.BATTLE, 9);
+            p.Click(Player.Page + "MainPage/btnCollege");
+            GameAbilityItem card = null;
+            p.WaitFor(() => NodeManager.GetNode<CollegeTaskNode>() != null
+                && (card = Array.Find(NodeManager.GetNode<CollegeTaskNode>().GetComponentsInChildren<GameAbilityItem>(), c => c.GameID == 2)) != null);
+            p.Click(PathOf(card) + "/BtnBattle");
             p.WaitFor(() => NodeManager.GetNode<BattleNode>() != null);
             string node = PathOf(NodeManager.GetNode<BattleNode>()) + "/";
 
@@ -528,7 +552,7 @@ public class FriendTests
             UserMessage invitation = bob.Wait(ProtoId.SEND_USER_MESSAGE_S2C).sendUserMessage_S2C.userMessage;
             Assert.Equal(UserMessageTypeEnum.PK, invitation.userMessageType);
             Assert.Equal("Amy", invitation.nick);
-            Assert.Equal(9, invitation.pkGameId);
+            Assert.Equal(2, invitation.pkGameId);
             Assert.Equal(2, invitation.gameGrade);
             Assert.Equal("b", invitation.gameDifficult);
             lock (p.State) Assert.Equal(invitation.messageId, bob.User.Messages[0].messageId);

@@ -109,9 +109,10 @@ public class RankTests
             Assert.Equal("Dan", Row(p.Find(games).transform.GetChild(1).Find("RankInfoItem1"), "nickName"));
 
             p.Click(games + "ClassifyItemPfb(Clone)/2");
-            Transform detail = WaitRows(p, games + "ClassifyItemPfb(Clone)/2/targetPage", 4);
+            Transform detail = WaitRows(p, Rank + "6/targetPage/pullDownParentParent/2", 4);
             Assert.Equal(new[] { "Alice 1", "Me 2", "Bob 3", "Carol 4" }, Shown(detail));
             Assert.Equal(Say("720100002"), p.Text(Rank + "6/targetPage/pullDownWorkRnnkPage/TypeBtnName"));
+            Assert.Equal(new[] { "Me 2" }, Shown(p.Find(Rank + "6/targetPage/pullDownWorkRnnkPage/SelfItemParent").transform));
 
             // The sign-up tab has one category per match of signupbattleconfig.
             p.Click(Rank + "5");

@@ -161,6 +161,7 @@ public class StartTests
     {
         using (Player p = new Player())
         {
+            Assert.False(p.Find(Login + "agreementPnl").activeSelf);
             p.Click(Login + "btnAgreement");
             Assert.True(p.Find(Login + "agreementPnl").activeSelf);
             Assert.Equal(Say("552000002"), p.Text(Login + "agreementContentTxt"));

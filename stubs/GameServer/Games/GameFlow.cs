@@ -101,7 +101,7 @@ namespace GameServer
         }
 
         /// <summary>GET_GAME_PROCESS_CONFIG_S2C: the grades, the player's best and training level, the power a game costs.</summary>
-        public void SendProcessConfig(Session s, int gameId, GameBattleType type)
+        public void SendProcessConfig(Session s, int gameId, GameBattleType type, int power = -1)
         {
             GameRecord record = s.User.RecordOf(gameId);
             GetGameProcessConfig_S2C reply = new GetGameProcessConfig_S2C
@@ -111,7 +111,7 @@ namespace GameServer
                 historyMaxScore = record.MaxScore,
                 historyMaxLv = record.Level,
                 historyMaxLvDesc = GradeName(s.User, gameId, record.Level),
-                power = state.GamePower
+                power = power >= 0 ? power : state.GamePower
             };
             reply.hardLevels.AddRange(Grades(s.User, gameId));
             s.Send(new Msg_S2C { protoId = ProtoId.GET_GAME_PROCESS_CONFIG_S2C, GetGameProcessConfig_S2C = reply });
@@ -389,6 +389,7 @@ namespace GameServer
                 UserHandlers.SendError(s, ErrorCode.ERROR_GAME_ID);
                 return;
             }
+            run.SettlesSent++;
             s.Send(run.Settle);
         }
 
@@ -418,10 +419,12 @@ namespace GameServer
         public void Finish(GameRun run, bool sendRoundOver = true)
         {
             End(run);
+            run.User.GamesPlayed++;
             if (run.RecordId != 0) run.User.EndedGames[run.RecordId] = run;
             if (sendRoundOver) run.Session.Send(RoundOver(run, true));
             run.Settle = SettleOf(run);
             if (IsBattle(run.Type) && state.BattleSettled != null) state.BattleSettled(run, run.Settle);
+            run.SettlesSent++;
             run.Session.Send(run.Settle);
         }
 
@@ -500,14 +503,20 @@ namespace GameServer
         {
             User user = run.User;
             DelegationTask task = run.Task;
-            bool success = task != null && (run.ForcedPass || run.Score >= task.TargetScore);
+            bool success = false;
+            if (task != null)
+            {
+                task.Played++;
+                success = run.ForcedPass || (task.Kind == 1 ? run.Score >= task.Param : task.Kind == 2 ? task.Played >= task.Param : run.MaxCombo >= task.Param);
+            }
+            user.CollegeScore += run.Score;
             CollegeDelegationSettle_S2C settle = new CollegeDelegationSettle_S2C
             {
                 gameId = run.GameId,
                 currentScore = run.Score,
                 isSuccess = success,
                 remainingTime = run.TimeLeft,
-                difficulty = task != null ? task.Difficulty : ""
+                difficulty = task != null ? task.Difficulty.ToUpper() : ""
             };
             if (task != null)
             {

@@ -30,6 +30,8 @@ namespace GameServer
         public int Rights;
         public int RoundRights;
         public int Combo;
+        /// <summary>The longest run of right answers.</summary>
+        public int MaxCombo;
         /// <summary>Helps left per type, in the config's order.</summary>
         public readonly List<GameHelpModel> HelpsLeft = new List<GameHelpModel>();
 
@@ -42,6 +44,8 @@ namespace GameServer
         public DateTime ClockEnd;
         /// <summary>The settle message sent at the end (sent again for REQUEST_GAME_SETTLE_BY_ID).</summary>
         public Msg_S2C Settle;
+        /// <summary>How many times the settle was sent (again for each REQUEST_GAME_SETTLE_BY_ID).</summary>
+        public int SettlesSent;
 
         /// <summary>The delegation task played (COLLEGE), else null.</summary>
         public DelegationTask Task;
@@ -61,7 +65,7 @@ namespace GameServer
         {
             get
             {
-                if (Over) return Math.Max(0, (int)Math.Ceiling((ClockEnd - EndedAt).TotalSeconds));
+                if (Over) return Math.Max(0, (int)Math.Floor((ClockEnd - EndedAt).TotalSeconds));
                 if (!Started || DateTime.Now < ClockStart) return GameTime;
                 return Math.Max(0, (int)Math.Ceiling((ClockEnd - DateTime.Now).TotalSeconds));
             }
@@ -82,6 +86,7 @@ namespace GameServer
             for (int i = 0; i < count; i++)
             {
                 Combo++;
+                MaxCombo = Math.Max(MaxCombo, Combo);
                 Score += (int)Math.Round(points * ComboMultiple);
             }
             Rights += count;
@@ -103,6 +108,7 @@ namespace GameServer
             Rights = 0;
             RoundRights = 0;
             Combo = 0;
+            MaxCombo = 0;
             ErrorsLeft = Config.GameCommonConfig.Error;
             HelpsLeft.Clear();
             foreach (GameHelpModel help in Config.GameCommonConfig.GameHelpModel)
@@ -113,6 +119,7 @@ namespace GameServer
             Over = false;
             ForcedPass = false;
             Settle = null;
+            SettlesSent = 0;
         }
 
         internal void StopTimer()

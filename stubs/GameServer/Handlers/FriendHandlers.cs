@@ -13,9 +13,6 @@ namespace GameServer
     /// </summary>
     public static class FriendHandlers
     {
-        /// <summary>The kinds the friend tab counts (the follow tab shows no counts); the server keeps game friends only.</summary>
-        private static readonly FriendlyType[] Kinds = { FriendlyType.FRIEND };
-
         /// <summary>The text a refused follow shows ("operation failed").</summary>
         public const string FailReason = "601000045";
 
@@ -41,19 +38,17 @@ namespace GameServer
                 s.Send(new Msg_S2C { protoId = ProtoId.GET_FRIENDLY_LIST_S2C, getFriendlyList_S2C = reply });
             });
 
+            // The counts the friend tab shows (the follow tab shows none); the server keeps game friends only.
             gate.On(ProtoId.GET_FRIEND_ONLINE_NUM_C2S, (s, m) =>
             {
+                List<User> friends = state.UsersOf(s.User, FriendlyType.FRIEND);
                 GetFriendOnlineNum_S2C reply = new GetFriendOnlineNum_S2C();
-                foreach (FriendlyType kind in Kinds)
+                reply.friendOnlineNumList.Add(new FriendOnlineNum
                 {
-                    List<User> list = state.UsersOf(s.User, kind);
-                    reply.friendOnlineNumList.Add(new FriendOnlineNum
-                    {
-                        friendlyType = kind,
-                        onlineNum = list.FindAll(u => u.Connections > 0).Count,
-                        sumNum = list.Count
-                    });
-                }
+                    friendlyType = FriendlyType.FRIEND,
+                    onlineNum = friends.FindAll(u => u.Connections > 0).Count,
+                    sumNum = friends.Count
+                });
                 s.Send(new Msg_S2C { protoId = ProtoId.GET_FRIEND_ONLINE_NUM_S2C, getFriendOnlineNum_S2C = reply });
             });
 

@@ -57,10 +57,11 @@ namespace GameServer
                 MainHandlers.AfterStart(s, state);
             });
 
+            // isPlay: the guide has been played (NewGuideManager.IsNewGuide); MainPage opens the guide when it is false.
             gate.On(ProtoId.NOVICE_GUIDE_ISPLAY_C2S, (s, m) => s.Send(new Msg_S2C
             {
                 protoId = ProtoId.NOVICE_GUIDE_ISPLAY_S2C,
-                noviceGuideIsPlay_S2C = new NoviceGuideIsPlay_S2C { isPlay = !s.User.GuideFinished }
+                noviceGuideIsPlay_S2C = new NoviceGuideIsPlay_S2C { isPlay = s.User.GuideFinished }
             }));
 
             gate.On(ProtoId.NOVICE_GUIDE_FINISH_C2S, (s, m) => s.User.GuideFinished = true);

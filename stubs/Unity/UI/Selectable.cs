@@ -255,8 +255,9 @@ namespace UnityEngine.UI
     }
 
     /// <summary>A drop-down list. Choosing an option (setting value) shows its text in captionText and
-    /// raises onValueChanged.</summary>
-    public class Dropdown : Selectable
+    /// raises onValueChanged. A click opens the list: a "DropdownList" child with one toggle "Item&lt;i&gt;" per
+    /// option (its text on it); clicking one chooses that option and closes the list.</summary>
+    public class Dropdown : Selectable, IPointerClickHandler
     {
         public class DropdownEvent : UnityEvent<int> { }
 
@@ -280,6 +281,7 @@ namespace UnityEngine.UI
         [SerializeField] private List<OptionData> m_Options = new List<OptionData>();
         [SerializeField] private int m_Value;
         [NonSerialized] private DropdownEvent m_OnValueChanged = new DropdownEvent();
+        [NonSerialized] private GameObject m_List;
 
         /// <summary>Shows the chosen option; on a placeholder prefab a blank "Label" text is made when missing.</summary>
         public Text captionText
@@ -292,10 +294,41 @@ namespace UnityEngine.UI
             set { m_CaptionText = value; }
         }
 
+        /// <summary>Setting the options shows the chosen one in captionText.</summary>
         public List<OptionData> options
         {
             get { return m_Options; }
-            set { m_Options = value; }
+            set
+            {
+                m_Options = value;
+                if (m_Value < m_Options.Count && captionText != null) captionText.text = m_Options[m_Value].text;
+            }
+        }
+
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (eventData.button != PointerEventData.InputButton.Left || !IsActive() || !IsInteractable()) return;
+            if (m_List)
+            {
+                Destroy(m_List);
+                return;
+            }
+            m_List = new GameObject("DropdownList");
+            m_List.transform.SetParent(transform, false);
+            for (int i = 0; i < m_Options.Count; i++)
+            {
+                int index = i;
+                var item = new GameObject("Item" + i);
+                item.transform.SetParent(m_List.transform, false);
+                item.AddComponent<Text>().text = m_Options[i].text;
+                Toggle toggle = item.AddComponent<Toggle>();
+                toggle.isOn = i == m_Value;
+                toggle.onValueChanged.AddListener(on =>
+                {
+                    Destroy(m_List);
+                    value = index;
+                });
+            }
         }
 
         public int value

@@ -122,7 +122,8 @@ namespace UnityEngine
         /// properties, [x, y, z] to Vector3 ones, [[x, y, z], ...] to List<Vector3> ones, ["path", ...] (parts under
         /// the part) to lists of parts (List<GameObject> or of a component type), "path" (from the prefab's root) to a
         /// reference field (a part the prefab wires to another, e.g. a sibling's component), and {"Component": {...}}
-        /// to the part a reference field refers to (a template asset's own values).
+        /// to the part a reference field refers to (a template asset's own values); [x, y] to Vector2 fields, [r, g, b, a] (0 to 1) to Color ones, "name" to Sprite ones,
+        /// and lists of colours or of plain serialized classes ([{"field": value}, ...]) to list fields of them.
         /// </summary>
         internal static void ApplyValues(GameObject prefab, string json)
         {
@@ -153,7 +154,9 @@ namespace UnityEngine
                     }
                     continue;
                 }
-                ApplyFields(t, comp.Name == "Transform" ? t : t.m_GameObject.GetComponent(FindBehaviourType(comp.Name)), comp.Value);
+                // A game behaviour, or a Unity component such as BoxCollider2D.
+                Type named = FindBehaviourType(comp.Name) ?? typeof(Collider2D).Assembly.GetType("UnityEngine." + comp.Name);
+                ApplyFields(t, comp.Name == "Transform" ? t : t.m_GameObject.GetComponent(named), comp.Value);
             }
         }
 
@@ -166,6 +169,13 @@ namespace UnityEngine
                 PropertyInfo p = f == null ? c.GetType().GetProperty(value.Name, members) : null;
                 Type ft = f != null ? f.FieldType : p.PropertyType;
                 var e = value.Value;
+                if (ft == typeof(Color) || ft == typeof(Sprite) || ft == typeof(Vector2) || IsPlainList(ft))
+                {
+                    object plain = Plain(t, e, ft);
+                    if (f != null) f.SetValue(c, plain);
+                    else p.SetValue(c, plain);
+                    continue;
+                }
                 if (e.ValueKind == System.Text.Json.JsonValueKind.String && typeof(Object).IsAssignableFrom(ft))
                 {
                     Transform root = t;
@@ -173,6 +183,11 @@ namespace UnityEngine
                     Transform target = root.Find(e.GetString());
                     object reference = ft == typeof(GameObject) ? target.gameObject
                         : typeof(Transform).IsAssignableFrom(ft) ? (object)target : target.m_GameObject.GetComponent(ft);
+                    // The blank part the field got when the component was added gives way to the part named.
+                    object old = f != null ? f.GetValue(c) : p.GetValue(c);
+                    GameObject blank = old is GameObject og ? og : old is Component oc && oc ? oc.m_GameObject : null;
+                    if (blank && blank.transform.parentField == c.transform && blank.GetName() == value.Name && !target.IsChildOf(blank.transform))
+                        Runtime.DestroyNow(blank);
                     if (f != null) f.SetValue(c, reference);
                     else p.SetValue(c, reference);
                     continue;
@@ -196,6 +211,38 @@ namespace UnityEngine
             }
         }
 
+        static bool IsPlainClass(Type t) => t.IsClass && !typeof(Object).IsAssignableFrom(t) && t.IsDefined(typeof(SerializableAttribute), false);
+
+        static bool IsPlainList(Type ft) => ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)
+            && (ft.GetGenericArguments()[0] == typeof(Color) || IsPlainClass(ft.GetGenericArguments()[0]));
+
+        /// <summary>A sprite (its name: art is missing), a Vector2, a colour ([r, g, b] or [r, g, b, a], each 0 to 1), a plain serialized class ({"field": value}) or a
+        /// list of them, from its JSON; lists of other items as PartsAt gives them.</summary>
+        static object Plain(Transform t, System.Text.Json.JsonElement e, Type ft)
+        {
+            if (ft == typeof(Sprite)) return new Sprite(e.GetString(), new Texture2D(e.GetString()));
+            if (ft == typeof(Vector2)) return new Vector2(e[0].GetSingle(), e[1].GetSingle());
+            if (ft == typeof(Color))
+                return new Color(e[0].GetSingle(), e[1].GetSingle(), e[2].GetSingle(), e.GetArrayLength() > 3 ? e[3].GetSingle() : 1);
+            if (IsPlainClass(ft) && !(ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)))
+            {
+                // A class made from its text (a Dropdown option) may be given as that string.
+                if (e.ValueKind == System.Text.Json.JsonValueKind.String) return Activator.CreateInstance(ft, e.GetString());
+                object o = Activator.CreateInstance(ft);
+                foreach (var v in e.EnumerateObject())
+                {
+                    FieldInfo f = ft.GetField(v.Name);
+                    f.SetValue(o, Plain(t, v.Value, f.FieldType));
+                }
+                return o;
+            }
+            Type item = ft.GetGenericArguments()[0];
+            if (item != typeof(Color) && !IsPlainClass(item)) return PartsAt(t, e, ft);
+            var list = (System.Collections.IList)Activator.CreateInstance(ft);
+            foreach (var x in e.EnumerateArray()) list.Add(Plain(t, x, item));
+            return list;
+        }
+
         static Vector3 Vector(System.Text.Json.JsonElement e) => new Vector3(e[0].GetSingle(), e[1].GetSingle(), e[2].GetSingle());
 
         static List<Vector3> Vectors(System.Text.Json.JsonElement e)
@@ -206,13 +253,19 @@ namespace UnityEngine
         }
 
         /// <summary>The parts at the paths of a JSON array (["list/a", ...]) under t, for a List&lt;GameObject&gt; field
-        /// or a list of a component type (the part's component).</summary>
+        /// or a list of a component type (the part's component); for a List&lt;Sprite&gt; the sprites' names.</summary>
         static System.Collections.IList PartsAt(Transform t, System.Text.Json.JsonElement paths, Type listType)
         {
             var parts = (System.Collections.IList)Activator.CreateInstance(listType);
             Type item = listType.GetGenericArguments()[0];
             foreach (var path in paths.EnumerateArray())
             {
+                if (item == typeof(Sprite))
+                {
+                    // Art is missing: a list of sprites names blank sprite assets.
+                    parts.Add(new Sprite(path.GetString(), new Texture2D(path.GetString())));
+                    continue;
+                }
                 Transform part = t.Find(path.GetString());
                 parts.Add(item == typeof(GameObject) ? part.gameObject : (object)part.m_GameObject.GetComponent(item));
             }

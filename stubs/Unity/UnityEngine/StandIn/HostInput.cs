@@ -56,16 +56,19 @@ namespace UnityEngine.StandIn
         }
 
         /// <summary>Presses the object at path, drags the finger by (dx, dy) screen pixels in ten steps, one
-        /// frame each (begin drag, drag), and lifts it (end drag, up, exit; no click).</summary>
+        /// frame each (begin drag, drag; exit and enter as it slides over the object's siblings), and lifts it
+        /// (end drag, up, exit; no click).</summary>
         public static void Drag(string path, float dx, float dy)
         {
             Down(path);
+            GameObject pressed = pointerOver;
             const int steps = 10;
             Vector2 step = new Vector2(dx / steps, dy / steps);
             for (int i = 0; i < steps; i++)
             {
                 pointer.delta = step;
                 pointer.position += step;
+                SlideOver(pressed);
                 if (pointer.pointerDrag != null)
                 {
                     if (!pointer.dragging)
@@ -83,6 +86,27 @@ namespace UnityEngine.StandIn
                 RunFrame();
             }
             Release();
+        }
+
+        /// <summary>The finger moved: when it is now over another of the pressed object's siblings (the last one whose
+        /// rect holds the point), the old object gets exit and that one enter, as the touch input module sends them.</summary>
+        private static void SlideOver(GameObject pressed)
+        {
+            Transform parent = pressed.transform.parent;
+            if (parent == null) return;
+            for (int i = parent.childCount - 1; i >= 0; i--)
+            {
+                Transform t = parent.GetChild(i);
+                if (!t.gameObject.activeInHierarchy || !(t is RectTransform rt)) continue;
+                Vector3 local = t.InverseTransformPoint(pointer.position);
+                Rect r = rt.rect;
+                if (local.x < r.xMin || local.x >= r.xMax || local.y < r.yMin || local.y >= r.yMax) continue;
+                if (t.gameObject == pointerOver) return;
+                for (Transform o = pointerOver ? pointerOver.transform : null; o != null; o = o.parent) Send<IPointerExitHandler>(o.gameObject, h => h.OnPointerExit(pointer));
+                pointer.pointerEnter = pointerOver = t.gameObject;
+                for (Transform o = t; o != null; o = o.parent) Send<IPointerEnterHandler>(o.gameObject, h => h.OnPointerEnter(pointer));
+                return;
+            }
         }
 
         /// <summary>Types text into the InputField at path: it is selected, its text replaced (onValueChanged
@@ -107,7 +131,7 @@ namespace UnityEngine.StandIn
         }
 
         /// <summary>The active hierarchy, one object a line indented by depth, with each Text's text, each
-        /// Image's sprite and colour, each Toggle's state and each InputField's text.</summary>
+        /// Image's sprite, colour and angle when turned, each Toggle's state and each InputField's text.</summary>
         public static string Dump()
         {
             var sb = new StringBuilder();
@@ -128,7 +152,11 @@ namespace UnityEngine.StandIn
                         sb.Append(" \"").Append(text.text.Replace("\n", "\\n")).Append('"');
                         break;
                     case Image image:
-                        sb.Append(" [Image ").Append(image.sprite ? image.sprite.name : "none").Append(' ').Append(Hex(image.color)).Append(']');
+                        sb.Append(" [Image ").Append(image.sprite ? image.sprite.name : "none").Append(' ').Append(Hex(image.color));
+                        // A turned image (a deflector, an arrow) shows its angle.
+                        float angle = Mathf.Round(t.localEulerAngles.z);
+                        if (angle % 360 != 0) sb.Append(" turned ").Append(angle);
+                        sb.Append(']');
                         break;
                     case Toggle toggle:
                         sb.Append(toggle.isOn ? " [on]" : " [off]");

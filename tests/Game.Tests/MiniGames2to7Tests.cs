@@ -1,0 +1,289 @@
+using System;
+using System.Collections.Generic;
+using GameServer;
+using protocol;
+using UnityEngine;
+using UnityEngine.StandIn;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Mini-games 2 to 7 (jobs 75-80), each played from a challenge to its settle, and the game rules a fault could break.
+/// </summary>
+[Collection("Host")]
+public class MiniGames2to7Tests
+{
+    const string Ready = Player.Page + "MainPage/GameReadyNode/";
+
+    /// <summary>Logs in and starts a challenge of the game lasting seconds; waits until its page has START_GAME.</summary>
+    static void Start(Player p, int gameId, int seconds)
+    {
+        p.LoginAsVisitor();
+        lock (p.State) p.State.GameSeconds = seconds;
+        GameManager.Instance.SendGetGameProcessConfig(GameBattleType.CHALLENGE, gameId);
+        p.WaitFor(() => NodeManager.GetNode<GameReadyNode>() != null);
+        p.Click(Ready + "btnPlayGame");
+        p.WaitFor(() => PageManager.Instance.CurrentPage is GamePageBase && GameManager.Instance.gameRecordId != 0);
+        p.WaitFor(() => NodeManager.GetNode<GameStartCountDownNode>() == null);
+    }
+
+    /// <summary>Rights and mistakes the server has counted.</summary>
+    static int Reports(Player p)
+    {
+        lock (p.State) return p.Me.Game.Rights + (p.Me.Game.Config.GameCommonConfig.Error - p.Me.Game.ErrorsLeft);
+    }
+
+    static void WaitReport(Player p, int before)
+    {
+        p.WaitFor(() => Reports(p) > before);
+    }
+
+    /// <summary>The game's settle: the challenge result node is shown and the server's game is over.</summary>
+    static void WaitSettle(Player p)
+    {
+        p.WaitFor(() => NodeManager.GetNode<GameOverChallengeNode>() != null, 20);
+        lock (p.State) Assert.True(p.Me.Game.Over);
+    }
+
+    [Fact]
+    public void Job75_Game2FindTheUniqueItem()
+    {
+        using (Player p = new Player())
+        {
+            Start(p, 2, 8);
+            Game2Page page = (Game2Page)PageManager.Instance.CurrentPage;
+            p.WaitFor(() => page.itemParent.gameObject.activeSelf && page.rightItem != null);
+            System.IO.File.WriteAllText("/tmp/mg/g2.txt", Host.Dump());
+            int before = Reports(p);
+            p.Click(Path(page.rightItem.transform));
+            WaitReport(p, before);
+            lock (p.State) Assert.Equal(10, p.Me.Game.Score);
+            Game2Item other = Array.Find(page.itemParent.GetComponentsInChildren<Game2Item>(), i => i != page.rightItem);
+            before = Reports(p);
+            p.Click(Path(other.transform));
+            WaitReport(p, before);
+            lock (p.State) Assert.Equal(4, p.Me.Game.ErrorsLeft);
+            WaitSettle(p);
+        }
+    }
+
+    [Fact]
+    public void Job76_Game3LeftOrRight()
+    {
+        using (Player p = new Player())
+        {
+            Start(p, 3, 8);
+            Game3Page page = (Game3Page)PageManager.Instance.CurrentPage;
+            p.WaitFor(() => page.isPlaying);
+            System.IO.File.WriteAllText("/tmp/mg/g3.txt", Host.Dump());
+            string root = Path(page.transform) + "/";
+            int before = Reports(p);
+            p.Click(root + (InLeft(page) ? "btnLeft" : "btnRight"));
+            WaitReport(p, before);
+            lock (p.State) Assert.Equal(10, p.Me.Game.Score);
+            p.WaitFor(() => !page.wrongStatu);
+            before = Reports(p);
+            p.Click(root + (InLeft(page) ? "btnRight" : "btnLeft"));
+            WaitReport(p, before);
+            lock (p.State) Assert.Equal(4, p.Me.Game.ErrorsLeft);
+            WaitSettle(p);
+        }
+    }
+
+    /// <summary>Whether the piece in the centre's last slot is in the left group.</summary>
+    static bool InLeft(Game3Page page)
+    {
+        Game3Item shown = page.centerItemGroup.GetChild(page.centerItemGroup.childCount - 1).GetComponentInChildren<Game3Item>();
+        return Array.Exists(page.leftGroup.GetComponentsInChildren<Game3Item>(), i => i.model.Equals(shown.model));
+    }
+
+    [Fact]
+    public void Job77_Game4FillThePictureByDragging()
+    {
+        using (Player p = new Player())
+        {
+            Start(p, 4, 14);
+            Game4Page.Game4Page page = (Game4Page.Game4Page)PageManager.Instance.CurrentPage;
+            Game4Page.Game4Checker checker = page.gamePass.Checker;
+            p.WaitFor(() => checker.CheckerGridNode.transform.childCount == 25 && checker.transform.localScale.x > 0.99f);
+            System.IO.File.WriteAllText("/tmp/mg/g4.txt", Host.Dump());
+            // Pass 1 is a cross: row 2 and column 2, each clue "5"; the other lines' clues are "1".
+            Assert.Equal("5", checker.RowAnswerGroup.AnswerArray[2].AnswerTipsArray[0].text);
+            Assert.Equal("1", checker.ColAnswerGroup.AnswerArray[0].AnswerTipsArray[0].text);
+            int before = Reports(p);
+            DragTo(p, Cell(checker, 2, 0), Cell(checker, 2, 4));
+            Assert.True(Cell(checker, 2, 3).select.activeSelf);
+            Assert.Equal(Game4Page.ANSWERTYPE.CORRECT, checker.RowAnswerGroup.AnswerArray[2].CurState);
+            Assert.Equal(Game4Page.ANSWERTYPE.CORRECT, checker.ColAnswerGroup.AnswerArray[0].CurState);
+            // A wrong cell: column 0 then holds 1 and 1 against its clue 1, and shows no mark.
+            p.Click(Path(Cell(checker, 0, 0).transform));
+            Assert.Equal(Game4Page.ANSWERTYPE.ERROR, checker.ColAnswerGroup.AnswerArray[0].CurState);
+            Assert.False(checker.ColAnswerGroup.AnswerArray[0].select.activeSelf);
+            p.Click(Path(Cell(checker, 0, 0).transform));
+            Assert.Equal(Game4Page.ANSWERTYPE.CORRECT, checker.ColAnswerGroup.AnswerArray[0].CurState);
+            DragTo(p, Cell(checker, 0, 2), Cell(checker, 4, 2));
+            Assert.True(page.gamePass.IsGameEnd);
+            WaitReport(p, before);
+            lock (p.State) Assert.Equal(30, p.Me.Game.Score);
+            WaitSettle(p);
+        }
+    }
+
+    static Game4Page.Game4Grid Cell(Game4Page.Game4Checker checker, int row, int col)
+    {
+        return checker.CheckerGridNode.transform.Find(row + "_" + col).GetComponent<Game4Page.Game4Grid>();
+    }
+
+    [Fact]
+    public void Job78_Game5TapTheCellsShown()
+    {
+        using (Player p = new Player())
+        {
+            Start(p, 5, 10);
+            Game5Page page = (Game5Page)PageManager.Instance.CurrentPage;
+            // The targets are shown face up, then turned back: the player remembers them.
+            p.WaitFor(() => page.map.currentTargetItems.Count > 0 && page.map.currentTargetItems.TrueForAll(i => i.right.activeSelf));
+            System.IO.File.WriteAllText("/tmp/mg/g5.txt", Host.Dump());
+            List<Game5Item> targets = new List<Game5Item>(page.map.currentTargetItems);
+            p.WaitFor(() => page.isPlaying);
+            System.IO.File.WriteAllText("/tmp/mg/g5b.txt", Host.Dump());
+            int before = Reports(p);
+            p.Click(Path(targets[0].transform));
+            WaitReport(p, before);
+            lock (p.State) Assert.Equal(10, p.Me.Game.Score);
+            Game5Item other = Array.Find(page.map.gridGroup.GetComponentsInChildren<Game5Item>(), i => !i.isTarget);
+            before = Reports(p);
+            p.Click(Path(other.transform));
+            WaitReport(p, before);
+            lock (p.State) Assert.Equal(4, p.Me.Game.ErrorsLeft);
+            Assert.True(other.wrong.activeSelf);
+            WaitSettle(p);
+        }
+    }
+
+    [Fact]
+    public void Job80_Game7DragAPathAroundTheBombs()
+    {
+        using (Player p = new Player())
+        {
+            Start(p, 7, 20);
+            Game7Page page = (Game7Page)PageManager.Instance.CurrentPage;
+            p.WaitFor(() => page.isPlaying);
+            System.IO.File.WriteAllText("/tmp/mg/g7.txt", Host.Dump());
+            // Round 1: the two targets share a row free of bombs: one drag links them.
+            Game7Item[] targets = Targets(page);
+            Assert.False(BombBetween(page, targets[0], targets[1]));
+            int before = Reports(p);
+            DragTo(p, targets[0], targets[1]);
+            WaitReport(p, before);
+            lock (p.State) Assert.Equal(10, p.Me.Game.Score);
+            // Round 2: a bomb lies on the straight line between the targets: the path crosses it.
+            p.WaitFor(() => page.game7DataModel.currentRound == 2 && page.isPlaying);
+            targets = Targets(page);
+            Assert.True(BombBetween(page, targets[0], targets[1]));
+            before = Reports(p);
+            DragTo(p, targets[0], targets[1]);
+            WaitReport(p, before);
+            lock (p.State) Assert.Equal(4, p.Me.Game.ErrorsLeft);
+            p.WaitFor(() => page.game7DataModel.currentRound == 3 && page.isPlaying);
+            lock (p.State) p.Me.Game.ClockEnd = DateTime.Now;
+            WaitSettle(p);
+        }
+    }
+
+    static Game7Item[] Targets(Game7Page page)
+    {
+        return Array.FindAll(page.map.gridGroup.GetComponentsInChildren<Game7Item>(), i => i.isTarget);
+    }
+
+    /// <summary>Whether a bomb lies on the straight line between two cells of a row or column.</summary>
+    static bool BombBetween(Game7Page page, Game7Item a, Game7Item b)
+    {
+        return Array.Exists(page.map.gridGroup.GetComponentsInChildren<Game7Item>(), i => i.isBomb
+            && ((i.index.x == a.index.x && a.index.x == b.index.x && i.index.y > Math.Min(a.index.y, b.index.y) && i.index.y < Math.Max(a.index.y, b.index.y))
+             || (i.index.y == a.index.y && a.index.y == b.index.y && i.index.x > Math.Min(a.index.x, b.index.x) && i.index.x < Math.Max(a.index.x, b.index.x))));
+    }
+
+    /// <summary>Drags the finger from one cell to another (as the host's drag command does).</summary>
+    static void DragTo(Player p, Component from, Component to)
+    {
+        Vector3 d = to.transform.position - from.transform.position;
+        Host.Drag(Path(from.transform), d.x, d.y);
+        Host.RunFrame();
+    }
+
+    [Fact]
+    public void Job79_Game6PickWhereTheShotLeaves()
+    {
+        using (Player p = new Player())
+        {
+            Start(p, 6, 20);
+            Game6Page.Game6Page page = (Game6Page.Game6Page)PageManager.Instance.CurrentPage;
+            p.WaitFor(() => Exits(page).Length > 0 && Exits(page)[0].Btn.interactable, 15);
+            System.IO.File.WriteAllText("/tmp/mg/g6.txt", Host.Dump());
+            Game6Page.DSContrl exit = ExitOf(page);
+            int before = Reports(p);
+            p.Click(Path(exit.Btn.transform));
+            WaitReport(p, before);
+            lock (p.State) Assert.Equal(10, p.Me.Game.Score);
+            p.WaitFor(() => page.Record.currentRound == 2 && Exits(page).Length > 0 && Exits(page)[0].Btn.interactable, 15);
+            exit = ExitOf(page);
+            Game6Page.DSContrl other = Array.Find(Exits(page), c => c != exit);
+            before = Reports(p);
+            p.Click(Path(other.Btn.transform));
+            WaitReport(p, before);
+            lock (p.State) Assert.Equal(4, p.Me.Game.ErrorsLeft);
+            WaitSettle(p);
+        }
+    }
+
+    static Game6Page.DSContrl[] Exits(Game6Page.Game6Page page)
+    {
+        return Array.FindAll(page.gamePass.CheckerGrid.GetComponentsInChildren<Game6Page.DSContrl>(), c => c.Type == Game6Page.CTRLTYPE.TARGET);
+    }
+
+    /// <summary>The border cell where the shot leaves the board: followed from the launch cell through the deflectors.</summary>
+    static Game6Page.DSContrl ExitOf(Game6Page.Game6Page page)
+    {
+        Game6Page.DSContrl[] cells = page.gamePass.CheckerGrid.GetComponentsInChildren<Game6Page.DSContrl>();
+        int rows = page.Record.Row + 2, cols = page.Record.Col + 2;
+        Game6Page.DSContrl at = Array.Find(cells, c => c.Type == Game6Page.CTRLTYPE.SHOOTPOINT);
+        Vector2Int dir = at.Forward == Game6Page.DIR.UP ? new Vector2Int(-1, 0) : at.Forward == Game6Page.DIR.DOWN ? new Vector2Int(1, 0)
+            : at.Forward == Game6Page.DIR.LEFT ? new Vector2Int(0, -1) : new Vector2Int(0, 1);
+        Vector2Int pos = at.Dim;
+        while (true)
+        {
+            pos += dir;
+            Game6Page.DSContrl cell = Array.Find(cells, c => c.Dim == pos);
+            if (cell.Type == Game6Page.CTRLTYPE.TARGET) return cell;
+            if (cell.Type != Game6Page.CTRLTYPE.EJECTION) continue;
+            // LEFTUP turns up into right, down into left, left into down, right into up; RIGHTUP the other way.
+            bool leftUp = cell.EjectionType == Game6Page.EJECTIONTYPE.LEFTUP;
+            dir = dir.x != 0 ? new Vector2Int(0, (dir.x < 0) == leftUp ? 1 : -1) : new Vector2Int((dir.y < 0) == leftUp ? 1 : -1, 0);
+        }
+    }
+
+    /// <summary>The hierarchy path of a transform, "Name[i]" where siblings share its name (as a player counts them in the dump).</summary>
+    static string Path(Transform t)
+    {
+        string path = null;
+        for (; t != null; t = t.parent)
+        {
+            string part = t.name;
+            if (t.parent != null)
+            {
+                int same = 0, index = 0;
+                for (int i = 0; i < t.parent.childCount; i++)
+                {
+                    Transform sibling = t.parent.GetChild(i);
+                    if (sibling.name != t.name) continue;
+                    if (sibling == t) index = same;
+                    same++;
+                }
+                if (same > 1) part += "[" + index + "]";
+            }
+            path = path == null ? part : part + "/" + path;
+        }
+        return path;
+    }
+}
