@@ -112,8 +112,9 @@ public class Game11Page:GamePageBase
 	/// </summary>
 	void SetAllPrefabs()
 	{
-		// Each prefab is keyed by its id; two prefabs with the same id make Add throw.
-		var items = this.prefabsParent.GetComponentsInChildren<Game11Item>();
+		// Each prefab is keyed by its id; two prefabs with the same id make Add throw. The templates are
+		// inactive (their Awake reads the round config), so inactive ones are included.
+		var items = this.prefabsParent.GetComponentsInChildren<Game11Item>(true);
 		for (int i = 0; i < items.Length; i++)
 		{
 			this.allPf.Add(items[i].id, items[i]);

@@ -193,10 +193,15 @@ public class FriendTests
             p.WaitFor(() => Shows(p, Node + "friendPnlParent/2/5/rtfListParent/" + erin.UserId));
             Assert.False(Shows(p, Node + "friendPnlParent/2/5/rtfListParent/" + dave.UserId));
 
-            // Bob goes offline: the push clears his mark and the count.
+            // Bob goes offline and comes back: the pushes move his mark and the count.
             bob.Dispose();
             p.WaitFor(() => !Shows(p, friends + "rtfListParent/" + bob.User.UserId + "/online"));
             Assert.Equal("0/2", p.Text(friends + "onlineCountTxt"));
+            using (new Peer(p, "bob-device", "Bob"))
+            {
+                p.WaitFor(() => Shows(p, friends + "rtfListParent/" + bob.User.UserId + "/online"));
+                Assert.Equal("1/2", p.Text(friends + "onlineCountTxt"));
+            }
         }
     }
 

@@ -213,18 +213,18 @@ namespace GameServer
         private void Loaded(Session s, LoadGameSuccess_C2S req)
         {
             GameRun run = s.User.Game;
-            if (run == null || req == null || req.gameId != run.GameId || (run.Started && !run.Over))
+            if (run == null || req == null || req.gameId != run.GameId)
             {
-                if (run == null || req == null || req.gameId != run.GameId) UserHandlers.SendError(s, ErrorCode.ERROR_GAME_ID);
+                UserHandlers.SendError(s, ErrorCode.ERROR_GAME_ID);
                 return;
             }
-            Start(run);
+            // A game starts once: playing again is a new GET_GAME_PROCESS, paid again.
+            if (!run.Started) Start(run);
         }
 
         /// <summary>START_GAME_S2C and the clock: the game is settled when its time has run out.</summary>
         public void Start(GameRun run)
         {
-            if (run.Over) run.Reset();
             run.Started = true;
             run.RecordId = state.NewGameRecordId();
             run.ClockStart = DateTime.Now.AddSeconds(state.StartDelay);
@@ -232,9 +232,16 @@ namespace GameServer
             run.StopTimer();
             run.Timer = new System.Threading.Timer(_ =>
             {
-                lock (state)
+                try
                 {
-                    if (run.User.Game == run && run.Started && !run.Over) Finish(run);
+                    lock (state)
+                    {
+                        if (run.User.Game == run && run.Started && !run.Over) Finish(run);
+                    }
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("[games] time-out of game " + run.RecordId + " failed: " + e.Message);
                 }
             }, null, run.ClockEnd - DateTime.Now, Timeout.InfiniteTimeSpan);
             run.Session.Send(new Msg_S2C
@@ -352,6 +359,7 @@ namespace GameServer
             GameRun run = s.User.Game;
             if (run == null) return;
             End(run);
+            if (run.Task != null && s.User.StartedTask == run.Task) s.User.StartedTask = null;
             s.User.Game = null;
         }
 

@@ -456,11 +456,13 @@ namespace GameServer
         /// <summary>Starts the entry's round after some seconds: a match against a robot, pushed to the player (again later while the player is offline or in another game).</summary>
         private static void NextRound(ServerState state, Gate gate, User user, GroupEntry entry, float seconds)
         {
-            entry.Timer = new System.Threading.Timer(_ =>
+            System.Threading.Timer timer = null;
+            timer = new System.Threading.Timer(_ =>
             {
                 lock (state)
                 {
-                    if (user.Group != entry) return;
+                    timer.Dispose();
+                    if (user.Group != entry || entry.Timer != timer) return;
                     List<Session> sessions = gate.SessionsOf(user);
                     if (sessions.Count == 0 || (user.Game != null && user.Game.Started && !user.Game.Over)
                         || (user.Match != null && (user.Match.Run == null || !user.Match.Run.Over)))
@@ -481,7 +483,9 @@ namespace GameServer
                     user.Match = match;
                     Found(state, match);
                 }
-            }, null, TimeSpan.FromSeconds(seconds), Timeout.InfiniteTimeSpan);
+            }, null, Timeout.Infinite, Timeout.Infinite);
+            entry.Timer = timer;
+            timer.Change(TimeSpan.FromSeconds(seconds), Timeout.InfiniteTimeSpan);
         }
 
         /// <summary>

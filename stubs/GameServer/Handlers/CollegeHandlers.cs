@@ -108,13 +108,13 @@ namespace GameServer
                 s.Send(TopicList(s.User));
             });
 
-            // A redraw: free while free redraws are left, then paid in gold; refused while a task is being played.
+            // A redraw: free while free redraws are left, then paid in gold; refused while a task's game is running.
             gate.On(ProtoId.UPDATE_COLLEGE_TASK_LIST_C2S, (s, m) =>
             {
                 User user = s.User;
                 ResetDay(state, user);
                 int length = m.updateCollegeTaskList_C2S == null ? 0 : m.updateCollegeTaskList_C2S.length;
-                if (user.StartedTask != null)
+                if (user.Game != null && user.Game.Task != null && !user.Game.Over)
                 {
                     UserHandlers.SendError(s, ErrorCode.ERROR_GAME_IS_PLAYING);
                 }
@@ -156,7 +156,7 @@ namespace GameServer
                         costType = 1,
                         costNum = state.RedrawGold,
                         shareNum = Math.Max(0, state.MaxShares - user.SharesCounted),
-                        isMark = user.StartedTask != null || (user.Tasks.Count > 0 && user.Tasks.TrueForAll(t => t.Finished)),
+                        isMark = user.Tasks.Count > 0 && user.Tasks.TrueForAll(t => t.Finished),
                         nextResetTime = (long)(DateTime.Today.AddDays(1) - DateTime.Now).TotalSeconds
                     }
                 });
@@ -275,6 +275,7 @@ namespace GameServer
         /// </summary>
         private static void Draw(ServerState state, User user, int length)
         {
+            user.StartedTask = null;
             List<int> games = GamesOf(state, BRAIN_TYPE.MEMORY, true);
             if (state.TaskGames != null) games = games.FindAll(g => state.TaskGames.Contains(g));
             JsonData kinds = state.GameFlow.CommonTable("collegetaskdiscribeconfig");
