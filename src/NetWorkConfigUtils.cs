@@ -25,4 +25,6 @@ public static class NetWorkConfigUtils
     public static string HttpSendCodeUrl { get { return ipAndPort + "/user/sendCode"; } }
 
     public static string HttpverificationRegisterCodeUrl { get { return ipAndPort + "/user/verifyCode"; } }
+
+    public static string HttpResetPasswordUrl { get { return ipAndPort + "/user/resetPassword"; } }
 }

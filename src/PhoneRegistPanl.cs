@@ -287,15 +287,34 @@ public class PhoneRegistPanl : MonoBehaviour
 
     private void PasswordCallBack()
     {
-        // The reset form is built but no request is started here; the flow just returns to the
-        // phone login window.
+        // The reset form is sent and the flow returns to the phone login window at once; the
+        // request runs on that window, because hiding this panel would stop it here.
         WWWForm wwwf = new WWWForm();
         wwwf.AddField("phoneNumber", inputPhone.text);
         wwwf.AddField("newPassword", inputPass.text);
         wwwf.AddField("codeToken", UserInfoModel.Instance.currentToken);
         LoginByPhoneWin.gameObject.SetActive(true);
+        LoginByPhoneWin.StartCoroutine(HttpResetPasswordUrl(wwwf));
         gameObject.SetActive(false);
         ClearContent();
+    }
+
+    private System.Collections.IEnumerator HttpResetPasswordUrl(WWWForm wwwf)
+    {
+        WWW www = new WWW(NetWorkConfigUtils.HttpResetPasswordUrl, wwwf);
+        yield return www;
+        if (string.IsNullOrEmpty(www.error))
+        {
+            // The server's message, on success or refusal, is a text id shown through the table.
+            string message = JsonMapper.ToObject(www.text).TryGetString("message", string.Empty);
+            TipManager.Instance.OpenTip(TipType.SimpleTip, MultilingualManager.Instance.GetTextDescribeFromId(message));
+        }
+        else
+        {
+            TipManager.Instance.OpenTip(TipType.SimpleTip,
+                MultilingualManager.Instance.GetTextDescribeFromId("100100023"));
+            UIUtils.Log(www.error);
+        }
     }
 
     private void ClearContent()

@@ -208,7 +208,25 @@ public class ResetPasswordNode : Node
         wwwf.AddField("phoneNumber", inputPhone.text);
         wwwf.AddField("newPassword", inputPass.text);
         wwwf.AddField("codeToken", UserInfoModel.Instance.currentToken);
-        // The form is built but never sent. This step only logs the user out.
+        StartCoroutine(HttpResetPasswordUrl(wwwf));
+    }
+
+    // The server's reply is shown, then the user is logged out whatever it says; logging out
+    // first would close this node and stop the request.
+    IEnumerator HttpResetPasswordUrl(WWWForm wwwf)
+    {
+        WWW getRequest = new WWW(NetWorkConfigUtils.HttpResetPasswordUrl, wwwf);
+        yield return getRequest;
+        if (string.IsNullOrEmpty(getRequest.error))
+        {
+            // The message, on success or refusal, is a text id shown through the table.
+            TipManager.Instance.OpenTip(TipType.SimpleTip, MultilingualManager.Instance.GetTextDescribeFromId(JsonMapper.ToObject(getRequest.text).TryGetString("message")));
+        }
+        else
+        {
+            TipManager.Instance.OpenTip(TipType.SimpleTip, MultilingualManager.Instance.GetTextDescribeFromId("100100023"));
+            UIUtils.Log(getRequest.error);
+        }
         RuntimeTool.ExitLogin();
     }
     public bool IsRightTelNum(string telNum)

@@ -114,6 +114,7 @@ namespace GameServer
                 case "/user/register": return Register(form);
                 case "/user/sendCode": return SendCode(form);
                 case "/user/verifyCode": return VerifyCode(form);
+                case "/user/resetPassword": return ResetPassword(form);
                 case "/ip/location": return IpLocation();
             }
             return null;
@@ -280,6 +281,23 @@ namespace GameServer
             string codeToken = Guid.NewGuid().ToString("N");
             state.CodeTokens[codeToken] = phone;
             return Reply(1, "", new Dictionary<string, object> { { "codeToken", codeToken } });
+        }
+
+        /// <summary>phoneNumber, newPassword, codeToken (from /user/verifyCode for that number); messages are text ids.</summary>
+        private object ResetPassword(NameValueCollection form)
+        {
+            string phone = form["phoneNumber"];
+            string phoneOfToken;
+            if (form["codeToken"] == null || !state.CodeTokens.TryGetValue(form["codeToken"], out phoneOfToken) || phoneOfToken != phone)
+                return Reply(0, "100100043", new Dictionary<string, object>());
+            if (string.IsNullOrEmpty(form["newPassword"]))
+                return Reply(0, "100200016", new Dictionary<string, object>());
+            User user = state.FindUser(u => u.Phone == phone);
+            if (user == null)
+                return Reply(0, "100100047", new Dictionary<string, object>());
+            state.CodeTokens.Remove(form["codeToken"]);
+            user.Password = form["newPassword"];
+            return Reply(1, "100100048", new Dictionary<string, object>());
         }
         #endregion
 

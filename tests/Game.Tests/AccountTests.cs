@@ -155,11 +155,20 @@ public class AccountTests
     }
 
     [Fact]
-    public void Job9_ForgotPasswordVerifiesTheCodeAndReturnsToTheLoginWindow()
+    public void Job9_ForgotPasswordSetsTheNewPasswordAndReturnsToTheLoginWindow()
     {
         using (Player p = new Player())
         {
             User user = Registered(p, Phone, "pass123");
+            // A codeToken the server never gave for that number is refused.
+            using (HttpClient other = new HttpClient())
+            using (HttpResponseMessage reply = other.Send(new HttpRequestMessage(HttpMethod.Post, NetWorkConfigUtils.HttpResetPasswordUrl)
+                { Content = new FormUrlEncodedContent(Form("phoneNumber", Phone, "newPassword", "forged", "codeToken", "made-up")) }))
+            {
+                Assert.Contains("\"100100043\"", new System.IO.StreamReader(reply.Content.ReadAsStream()).ReadToEnd());
+            }
+            lock (p.State) Assert.Equal("pass123", user.Password);
+
             p.Click(Login + "togAgreement");
             p.Click(Login + "btnPhoneUserLogin");
             p.Click(Win + "forgetPasswordBtn");
@@ -174,10 +183,17 @@ public class AccountTests
             Assert.False(Active(p, Panel.TrimEnd('/')));
             Assert.Null(SmsCode(p, Phone));
 
-            // The code builds the reset form and never sends it: the password stays.
-            lock (p.State) Assert.Equal("pass123", user.Password);
+            p.WaitFor(() => TipShows(p, "SimpleTip", Say("100100048")));
+            Assert.NotEqual("100100048", Say("100100048"));
+            lock (p.State) Assert.Equal("newpass", user.Password);
+
+            // The old password is refused, the new one logs in.
             p.Type(Win + "inputPhone", Phone);
             p.Type(Win + "inputPass", "pass123");
+            p.Click(Win + "LoginBtn");
+            p.WaitFor(() => TipShows(p, "SimpleTip", Say("100100045")));
+            Assert.IsType<LoginPage>(PageManager.Instance.CurrentPage);
+            p.Type(Win + "inputPass", "newpass");
             p.Click(Win + "LoginBtn");
             p.WaitFor(() => PageManager.Instance.CurrentPage is MainPage);
         }
@@ -196,7 +212,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void Job12_ResetPasswordFromSettingsVerifiesTheCodeAndLogsOut()
+    public void Job12_ResetPasswordFromSettingsSetsTheNewPasswordAndLogsOut()
     {
         using (Player p = new Player())
         {
@@ -216,11 +232,19 @@ public class AccountTests
             p.Type(reset + "inputPass", "newpass");
             p.Click(reset + "yesBtn");
             p.WaitFor(() => PageManager.Instance.CurrentPage is LoginPage);
+            Assert.True(TipShows(p, "SimpleTip", Say("100100048")));
             Assert.False(PlayerPrefs.HasKey("tk"));
             Assert.Null(SmsCode(p, Phone));
             p.WaitFor(() => { lock (p.State) return user.Connections == 0; });
-            // The reset form is never sent: the password stays.
-            lock (p.State) Assert.Equal("pass123", user.Password);
+            lock (p.State) Assert.Equal("newpass", user.Password);
+
+            // The old password is refused, the new one logs in.
+            PhoneLogin(p, Phone, "pass123");
+            p.WaitFor(() => TipShows(p, "SimpleTip", Say("100100045")));
+            Assert.IsType<LoginPage>(PageManager.Instance.CurrentPage);
+            p.Type(Win + "inputPass", "newpass");
+            p.Click(Win + "LoginBtn");
+            p.WaitFor(() => PageManager.Instance.CurrentPage is MainPage);
         }
     }
 

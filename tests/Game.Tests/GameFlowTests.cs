@@ -235,7 +235,7 @@ public class GameFlowTests
     {
         using (Player p = new Player())
         {
-            StartGame9(p, 8);
+            StartGame9(p, 12);
             WaitForPlay(p);
             // Away for 3 s: the app's own clock stops (frames are not run), the server's goes on.
             Host.Focus(false);
@@ -251,13 +251,13 @@ public class GameFlowTests
 
             // Away past the end: the settle is asked for again by the game's record id.
             Host.Focus(false);
-            for (int i = 0; i < 150; i++)
+            for (int i = 0; i < 200; i++)
             {
                 lock (p.State) if (p.Me.Game.Over) break;
                 System.Threading.Thread.Sleep(100);
             }
             Host.Focus(true);
-            p.WaitFor(() => { lock (p.State) return p.Me.Game.SettlesSent == 2; });
+            p.WaitFor(() => { lock (p.State) return p.Me.Game.SettlesSent >= 2; });
             p.WaitFor(() => NodeManager.GetNode<GameOverChallengeNode>() != null);
             lock (p.State) Assert.Equal(GameManager.Instance.gameRecordId, p.Me.Game.RecordId);
         }

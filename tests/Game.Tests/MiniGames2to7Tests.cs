@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using GameServer;
 using protocol;
 using UnityEngine;
@@ -50,14 +51,16 @@ public class MiniGames2to7Tests
     {
         using (Player p = new Player())
         {
-            Start(p, 2, 8);
+            Start(p, 2, 4);
             Game2Page page = (Game2Page)PageManager.Instance.CurrentPage;
             p.WaitFor(() => page.itemParent.gameObject.activeSelf && page.rightItem != null);
-            System.IO.File.WriteAllText("/tmp/mg/g2.txt", Host.Dump());
             int before = Reports(p);
-            p.Click(Path(page.rightItem.transform));
+            Game2Item first = page.rightItem;
+            p.Click(Path(first.transform));
             WaitReport(p, before);
             lock (p.State) Assert.Equal(10, p.Me.Game.Score);
+            // The right mark plays and the next board is built.
+            p.WaitFor(() => page.rightItem != first && !page.rightIcon.activeSelf);
             Game2Item other = Array.Find(page.itemParent.GetComponentsInChildren<Game2Item>(), i => i != page.rightItem);
             before = Reports(p);
             p.Click(Path(other.transform));
@@ -68,14 +71,39 @@ public class MiniGames2to7Tests
     }
 
     [Fact]
+    public void Game2_EveryBoardServedHasOneUniqueItem()
+    {
+        using (Player p = new Player())
+        {
+            Start(p, 2, 30);
+            Game2Page page = (Game2Page)PageManager.Instance.CurrentPage;
+            foreach (int level in new[] { 1, 6, 11, 30 })
+            {
+                GameConfig config;
+                lock (p.State) config = GameRules.Of(2).BuildConfig(p.State, level, GameBattleType.CHALLENGE, new System.Random(level));
+                Game2CheckPointDataModel model = new Game2CheckPointDataModel(config, page);
+                for (int round = 1; round <= config.GameCommonConfig.RoundCount; round++)
+                {
+                    model.RefreshRoundData(round);
+                    List<Game2ItemModel> items = model.GetCurrentRoundAllItem();
+                    Assert.Single(items.FindAll(i => i.num == 1));
+                    Assert.Equal(model.currentConfig.elementCount, items.ConvertAll(i => i.num).Sum());
+                    // The unique item is unlike every other: no other kind shares its sprite, colour and turning.
+                    Game2ItemModel unique = items.Find(i => i.num == 1);
+                    Assert.DoesNotContain(items, i => i != unique && i.sprite == unique.sprite && i.color == unique.color && i.rotateType == unique.rotateType);
+                }
+            }
+        }
+    }
+
+    [Fact]
     public void Job76_Game3LeftOrRight()
     {
         using (Player p = new Player())
         {
-            Start(p, 3, 8);
+            Start(p, 3, 4);
             Game3Page page = (Game3Page)PageManager.Instance.CurrentPage;
             p.WaitFor(() => page.isPlaying);
-            System.IO.File.WriteAllText("/tmp/mg/g3.txt", Host.Dump());
             string root = Path(page.transform) + "/";
             int before = Reports(p);
             p.Click(root + (InLeft(page) ? "btnLeft" : "btnRight"));
@@ -102,11 +130,10 @@ public class MiniGames2to7Tests
     {
         using (Player p = new Player())
         {
-            Start(p, 4, 14);
+            Start(p, 4, 30);
             Game4Page.Game4Page page = (Game4Page.Game4Page)PageManager.Instance.CurrentPage;
             Game4Page.Game4Checker checker = page.gamePass.Checker;
             p.WaitFor(() => checker.CheckerGridNode.transform.childCount == 25 && checker.transform.localScale.x > 0.99f);
-            System.IO.File.WriteAllText("/tmp/mg/g4.txt", Host.Dump());
             // Pass 1 is a cross: row 2 and column 2, each clue "5"; the other lines' clues are "1".
             Assert.Equal("5", checker.RowAnswerGroup.AnswerArray[2].AnswerTipsArray[0].text);
             Assert.Equal("1", checker.ColAnswerGroup.AnswerArray[0].AnswerTipsArray[0].text);
@@ -123,9 +150,17 @@ public class MiniGames2to7Tests
             Assert.Equal(Game4Page.ANSWERTYPE.CORRECT, checker.ColAnswerGroup.AnswerArray[0].CurState);
             DragTo(p, Cell(checker, 0, 2), Cell(checker, 4, 2));
             Assert.True(page.gamePass.IsGameEnd);
+            // The picture is revealed, then the solve is reported: it ends the game and passes the level.
             WaitReport(p, before);
-            lock (p.State) Assert.Equal(30, p.Me.Game.Score);
+            Assert.Equal("game4_pic_1", checker.AnswerPic.sprite.name);
+            Assert.Equal("十字", page.gamePass.AnswerName.text);
             WaitSettle(p);
+            lock (p.State)
+            {
+                Assert.Equal(100, p.Me.Game.Score);
+                Assert.True(p.Me.Game.Passed);
+                Assert.Equal(2, p.Me.RecordOf(4).Level);
+            }
         }
     }
 
@@ -139,14 +174,12 @@ public class MiniGames2to7Tests
     {
         using (Player p = new Player())
         {
-            Start(p, 5, 10);
+            Start(p, 5, 6);
             Game5Page page = (Game5Page)PageManager.Instance.CurrentPage;
             // The targets are shown face up, then turned back: the player remembers them.
             p.WaitFor(() => page.map.currentTargetItems.Count > 0 && page.map.currentTargetItems.TrueForAll(i => i.right.activeSelf));
-            System.IO.File.WriteAllText("/tmp/mg/g5.txt", Host.Dump());
             List<Game5Item> targets = new List<Game5Item>(page.map.currentTargetItems);
             p.WaitFor(() => page.isPlaying);
-            System.IO.File.WriteAllText("/tmp/mg/g5b.txt", Host.Dump());
             int before = Reports(p);
             p.Click(Path(targets[0].transform));
             WaitReport(p, before);
@@ -157,6 +190,11 @@ public class MiniGames2to7Tests
             WaitReport(p, before);
             lock (p.State) Assert.Equal(4, p.Me.Game.ErrorsLeft);
             Assert.True(other.wrong.activeSelf);
+            // All targets found: the round is over and the next board comes.
+            before = Reports(p);
+            for (int i = 1; i < targets.Count; i++) p.Click(Path(targets[i].transform));
+            p.WaitFor(() => { lock (p.State) return p.Me.Game.Round == 2; });
+            p.WaitFor(() => page.game5DataModel.currentRound == 2);
             WaitSettle(p);
         }
     }
@@ -166,10 +204,9 @@ public class MiniGames2to7Tests
     {
         using (Player p = new Player())
         {
-            Start(p, 7, 20);
+            Start(p, 7, 12);
             Game7Page page = (Game7Page)PageManager.Instance.CurrentPage;
             p.WaitFor(() => page.isPlaying);
-            System.IO.File.WriteAllText("/tmp/mg/g7.txt", Host.Dump());
             // Round 1: the two targets share a row free of bombs: one drag links them.
             Game7Item[] targets = Targets(page);
             Assert.False(BombBetween(page, targets[0], targets[1]));
@@ -184,9 +221,12 @@ public class MiniGames2to7Tests
             before = Reports(p);
             DragTo(p, targets[0], targets[1]);
             WaitReport(p, before);
-            lock (p.State) Assert.Equal(4, p.Me.Game.ErrorsLeft);
-            p.WaitFor(() => page.game7DataModel.currentRound == 3 && page.isPlaying);
-            lock (p.State) p.Me.Game.ClockEnd = DateTime.Now;
+            lock (p.State)
+            {
+                Assert.Equal(4, p.Me.Game.ErrorsLeft);
+                Assert.Equal(3, p.Me.Game.Round);   // a path over a bomb ends its round too
+            }
+            Assert.Single(Array.FindAll(page.map.gridGroup.GetComponentsInChildren<Game7Item>(), i => i.wrong.activeSelf));
             WaitSettle(p);
         }
     }
@@ -220,7 +260,6 @@ public class MiniGames2to7Tests
             Start(p, 6, 20);
             Game6Page.Game6Page page = (Game6Page.Game6Page)PageManager.Instance.CurrentPage;
             p.WaitFor(() => Exits(page).Length > 0 && Exits(page)[0].Btn.interactable, 15);
-            System.IO.File.WriteAllText("/tmp/mg/g6.txt", Host.Dump());
             Game6Page.DSContrl exit = ExitOf(page);
             int before = Reports(p);
             p.Click(Path(exit.Btn.transform));
@@ -232,7 +271,12 @@ public class MiniGames2to7Tests
             before = Reports(p);
             p.Click(Path(other.Btn.transform));
             WaitReport(p, before);
-            lock (p.State) Assert.Equal(4, p.Me.Game.ErrorsLeft);
+            lock (p.State)
+            {
+                Assert.Equal(4, p.Me.Game.ErrorsLeft);
+                Assert.Equal(3, p.Me.Game.Round);   // a wrong pick ends its round too
+            }
+            Assert.Equal(page.gamePass.Wrong, page.gamePass.Result.sprite);
             WaitSettle(p);
         }
     }

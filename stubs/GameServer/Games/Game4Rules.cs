@@ -6,18 +6,19 @@ using protocol;
 namespace GameServer
 {
     /// <summary>
-    /// Game 4: each round is one picture of Game4Page/Game4MapConfig (rows keyed by the pass id); a solved
-    /// picture is one right answer and ends the round. Two pictures a game, drawn from the table.
+    /// Game 4: one picture of Game4Page/Game4MapConfig a game (rows keyed by the pass id, 5 × 5: the page's grid
+    /// lays out 5 cells a row), the next pass at each level; the page reports only the solved picture, which
+    /// ends the game and passes the level. The time (Progress countdown) is the limit.
     /// </summary>
     public class Game4Rules : GameRules
     {
         public override int GameId { get { return 4; } }
 
-        public override int RoundCount(int level) { return 2; }
-
         public override int RoundGoal(GameRun run) { return 1; }
 
-        public override int Points(GameRun run) { return 30; }
+        public override int LevelUpScore(int level) { return 100; }
+
+        public override int Points(GameRun run) { return LevelUpScore(run.Level); }
 
         public override int GameTime(int level) { return 120; }
 
@@ -29,7 +30,7 @@ namespace GameServer
             {
                 passes = Math.Max(passes, int.Parse(maps[i]["PassId"].ToString()));
             }
-            int pass = passes == 0 ? 1 : (level + round - 2) % passes + 1;
+            int pass = passes == 0 ? 1 : (level - 1) % passes + 1;
             cfg.Game4Round.Add(new Game4RoundConfig
             {
                 RoundId = pass,

@@ -3,7 +3,6 @@
 // matches (list, sign-up with its entry fee, cancel, give up, state, rounds).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Threading;
 using LitJson;
 using protocol;

@@ -122,7 +122,7 @@ namespace UnityEngine
         /// properties, [x, y, z] to Vector3 ones, [[x, y, z], ...] to List<Vector3> ones, ["path", ...] (parts under
         /// the part) to lists of parts (List<GameObject> or of a component type), "path" (from the prefab's root) to a
         /// reference field (a part the prefab wires to another, e.g. a sibling's component), and {"Component": {...}}
-        /// to the part a reference field refers to (a template asset's own values); [x, y] to Vector2 fields, [r, g, b, a] (0 to 1) to Color ones, "name" to Sprite ones,
+        /// to the part a reference field refers to (a template asset's own values); [x, y] to Vector2 fields, [r, g, b, a] (0 to 1) to Color ones (lists or arrays of them), "name" to Sprite ones,
         /// and lists of colours or of plain serialized classes ([{"field": value}, ...]) to list fields of them.
         /// </summary>
         internal static void ApplyValues(GameObject prefab, string json)
@@ -169,9 +169,9 @@ namespace UnityEngine
                 PropertyInfo p = f == null ? c.GetType().GetProperty(value.Name, members) : null;
                 Type ft = f != null ? f.FieldType : p.PropertyType;
                 var e = value.Value;
-                if (ft == typeof(Color) || ft == typeof(Sprite) || ft == typeof(Vector2) || IsPlainList(ft))
+                if (ft == typeof(Color) || ft == typeof(Sprite) || ft == typeof(Vector2) || IsPlainList(ft) || ft == typeof(Color[]))
                 {
-                    object plain = Plain(t, e, ft);
+                    object plain = ft == typeof(Color[]) ? ((List<Color>)Plain(t, e, typeof(List<Color>))).ToArray() : Plain(t, e, ft);
                     if (f != null) f.SetValue(c, plain);
                     else p.SetValue(c, plain);
                     continue;
