@@ -33,6 +33,7 @@ namespace GameServer
             FriendHandlers.Register(this, state);
             ProfileHandlers.Register(this, state);
             GameFlow.Register(this, state);
+            Game18Handlers.Register(this, state);
             CollegeHandlers.Register(this, state);
             StoreHandlers.Register(this, state);
             RankHandlers.Register(this, state);

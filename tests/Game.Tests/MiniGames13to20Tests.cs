@@ -322,6 +322,63 @@ public class MiniGames13to20Tests
     }
 
     [Fact]
+    public void Job91_Game18TapLanesToMeetPlusItemsAndDodgeObstacles()
+    {
+        using (Player p = new Player())
+        {
+            Start(p, 18, 14);
+            Game18Page.Game18Page page = (Game18Page.Game18Page)PageManager.Instance.CurrentPage;
+            Game18Page.HDWTrack track = page.GamePass.TrackManager.GetComponentsInChildren<Game18Page.HDWTrack>()[0];
+            int before = Reports(p);
+            // Run into the next plus item, dodging obstacles: a right report worth PerPlusScore.
+            Steer(p, track, Game18Page.HDWObj.HDWOBJTYPE.PLUS, () => Reports(p) > before);
+            lock (p.State)
+            {
+                Assert.Equal(10, p.Me.Game.Score);
+                Assert.Equal(5, p.Me.Game.ErrorsLeft);
+            }
+            p.WaitFor(() => p.Text(Player.Page + "Game18Page/Main/GameTop/gameSingleTop/Score/scoreTxt") == "10");
+            // Then into an obstacle: a mistake, and the run stops for a moment.
+            Steer(p, track, Game18Page.HDWObj.HDWOBJTYPE.OBSTACLE, () => { lock (p.State) return p.Me.Game.ErrorsLeft < 5; });
+            Assert.True(page.GamePass.IsCollisonPause);
+            p.WaitFor(() => p.Text(Player.Page + "Game18Page/Main/GameTop/gameSingleTop/Scoring/scoringTxt") == "1/5");
+            WaitSettle(p);
+        }
+    }
+
+    /// <summary>
+    /// Taps the track to switch lanes until done: into the lane of the nearest item of the kind wanted ahead of
+    /// the car, or away from the nearest item of the other kind.
+    /// </summary>
+    static void Steer(Player p, Game18Page.HDWTrack track, Game18Page.HDWObj.HDWOBJTYPE wanted, Func<bool> done)
+    {
+        DateTime end = DateTime.Now.AddSeconds(10);
+        while (!done())
+        {
+            Assert.True(DateTime.Now < end, "no " + wanted + " met");
+            Transform car = track.Player.transform;
+            List<Game18Page.HDWObstacle> ahead = track.trackManager.gamePass.ObsPool.GetComponentsInChildren<Game18Page.HDWObstacle>()
+                .Where(o => o.IsDie && o.IsMove && o.transform.position.y > car.position.y - 40).OrderBy(o => o.transform.position.y).ToList();
+            if (ahead.Count > 0 && !track.trackManager.gamePass.IsCollisonPause)
+            {
+                List<Game18Page.HDWObstacle> row = ahead.Where(o => o.transform.position.y - ahead[0].transform.position.y < 20).ToList();
+                Game18Page.HDWObstacle target = row.FirstOrDefault(o => o.OBJType == wanted);
+                bool inLane = Math.Abs(car.position.x - row[0].transform.position.x) < 1;
+                bool switchLane = target != null ? Math.Abs(car.position.x - target.transform.position.x) > 1 : inLane;
+                if (switchLane && !DOTweenMoving(car)) p.Click(Path(track.transform));
+            }
+            p.Wait(0.05f);
+        }
+    }
+
+    /// <summary>The car is still sliding to the other lane (its last tap not finished).</summary>
+    static bool DOTweenMoving(Transform car)
+    {
+        float x = car.localPosition.x;
+        return Math.Abs(Math.Abs(x) - Math.Abs(car.parent.GetComponent<Game18Page.HDWTrack>().TrackArray[0].x)) > 1;
+    }
+
+    [Fact]
     public void Job92_Game20FillTheSudoku()
     {
         using (Player p = new Player())

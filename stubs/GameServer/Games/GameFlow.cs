@@ -476,6 +476,7 @@ namespace GameServer
                 others++;
                 if (theirs.MaxScore < run.Score) beaten++;
             }
+            if (run.Score > record.MaxScore) MainHandlers.NoticeNewScore(state, user, run.GameId, run.Score);
             record.MaxScore = Math.Max(record.MaxScore, run.Score);
             record.Scores.Add(new ScoreRecord { score = run.Score, gameTime = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds });
             CollegeChallengeSettle_S2C settle = new CollegeChallengeSettle_S2C

@@ -153,8 +153,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A player set a new best score: every player online is told (NEW_SCORE notice). For the game's
-        /// settlement to call.
+        /// A player set a new best score: every player online is told (NEW_SCORE notice); called by the
+        /// challenge settle.
         /// </summary>
         public static void NoticeNewScore(ServerState state, User user, int gameId, int score)
         {
