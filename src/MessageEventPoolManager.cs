@@ -69,7 +69,9 @@ public static class MessageEventPoolManager
             list = new List<Listener>();
             listeners.Add(protoId, list);
         }
-        list.Add(listener);
+        // 同一个物体（或全局）的同一个处理只登记一次
+        if (!list.Exists(l => ReferenceEquals(l.owner, listener.owner) && l.handler == listener.handler))
+            list.Add(listener);
     }
 
     static bool IsOwnerDestroyed(Listener listener)

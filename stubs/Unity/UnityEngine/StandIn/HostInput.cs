@@ -150,6 +150,11 @@ namespace UnityEngine.StandIn
                 {
                     case Text text:
                         sb.Append(" \"").Append(text.text.Replace("\n", "\\n")).Append('"');
+                        // A tinted word (game 9's colour words) shows its colour.
+                        if (text.color != Color.white) sb.Append(' ').Append(Hex(text.color));
+                        break;
+                    case UiEffect.GradientColor gradient:
+                        sb.Append(" [Gradient ").Append(Hex(gradient.colorBottom)).Append(']');
                         break;
                     case Image image:
                         sb.Append(" [Image ").Append(image.sprite ? image.sprite.name : "none").Append(' ').Append(Hex(image.color));
