@@ -196,8 +196,10 @@ public class MiniGames13to20Tests
             Type(p, keys, entity.Answer + "7");
             p.Click(Path(page.gamePass.InputMgr.Btn_Delete.transform));
             Assert.Equal(entity.Answer.ToString(), p.Text(input));
+            string formula = entity.Content.text;
             p.Click(keys + "Confirm");
-            Assert.False(entity.Content.gameObject.activeSelf);
+            // Burst (or, once its burst is over, back in the pool or reused for a new formula).
+            Assert.False(entity.Content.gameObject.activeSelf && entity.Content.text == formula, formula + " = " + entity.Answer + ", typed " + p.Text(input));
             WaitReport(p, before);
             lock (p.State)
             {
