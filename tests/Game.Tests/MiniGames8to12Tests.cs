@@ -85,7 +85,7 @@ public class MiniGames8to12Tests
     {
         using (Player p = new Player())
         {
-            Start(p, 8, 15);
+            Start(p, 8, 9);
             Game8Page.Game8Page page = (Game8Page.Game8Page)PageManager.Instance.CurrentPage;
             Game8Page.Game8Pass pass = page.gamePass;
             Assert.Equal(2, pass.UseTrackList.Count);
@@ -104,7 +104,8 @@ public class MiniGames8to12Tests
             Assert.Contains(page.GetComponentsInChildren<ResultTips>(), r => r.Text.text == "正确");
             // Striking a bug of the track's own colour is wrong.
             Game8Page.GPBullet mine = null;
-            p.WaitFor(() => (mine = page.GetComponentsInChildren<Game8Page.GPBullet>().FirstOrDefault(b => b.IsDie && b.IsMove && b.TrackID == own.TrackID)) != null);
+            p.WaitFor(() => (mine = page.GetComponentsInChildren<Game8Page.GPBullet>().FirstOrDefault(b => b.IsDie && b.IsMove && b.BoxCollider2D.enabled)) != null);
+            own = pass.UseTrackList.First(t => t.TrackID == mine.TrackID);
             mine.transform.position = own.Attack.transform.position;
             Host.Down(Path(own.Btn_Press.transform));
             p.WaitFor(() => ErrorsLeft(p) < 5);
@@ -168,7 +169,7 @@ public class MiniGames8to12Tests
     {
         using (Player p = new Player())
         {
-            Start(p, 10, 10);
+            Start(p, 10, 7);
             Game10Page page = (Game10Page)PageManager.Instance.CurrentPage;
             p.WaitFor(() => page.isPlaying);
             List<Game10Item> order = TapOrder(page);
@@ -230,7 +231,7 @@ public class MiniGames8to12Tests
     {
         using (Player p = new Player())
         {
-            Start(p, 11, 12);
+            Start(p, 11, 9);
             Game11Page page = (Game11Page)PageManager.Instance.CurrentPage;
             Game11Item item = null;
             p.WaitFor(() => (item = Shown(page, true)) != null);
@@ -252,7 +253,7 @@ public class MiniGames8to12Tests
     {
         using (Player p = new Player())
         {
-            Start(p, 12, 10);
+            Start(p, 12, 8);
             Game12Page.Game12Page page = (Game12Page.Game12Page)PageManager.Instance.CurrentPage;
             Game12Page.Game12Fish fish = null;
             p.WaitFor(() => (fish = page.GetComponentsInChildren<Game12Page.Game12Fish>().FirstOrDefault()) != null);
