@@ -7,6 +7,7 @@ using UnityEngine;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
 using Xunit;
+using static MiniGamePlay;
 
 /// <summary>
 /// Mini-games 8 to 12 (jobs 81-85), each played from a challenge to its settle, and the game rules a fault could break.
@@ -14,31 +15,6 @@ using Xunit;
 [Collection("Host")]
 public class MiniGames8to12Tests
 {
-    const string Ready = Player.Page + "MainPage/GameReadyNode/";
-
-    /// <summary>Logs in and starts a challenge of the game lasting seconds; waits until the 3-2-1 is over.</summary>
-    static void Start(Player p, int gameId, int seconds)
-    {
-        p.LoginAsVisitor();
-        lock (p.State) p.State.GameSeconds = seconds;
-        GameManager.Instance.SendGetGameProcessConfig(GameBattleType.CHALLENGE, gameId);
-        p.WaitFor(() => NodeManager.GetNode<GameReadyNode>() != null);
-        p.Click(Ready + "btnPlayGame");
-        p.WaitFor(() => PageManager.Instance.CurrentPage is GamePageBase && GameManager.Instance.gameRecordId != 0);
-        p.WaitFor(() => NodeManager.GetNode<GameStartCountDownNode>() == null);
-    }
-
-    /// <summary>Rights and mistakes the server has counted.</summary>
-    static int Reports(Player p)
-    {
-        lock (p.State) return p.Me.Game.Rights + (p.Me.Game.Config.GameCommonConfig.Error - p.Me.Game.ErrorsLeft);
-    }
-
-    static void WaitReport(Player p, int before)
-    {
-        p.WaitFor(() => Reports(p) > before);
-    }
-
     static int Score(Player p)
     {
         lock (p.State) return p.Me.Game.Score;
@@ -47,37 +23,6 @@ public class MiniGames8to12Tests
     static int ErrorsLeft(Player p)
     {
         lock (p.State) return p.Me.Game.ErrorsLeft;
-    }
-
-    /// <summary>The game's settle: the challenge result node is shown and the server's game is over.</summary>
-    static void WaitSettle(Player p)
-    {
-        p.WaitFor(() => NodeManager.GetNode<GameOverChallengeNode>() != null, 20);
-        lock (p.State) Assert.True(p.Me.Game.Over);
-    }
-
-    /// <summary>The host path of an object, "Name[i]" where siblings share its name.</summary>
-    static string Path(Transform t)
-    {
-        string path = null;
-        for (; t != null; t = t.parent)
-        {
-            string part = t.name;
-            if (t.parent != null)
-            {
-                int same = 0, index = 0;
-                for (int i = 0; i < t.parent.childCount; i++)
-                {
-                    Transform sibling = t.parent.GetChild(i);
-                    if (sibling.name != t.name) continue;
-                    if (sibling == t) index = same;
-                    same++;
-                }
-                if (same > 1) part += "[" + index + "]";
-            }
-            path = path == null ? part : part + "/" + path;
-        }
-        return path;
     }
 
     [Fact]
