@@ -7,7 +7,8 @@ using protocol;
 namespace GameServer
 {
     /// <summary>
-    /// One match of a player against a robot: searching (Run null), then ready (the countdown), then played.
+    /// One match of a player against a robot (or, in a friend PK, against the friend's match): searching
+    /// (Run null), then ready (the countdown), then played.
     /// </summary>
     public class BattleMatch
     {
@@ -15,11 +16,14 @@ namespace GameServer
         public Session Session;
         public GameBattleType Type;
         public int GameId;
-        /// <summary>The robot opponent (set when the match is found).</summary>
+        /// <summary>The robot opponent (set when the match is found); the friend in a friend PK.</summary>
         public MatchUser Robot;
+        /// <summary>The friend's own match in a friend PK, else null.</summary>
+        public BattleMatch Partner;
         /// <summary>The game (set when the match is found).</summary>
         public GameRun Run;
         public bool PlayerReady;
+        /// <summary>The opponent (the robot, or the friend in a friend PK) is ready.</summary>
         public bool RobotReady;
         /// <summary>Seconds of the ready countdown left.</summary>
         public int ReadyLeft;

@@ -8,7 +8,7 @@ namespace GameServer
     {
         private int nextMessageId = 1;
 
-        /// <summary>Friend PK invitations accepted, oldest first, for the match to start from.</summary>
+        /// <summary>Friend PK invitations accepted, oldest first (each starts a match: BattleHandlers.FriendPk).</summary>
         public readonly List<FriendPk> AcceptedPks = new List<FriendPk>();
 
         public string NewMessageId()

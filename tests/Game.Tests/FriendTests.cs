@@ -448,14 +448,32 @@ public class FriendTests
             Assert.Equal("Amy", bob.Wait(ProtoId.USER_REFUSE_PK_S2C).userRefusePK_S2C.nickName);
             lock (p.State) Assert.Empty(me.Messages);
 
-            // A live invitation pops up.
+            // A live invitation pops up; refused, the inviter hears of it.
             FriendPkNode node = Invite(p, bob, me);
+            p.Click(PathOf(node) + "/btnReject");
+            Assert.Equal("Amy", bob.Wait(ProtoId.USER_REFUSE_PK_S2C).userRefusePK_S2C.nickName);
+            lock (p.State)
+            {
+                Assert.Empty(p.State.AcceptedPks);
+                Assert.Empty(me.Messages);
+                p.State.GameSeconds = 4;
+            }
+
+            // Accepted, both players get the match of that game and grade and its ready screen.
+            node = Invite(p, bob, me);
             string path = PathOf(node) + "/";
             Assert.Equal(string.Format(Say("601000009"), "Bob"), p.Text(path + "pkInfoTxt"));
             Assert.Equal(GameManager.Instance.GetGameName("5"), p.Text(path + "gameNameTxt"));
             Assert.Equal("c", p.Text(path + "gameDifficultTxt"));
             p.Click(path + "btnAgree");
-            p.WaitFor(() => { lock (p.State) return p.State.AcceptedPks.Count == 1; });
+            GameMatchResult_S2C match = bob.Wait(ProtoId.GAME_MATCH_RESULT_S2C).gameMatchResult_S2C;
+            Assert.Equal(GameBattleType.FRIENDS_BATTLE, match.gameBattleType);
+            Assert.Equal(me.UserId, match.matchUser.userId);
+            Assert.Equal(5, match.gameConfig.GameID);
+            string ready = Player.Page + "MainPage/GameReadyNode/";
+            p.WaitFor(() => NodeManager.GetNode<GameReadyNode>() != null && Shows(p, ready + "btnReady"));
+            Assert.Equal(GameBattleType.FRIENDS_BATTLE, GameManager.Instance.gameBattleType);
+            Assert.Equal("Bob", p.Text(ready + "battlePnl/RightPlayerHead/" + bob.User.UserId + "/NickName"));
             lock (p.State)
             {
                 FriendPk pk = p.State.AcceptedPks[0];
@@ -463,16 +481,28 @@ public class FriendTests
                 Assert.Same(me, pk.Invitee);
                 Assert.Equal(5, pk.GameId);
                 Assert.Empty(me.Messages);
+                Assert.Same(bob.User.Game.Config, me.Game.Config);
+                Assert.Equal(95, me.Power);
+                Assert.Equal(95, bob.User.Power);
             }
 
-            node = Invite(p, bob, me);
-            p.Click(PathOf(node) + "/btnReject");
-            Assert.Equal("Amy", bob.Wait(ProtoId.USER_REFUSE_PK_S2C).userRefusePK_S2C.nickName);
-            lock (p.State)
-            {
-                Assert.Single(p.State.AcceptedPks);
-                Assert.Empty(me.Messages);
-            }
+            // Both ready, the game loads for both; each sees the other's score and the same winner.
+            bob.Send(new Msg_C2S { protoId = ProtoId.SYNC_READY_STATE_C2S, syncReadyState_C2S = new SyncReadyState_C2S { gameBattleType = GameBattleType.FRIENDS_BATTLE, isReady = true } });
+            p.WaitFor(() => Shows(p, ready + "battlePnl/RightPlayerHead/Ready"));
+            p.Click(ready + "btnReady");
+            bob.Wait(ProtoId.START_LOAD_GAME_S2C);
+            bob.Send(new Msg_C2S { protoId = ProtoId.LOAD_GAME_SUCCESS_C2S, loadGameSuccess_C2S = new LoadGameSuccess_C2S { gameId = 5, gameBattleType = GameBattleType.FRIENDS_BATTLE } });
+            bob.Wait(ProtoId.START_GAME_S2C);
+            p.WaitFor(() => PageManager.Instance.CurrentPage is Game5Page && GameManager.Instance.gameRecordId != 0);
+            bob.Send(new Msg_C2S { protoId = ProtoId.REPORT_OPERATION_ACTION_C2S, reportOperationAction_C2S = new ReportOperationAction_C2S { gameId = 5, action = ActionResultEnum.RIGHT, resultCount = 1, currentRound = 1, gameBattleType = GameBattleType.FRIENDS_BATTLE } });
+            p.WaitFor(() => p.Text(Player.Page + "Game5Page/Main/GameTop/gameBattleTop/rightPalyer/Score/scoreTxt") == "10");
+            p.WaitFor(() => NodeManager.GetNode<GameOverBattleNode>() != null, 15);
+            string over = Player.Page + "Game5Page/GameOverBattleNode/";
+            p.WaitFor(() => p.Text(over + "leftScoreText") == "0" && p.Text(over + "rightScoreText") == "10");
+            Assert.Equal("胜利", p.Text(over + "rightResultText"));
+            CollegeBattleSettle_S2C theirs = bob.Wait(ProtoId.COLLEGE_BATTLE_SETTLE_S2C).collegeBattleSettle_S2C;
+            Assert.Equal(MatchResult.WIN, theirs.battlePlayerResult.Find(r => r.userId == bob.User.UserId).matchResult);
+            Assert.Equal(0, theirs.battlePlayerResult.Find(r => r.userId == me.UserId).score);
         }
     }
 

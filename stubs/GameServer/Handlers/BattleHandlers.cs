@@ -1,4 +1,5 @@
-// Stand-in for the game's server: matches against a robot opponent (random PK, qualifying, group-match rounds):
+// Stand-in for the game's server: matches against a robot opponent (random PK, qualifying, group-match rounds)
+// or between two friends (an accepted friend PK):
 // the search and its cancel, the ready countdown, the robot's scores, the results; qualifying info; group
 // matches (list, sign-up with its entry fee, cancel, give up, state, rounds).
 using System;
@@ -134,6 +135,74 @@ namespace GameServer
             Tick(state, match);
         }
 
+        /// <summary>
+        /// A friend PK accepted: each player gets a match of the inviter's game at the invited grade, the other
+        /// player its opponent, the same game config for both, and it goes on as a PK against a robot does
+        /// (power spent, match result, ready countdown); refused when the inviter is offline or either's power is short.
+        /// </summary>
+        public static void FriendPk(ServerState state, Gate gate, User inviter, Session invitee, int gameId, int gameGrade)
+        {
+            List<Session> sessions = gate.SessionsOf(inviter);
+            GameHardLevel grade = GameRules.Of(gameId) == null ? null : state.GameFlow.Grades(inviter, gameId).Find(g => g.gameGrade == gameGrade);
+            if (sessions.Count == 0 || grade == null)
+            {
+                UserHandlers.SendError(invitee, ErrorCode.ERROR_SERVER);
+                return;
+            }
+            BattleMatch[] matches =
+            {
+                new BattleMatch { User = inviter, Session = sessions[sessions.Count - 1], Type = GameBattleType.FRIENDS_BATTLE, GameId = gameId },
+                new BattleMatch { User = invitee.User, Session = invitee, Type = GameBattleType.FRIENDS_BATTLE, GameId = gameId }
+            };
+            foreach (BattleMatch match in matches)
+            {
+                if (match.User.Power >= state.GamePower) continue;
+                UserHandlers.SendError(match.Session, ErrorCode.ERROR_POWER_IS_NOT_ENOUGH);
+                return;
+            }
+            matches[0].Partner = matches[1];
+            matches[1].Partner = matches[0];
+            foreach (BattleMatch match in matches)
+            {
+                User user = match.User, other = match.Partner.User;
+                Drop(user.Match);
+                user.Match = match;
+                user.Power -= state.GamePower;
+                match.Session.Send(UserHandlers.PowerOf(user));
+                match.Robot = new MatchUser
+                {
+                    userId = other.UserId,
+                    nickName = other.Nick,
+                    headUrl = other.HeadImgUrl,
+                    battleLevel = other.BattleLevel,
+                    sex = other.Sex,
+                    appellationId = other.AppellationId,
+                    appellationLevel = other.AppellationLevel
+                };
+                match.Run = state.GameFlow.NewRun(match.Session, GameRules.Of(gameId), match.Type, grade.currentLevel);
+                if (match == matches[1])
+                {
+                    match.Run.Config = matches[0].Run.Config;
+                    match.Run.Reset();
+                }
+                match.Run.Opponents.Add(new BattlePlayerResult { userId = other.UserId, score = 0 });
+                match.ReadyLeft = state.ReadyTime;
+                match.Session.Send(new Msg_S2C
+                {
+                    protoId = ProtoId.GAME_MATCH_RESULT_S2C,
+                    gameMatchResult_S2C = new GameMatchResult_S2C
+                    {
+                        matchUser = match.Robot,
+                        gameBattleType = match.Type,
+                        gameConfig = match.Run.Config,
+                        readyTime = state.ReadyTime,
+                        power = state.GamePower
+                    }
+                });
+                Tick(state, match);
+            }
+        }
+
         /// <summary>READY_TIME each second down to 0; at 0 the game loads whoever is ready.</summary>
         private static void Tick(ServerState state, BattleMatch match)
         {
@@ -147,12 +216,22 @@ namespace GameServer
             });
         }
 
-        /// <summary>SYNC_READY_STATE of a match's game: the player's ready mark; both ready, the game loads.</summary>
+        /// <summary>
+        /// SYNC_READY_STATE of a match's game: the player's ready mark (to the friend too in a friend PK);
+        /// both ready, the game loads (for both friends).
+        /// </summary>
         private static void PlayerReady(ServerState state, BattleMatch match, GameRun run)
         {
             if (match == null || match.Run != run || match.Loading) return;
             match.PlayerReady = true;
             match.Session.Send(ReadyOf(match.User.UserId, match.Type));
+            BattleMatch partner = match.Partner;
+            if (partner != null && partner.User.Match == partner && !partner.Loading)
+            {
+                partner.RobotReady = true;
+                partner.Session.Send(ReadyOf(match.User.UserId, match.Type));
+                if (partner.PlayerReady) Load(partner);
+            }
             if (match.RobotReady) Load(match);
         }
 
@@ -175,11 +254,34 @@ namespace GameServer
         /// <summary>
         /// After each of the player's scored answers the robot answers too: right with RobotHitRate (the game's
         /// points), else a mistake while it has mistakes left. Its score goes to the player (REPORT_OPERATION_ACTION_S2C).
+        /// In a friend PK the player's score goes to the friend instead, as the friend's opponent's score.
         /// </summary>
         private static void RobotAnswers(ServerState state, GameRun run)
         {
             BattleMatch match = run.User.Match;
-            if (match == null || match.Run != run || match.RobotErrorsLeft <= 0) return;
+            if (match == null || match.Run != run) return;
+            if (match.Partner != null)
+            {
+                GameRun theirs = match.Partner.Run;
+                if (theirs.User.Game != theirs || theirs.Over) return;
+                theirs.Opponents[0].score = run.Score;
+                theirs.Session.Send(new Msg_S2C
+                {
+                    protoId = ProtoId.REPORT_OPERATION_ACTION_S2C,
+                    reportOperationAction_S2C = new ReportOperationAction_S2C
+                    {
+                        userId = run.User.UserId,
+                        gameId = run.GameId,
+                        gameBattleType = run.Type,
+                        currentGameScore = run.Score,
+                        errorLeftTime = run.ErrorsLeft,
+                        comboCount = run.Combo,
+                        comboCountMultiple = run.ComboMultiple
+                    }
+                });
+                return;
+            }
+            if (match.RobotErrorsLeft <= 0) return;
             BattlePlayerResult robot = run.Opponents[0];
             if (state.GameRandom.NextDouble() < state.RobotHitRate) robot.score += run.Rules.Points(run);
             else match.RobotErrorsLeft--;
@@ -211,6 +313,7 @@ namespace GameServer
             switch (run.Type)
             {
                 case GameBattleType.BATTLE:
+                case GameBattleType.FRIENDS_BATTLE:
                     MarkResults(settle.collegeBattleSettle_S2C.battlePlayerResult);
                     break;
                 case GameBattleType.QUALIFY:

@@ -213,6 +213,7 @@ namespace GameServer
                 }
                 state.AcceptedPks.Add(new FriendPk { Inviter = inviter, Invitee = s.User, GameId = message.pkGameId, GameGrade = message.gameGrade });
                 Console.WriteLine("[friend] PK accepted: " + inviter.UserId + " vs " + s.User.UserId + ", game " + message.pkGameId + " grade " + message.gameGrade);
+                BattleHandlers.FriendPk(state, gate, inviter, s, message.pkGameId, message.gameGrade);
             });
 
             // A friend coming online or going offline: the mark on the friend lists of the friends online.
