@@ -59,23 +59,7 @@ namespace GameServer
             {
                 return;
             }
-            s.Send(new Msg_S2C
-            {
-                protoId = ProtoId.REPORT_OPERATION_ACTION_S2C,
-                reportOperationAction_S2C = new ReportOperationAction_S2C
-                {
-                    userId = run.User.UserId,
-                    gameId = run.GameId,
-                    gameBattleType = run.Type,
-                    currentGameScore = run.Score,
-                    errorLeftTime = run.ErrorsLeft,
-                    rightCount = run.Rights,
-                    comboCount = run.Combo,
-                    comboCountMultiple = run.ComboMultiple
-                }
-            });
-            if (GameFlow.IsBattle(run.Type) && state.BattleReported != null) state.BattleReported(run);
-            if (run.ErrorsLeft <= 0 && run.Config.GameCommonConfig.Error > 0) state.GameFlow.Finish(run);
+            state.GameFlow.Scored(s, run);
         }
     }
 }

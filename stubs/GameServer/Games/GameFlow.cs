@@ -260,6 +260,15 @@ namespace GameServer
             GameRun run = s.User.Game;
             if (run == null || req == null || !run.Started || run.Over || req.gameId != run.GameId || req.currentRound != run.Round) return;
             run.Rules.Score(run, req);
+            Scored(s, run);
+        }
+
+        /// <summary>
+        /// After a report is scored: the reply, the battle hook, the end on the last mistake, and the round
+        /// over when the round's goal is met.
+        /// </summary>
+        public void Scored(Session s, GameRun run)
+        {
             s.Send(new Msg_S2C
             {
                 protoId = ProtoId.REPORT_OPERATION_ACTION_S2C,
