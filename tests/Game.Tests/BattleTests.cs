@@ -38,6 +38,8 @@ public class BattleTests
         p.Click(Main + "btnCollege");
         string cards = Main + "CollegeTaskNode/ChallengingTaskPage/AbilityListNode";
         p.WaitFor(() => p.Find(cards + "/0/GameName") != null);
+        p.Click(Main + "CollegeTaskNode/ChallengingTaskPage/AbilityTypeNode/Attention");
+        p.WaitFor(() => p.Find(cards + "/0") != null && p.Find(cards + "/0").GetComponent<GameAbilityItem>().GameID == 2);
         Transform list = p.Find(cards).transform;
         for (int i = 0; i < list.childCount; i++)
         {

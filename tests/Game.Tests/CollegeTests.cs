@@ -16,12 +16,16 @@ public class CollegeTests
     private const string College = Player.Page + "MainPage/CollegeTaskNode/";
     private const string Cards = College + "ChallengingTaskPage/AbilityListNode/";
 
-    /// <summary>Logs in and opens the college from the main page.</summary>
+    private const string Tags = College + "ChallengingTaskPage/AbilityTypeNode/";
+
+    /// <summary>Logs in and opens the college from the main page, on the attention tag (game 9's).</summary>
     private static void OpenCollege(Player p)
     {
         p.LoginAsVisitor();
         p.Click(Player.Page + "MainPage/btnCollege");
         p.WaitFor(() => p.Find(Cards + "0/GameName") != null);
+        p.Click(Tags + "Attention");
+        p.WaitFor(() => CardOf(p, 9) != null);
     }
 
     /// <summary>The path of the card of a game.</summary>
@@ -62,15 +66,24 @@ public class CollegeTests
         using (Player p = new Player())
         {
             OpenCollege(p);
-            int games = ConfigCache.Instance.GetCacheData("GameConfig").Count;
-            Assert.Equal(games, p.Find(Cards.TrimEnd('/')).transform.childCount);
+            Assert.Equal(3, p.Find(Cards.TrimEnd('/')).transform.childCount);
             string card = CardOf(p, 9);
             Assert.Equal("颜色文字", p.Text(card + "GameName"));
             Assert.Equal("判断文字的意思和它的颜色是否一致。", p.Text(card + "GameIntroduce"));
             Assert.Equal("game_display_9", p.Find(card + "GameDisPlay").GetComponent<Image>().sprite.name);
             Assert.Equal("Lv.1", p.Text(card + "Level"));
             Assert.Equal("C", p.Text(card + "LevelScore"));
-            Assert.StartsWith("记忆力", p.Text(College + "ChallengingTaskPage/Introduce"));
+            Assert.StartsWith("注意力", p.Text(College + "ChallengingTaskPage/Introduce"));
+            Assert.Equal("注意力", p.Text(Tags + "Attention/Name"));
+
+            // Each tag lists its own games: the computing tag its three number games.
+            p.Click(Tags + "Computing");
+            p.WaitFor(() => CardOf(p, 16) != null);
+            Assert.Null(CardOf(p, 9));
+            Assert.NotNull(CardOf(p, 13));
+            Assert.NotNull(CardOf(p, 17));
+            Assert.Equal(3, p.Find(Cards.TrimEnd('/')).transform.childCount);
+            Assert.StartsWith("计算力", p.Text(College + "ChallengingTaskPage/Introduce"));
         }
     }
 

@@ -552,6 +552,8 @@ public class FriendTests
             }
             p.LoginAsVisitor();
             p.Click(Player.Page + "MainPage/btnCollege");
+            p.WaitFor(() => NodeManager.GetNode<CollegeTaskNode>() != null);
+            p.Click(Player.Page + "MainPage/CollegeTaskNode/ChallengingTaskPage/AbilityTypeNode/Attention");
             GameAbilityItem card = null;
             p.WaitFor(() => NodeManager.GetNode<CollegeTaskNode>() != null
                 && (card = Array.Find(NodeManager.GetNode<CollegeTaskNode>().GetComponentsInChildren<GameAbilityItem>(), c => c.GameID == 2)) != null);

@@ -39,7 +39,7 @@ namespace GameServer
             gate.On(ProtoId.RESET_GAME_LEVEL_C2S, (s, m) =>
             {
                 ResetGameLevel_C2S req = m.resetGameLevel_C2S;
-                bool ok = req != null && GamesOf(state, BRAIN_TYPE.MEMORY, false).Contains(req.gameId) && req.Level >= 1 && req.Level <= GameRules.MaxLevel;
+                bool ok = req != null && GamesOf(state, null, false).Contains(req.gameId) && req.Level >= 1 && req.Level <= GameRules.MaxLevel;
                 if (ok) s.User.RecordOf(req.gameId).Level = req.Level;
                 s.Send(new Msg_S2C
                 {
@@ -235,15 +235,15 @@ namespace GameServer
 
         #region game cards and grades
 
-        /// <summary>Game ids of GameConfig rows of the ability (only those this server has rules for, when playable), in table order.</summary>
-        public static List<int> GamesOf(ServerState state, BRAIN_TYPE ability, bool playable)
+        /// <summary>Game ids of GameConfig rows of the ability (null: of every ability; only those this server has rules for, when playable), in table order.</summary>
+        public static List<int> GamesOf(ServerState state, BRAIN_TYPE? ability, bool playable)
         {
             List<int> games = new List<int>();
             JsonData rows = state.GameFlow.CommonTable("GameConfig");
             for (int i = 0; rows != null && i < rows.Count; i++)
             {
                 int gameId = int.Parse(rows[i]["GameID"].ToString());
-                if (rows[i]["AbilityID"].ToString() == ((int)ability).ToString() && (!playable || GameRules.Of(gameId) != null)) games.Add(gameId);
+                if ((ability == null || rows[i]["AbilityID"].ToString() == ((int)ability).ToString()) && (!playable || GameRules.Of(gameId) != null)) games.Add(gameId);
             }
             return games;
         }
@@ -276,7 +276,7 @@ namespace GameServer
         private static void Draw(ServerState state, User user, int length)
         {
             user.StartedTask = null;
-            List<int> games = GamesOf(state, BRAIN_TYPE.MEMORY, true);
+            List<int> games = GamesOf(state, null, true);
             if (state.TaskGames != null) games = games.FindAll(g => state.TaskGames.Contains(g));
             JsonData kinds = state.GameFlow.CommonTable("collegetaskdiscribeconfig");
             user.Tasks.Clear();
