@@ -119,8 +119,9 @@ namespace GameServer
         public ulong Badge;
         public int BattleLevel;
         public int BattleLevelNum;
-        public int AppellationId;
-        public int AppellationLevel;
+        /// <summary>The title (rolenameconfig row) and its level: a new player holds the first level of the first title.</summary>
+        public int AppellationId = 1;
+        public int AppellationLevel = 1;
         public float AppellationProgress;
         public PrivacyType LifeRecordPrivacy = PrivacyType.PUBLIC;
 

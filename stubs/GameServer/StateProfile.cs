@@ -30,5 +30,11 @@ namespace GameServer
         public List<int> TrainingReminderDays = new List<int>();
         public string TrainingReminderTime = "";
         public bool TrainingReminder;
+
+        /// <summary>Adds a life record of today (infos as the game's InfoTrackItem reads them).</summary>
+        public void Record(LifeRecordType type, string infos, RankType board = RankType.Brain_Friends)
+        {
+            LifeRecords.Add(new UserLifeRecord { type = type, timeFormat = DateTime.Now.ToString("yyyy-MM-dd"), infos = infos, rankType = board });
+        }
     }
 }

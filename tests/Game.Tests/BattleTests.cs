@@ -186,6 +186,45 @@ public class BattleTests
     }
 
     [Fact]
+    public void QualifyingStarsFollowTheLevelTableAndAPromotionEntersWithOneStar()
+    {
+        using (Player p = new Player())
+        {
+            Login(p, 0);
+            // Level 2 has four stars (gamebattlelevelconfig): a win with three adds the fourth.
+            lock (p.State)
+            {
+                p.Me.BattleLevel = 2;
+                p.Me.BattleLevelNum = 3;
+            }
+            p.Click(Main + "btnBattalCenter");
+            p.WaitFor(() => Active(p, Centre + "QualifyBattlePage/BtnSingleBattle"));
+            p.Click(Centre + "QualifyBattlePage/BtnSingleBattle");
+            GetReadyAndPlay(p);
+            GameFlowTests.Answer(p, true);
+            p.WaitFor(() => NodeManager.GetNode<GameOverRankingNode>() != null, 15);
+            lock (p.State) Assert.Equal(4, p.Me.BattleLevelNum);
+            // With all four, the next win goes up to level 3, entering it with one star; the result shows the reward.
+            string over = GameFlowTests.G9 + "GameOverRankingNode/";
+            p.Click(over + "resetBtn");
+            GetReadyAndPlay(p);
+            GameFlowTests.Answer(p, true);
+            p.WaitFor(() => NodeManager.GetNode<GameOverRankingNode>() != null, 15);
+            string reward = over + "gameOverReword/rewardParent/rewordPrefab(Clone)/Cnt";
+            p.WaitFor(() => p.Find(reward) != null && p.Text(reward) == "50");
+            Assert.Equal("黄金", p.Text(over + "rankingLevelItmp/battleLevelNameText"));
+            Assert.True(Active(p, over + "rankingLevelItmp/battleLevelNumParent/battleLevelNumPrefab(Clone)[0]/show"));
+            Assert.False(Active(p, over + "rankingLevelItmp/battleLevelNumParent/battleLevelNumPrefab(Clone)[1]/show"));
+            lock (p.State)
+            {
+                Assert.Equal(3, p.Me.BattleLevel);
+                Assert.Equal(1, p.Me.BattleLevelNum);
+                Assert.Equal("790500001,黄金", p.Me.LifeRecords[p.Me.LifeRecords.Count - 1].infos);
+            }
+        }
+    }
+
+    [Fact]
     public void Job66_GroupMatchSignUpTakesTheFeeAndCancelReturnsIt()
     {
         using (Player p = new Player())
@@ -250,7 +289,13 @@ public class BattleTests
             p.WaitFor(() => NodeManager.GetNode<GameOverGroupMatchesNode>() != null, 15);
             string over = GameFlowTests.G9 + "GameOverGroupMatchesNode/";
             string robot;
-            lock (p.State) robot = p.Me.Match == null ? p.Me.Game.Opponents[0].userId : null;
+            lock (p.State)
+            {
+                robot = p.Me.Match == null ? p.Me.Game.Opponents[0].userId : null;
+                // The round's score goes to the match's sign-up board (每日杯), where the player is first.
+                Assert.Equal(p.Me.Game.Score, p.Me.SignUpScore[1]);
+                Assert.Equal("790200010,1", p.Me.LifeRecords[p.Me.LifeRecords.Count - 1].infos);
+            }
             Assert.NotNull(robot);
             Assert.Equal("恭喜", p.Text(over + "titleText"));
             Assert.Contains("第<color=#ffcc00>1</color>轮战胜了", p.Text(over + "tipText"));

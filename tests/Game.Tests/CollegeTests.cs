@@ -283,6 +283,52 @@ public class CollegeTests
         }
     }
 
+    [Fact]
+    public void TargetStaysWithinAPerfectGame()
+    {
+        using (Player p = new Player())
+        {
+            // Level 20 of game 9 (grade a, open): its 15 right answers score at most 235, under the level's 300.
+            lock (p.State)
+            {
+                User me = p.State.CreateUser("");
+                me.MachineCode = SystemInfo.deviceUniqueIdentifier;
+                me.RecordOf(9).Level = me.RecordOf(9).Reached = 20;
+            }
+            GameFlowTests.StartGame9(p, 60);
+            PlayToWin(p);
+            string over = Player.Page + "Game9Page/GameOverChallengeNode/";
+            Assert.True(p.Find(over + "win").activeSelf);
+            Assert.Equal("235", p.Text(over + "targetScore"));
+            lock (p.State) Assert.Equal(235, p.Me.Game.Score);
+        }
+    }
+
+    [Fact]
+    public void TrainingLevelStaysInTheOpenGrades()
+    {
+        using (Player p = new Player())
+        {
+            // Game 9 at level 5, the last of grade c; grade b (from level 6) is not open.
+            p.LoginAsVisitor();
+            lock (p.State) p.Me.RecordOf(9).Level = 5;
+            p.Click(Player.Page + "MainPage/btnCollege");
+            p.WaitFor(() => p.Find(Cards + "0/GameName") != null);
+            p.Click(Tags + "Attention");
+            p.WaitFor(() => CardOf(p, 9) != null && p.Text(CardOf(p, 9) + "Level") == "Lv.5");
+            p.Click(CardOf(p, 9) + "btnAddLevel");
+            p.Wait(0.5f);
+            Assert.Equal("Lv.5", p.Text(CardOf(p, 9) + "Level"));
+            lock (p.State)
+            {
+                Assert.Equal(5, p.Me.RecordOf(9).Level);
+                p.Me.RecordOf(9).BoughtGrades.Add(2);
+            }
+            p.Click(CardOf(p, 9) + "btnAddLevel");
+            p.WaitFor(() => CardOf(p, 9) != null && p.Text(CardOf(p, 9) + "Level") == "Lv.6");
+        }
+    }
+
     private const string Delegation = College + "SchoolDelegatePage/";
 
     /// <summary>Opens the college's delegation tab; waits for the cards and the redraw counter.</summary>
@@ -461,6 +507,7 @@ public class CollegeTests
                 Assert.Equal(2, p.Me.AppellationLevel);
                 Assert.Equal(0f, p.Me.AppellationProgress);
                 Assert.Equal(gold - 400 + 200, p.Me.Gold);
+                Assert.Equal("学徒 2级", p.Me.LifeRecords[p.Me.LifeRecords.Count - 1].infos);
             }
         }
     }

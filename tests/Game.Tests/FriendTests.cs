@@ -447,6 +447,8 @@ public class FriendTests
             p.Click(row + "btnCancel");
             Assert.Equal("Amy", bob.Wait(ProtoId.USER_REFUSE_PK_S2C).userRefusePK_S2C.nickName);
             lock (p.State) Assert.Empty(me.Messages);
+            // The client is told: the answered invitation leaves its messages (no new-message mark).
+            p.WaitFor(() => !Shows(p, Node + "newMessageTip"));
 
             // A live invitation pops up; refused, the inviter hears of it.
             FriendPkNode node = Invite(p, bob, me);
@@ -502,6 +504,46 @@ public class FriendTests
             Assert.Equal("胜利", p.Text(over + "rightResultText"));
             CollegeBattleSettle_S2C theirs = bob.Wait(ProtoId.COLLEGE_BATTLE_SETTLE_S2C).collegeBattleSettle_S2C;
             Assert.Equal(MatchResult.WIN, theirs.battlePlayerResult.Find(r => r.userId == bob.User.UserId).matchResult);
+            Assert.Equal(0, theirs.battlePlayerResult.Find(r => r.userId == me.UserId).score);
+        }
+    }
+
+    [Fact]
+    public void FriendPkIsSettledOnceBothGamesAreOverWithBothFinalScores()
+    {
+        using (Player p = new Player())
+        using (Peer bob = new Peer(p, "bob-device", "Bob"))
+        {
+            User me = Account(p, "Amy");
+            lock (p.State)
+            {
+                p.State.Follow(me, bob.User);
+                p.State.Follow(bob.User, me);
+                p.State.GameSeconds = 2;
+            }
+            p.LoginAsVisitor();
+            p.Click(PathOf(Invite(p, bob, me)) + "/btnAgree");
+            bob.Wait(ProtoId.GAME_MATCH_RESULT_S2C);
+            string ready = Player.Page + "MainPage/GameReadyNode/";
+            p.WaitFor(() => NodeManager.GetNode<GameReadyNode>() != null && Shows(p, ready + "btnReady"));
+            bob.Send(new Msg_C2S { protoId = ProtoId.SYNC_READY_STATE_C2S, syncReadyState_C2S = new SyncReadyState_C2S { gameBattleType = GameBattleType.FRIENDS_BATTLE, isReady = true } });
+            p.Click(ready + "btnReady");
+            bob.Wait(ProtoId.START_LOAD_GAME_S2C);
+
+            // Amy's game is over before Bob's starts: her result waits for his game.
+            p.WaitFor(() => { lock (p.State) return me.Game != null && me.Game.Over; }, 15);
+            p.Wait(0.5f);
+            Assert.Null(NodeManager.GetNode<GameOverBattleNode>());
+            bob.Send(new Msg_C2S { protoId = ProtoId.LOAD_GAME_SUCCESS_C2S, loadGameSuccess_C2S = new LoadGameSuccess_C2S { gameId = 5, gameBattleType = GameBattleType.FRIENDS_BATTLE } });
+            bob.Wait(ProtoId.START_GAME_S2C);
+            bob.Send(new Msg_C2S { protoId = ProtoId.REPORT_OPERATION_ACTION_C2S, reportOperationAction_C2S = new ReportOperationAction_C2S { gameId = 5, action = ActionResultEnum.RIGHT, resultCount = 1, currentRound = 1, gameBattleType = GameBattleType.FRIENDS_BATTLE } });
+
+            // Both over: the same final scores on both sides.
+            p.WaitFor(() => NodeManager.GetNode<GameOverBattleNode>() != null, 15);
+            string over = Player.Page + "Game5Page/GameOverBattleNode/";
+            p.WaitFor(() => p.Text(over + "leftScoreText") == "0" && p.Text(over + "rightScoreText") == "10");
+            CollegeBattleSettle_S2C theirs = bob.Wait(ProtoId.COLLEGE_BATTLE_SETTLE_S2C).collegeBattleSettle_S2C;
+            Assert.Equal(10, theirs.battlePlayerResult.Find(r => r.userId == bob.User.UserId).score);
             Assert.Equal(0, theirs.battlePlayerResult.Find(r => r.userId == me.UserId).score);
         }
     }

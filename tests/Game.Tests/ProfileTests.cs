@@ -65,6 +65,8 @@ public class ProfileTests
             Assert.Equal("ID：" + me.UserId, p.Text(Info + "userId"));
             Assert.Equal(me.Nick, p.Text(Info + "nickNameText"));
             Assert.Equal(Say("350100001"), p.Text(Info + "title"));
+            // A new account holds the first title.
+            Assert.Equal("学徒 1级", p.Text(Info + "currentName"));
             Assert.Equal(Say("350100012"), p.Text(Info + "btnUpdatePhone/PhoneText"));
             Assert.Equal("default_head", SpriteOf(p, Info + me.UserId + "/Head"));
             Assert.Equal(Say("651000002"), p.Text(Info + "InfoPage/myTrackPage/trackItemParent/trackItemPfb(Clone)/trackContent"));
@@ -237,6 +239,29 @@ public class ProfileTests
             p.Click(Info + "ToggleBrain");
             p.WaitFor(() => p.Text(Info + "brainValueText") == "321" && p.Text(Info + "memoryText") == "88");
             Assert.Equal("0", p.Text(Info + "reasoningText"));
+        }
+    }
+
+    [Fact]
+    public void SettledGameRaisesItsAbilityAndRecordsTheNewBest()
+    {
+        using (Player p = new Player())
+        {
+            GameFlowTests.StartGame9(p, 4);
+            GameFlowTests.WaitForPlay(p);
+            GameFlowTests.Answer(p, true);
+            GameFlowTests.Answer(p, true);
+            p.WaitFor(() => NodeManager.GetNode<GameOverChallengeNode>() != null, 15);
+            p.Click(GameFlowTests.G9 + "GameOverChallengeNode/returnBtn");
+            p.WaitFor(() => PageManager.Instance.CurrentPage is MainPage);
+            // Game 9 trains attention: its score raises attention and the total, and it is the game's best.
+            p.Click(Main + "btnHead");
+            string item = Info + "InfoPage/myTrackPage/trackItemParent/trackItemPfb(Clone)/trackContent";
+            p.WaitFor(() => Shows(p, item) && p.Text(item) == "颜色文字训练第1名");
+            p.Click(Info + "ToggleBrain");
+            p.WaitFor(() => p.Text(Info + "brainValueText") == "20" && p.Text(Info + "attentionText") == "20");
+            Assert.Equal("0", p.Text(Info + "memoryText"));
+            lock (p.State) Assert.Equal(1.0, p.Me.Brain.attentionProgress);
         }
     }
 

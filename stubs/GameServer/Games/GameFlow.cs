@@ -86,6 +86,24 @@ namespace GameServer
             return File.Exists(file) ? JsonMapper.ToObject(File.ReadAllText(file)) : null;
         }
 
+        /// <summary>The first row of a Common table whose column holds the value, or null.</summary>
+        public JsonData RowOf(string table, string column, string value)
+        {
+            JsonData rows = CommonTable(table);
+            for (int i = 0; rows != null && i < rows.Count; i++)
+            {
+                if (rows[i][column].ToString() == value) return rows[i];
+            }
+            return null;
+        }
+
+        /// <summary>A text of LanguageConfig in the game's default language (Chinese), or the id when it has none.</summary>
+        public string Text(string id)
+        {
+            JsonData row = RowOf("LanguageConfig", "Index", id);
+            return row == null ? id : row["ChineseSimplified"].ToString();
+        }
+
         #endregion
 
         #region life cycle
@@ -362,12 +380,13 @@ namespace GameServer
             s.Send(new Msg_S2C { protoId = ProtoId.GAME_USE_HELP_S2C, gameUseHelp_S2C = reply });
         }
 
-        /// <summary>GAME_EXIT: the game is left unsettled (its power stays spent).</summary>
+        /// <summary>GAME_EXIT: the game is left unsettled (its power stays spent); a friend PK's other game no longer waits for it.</summary>
         private void Exit(Session s)
         {
             GameRun run = s.User.Game;
             if (run == null) return;
             End(run);
+            if (IsBattle(run.Type) && state.BattleFinished != null) state.BattleFinished(run);
             if (run.Task != null && s.User.StartedTask == run.Task) s.User.StartedTask = null;
             s.User.Game = null;
         }
@@ -432,13 +451,24 @@ namespace GameServer
 
         #region settle
 
-        /// <summary>Ends a game and sends its mode's settle (ROUND_OVER with gameOver first unless already sent).</summary>
+        /// <summary>
+        /// Ends a game and sends its mode's settle (ROUND_OVER with gameOver first unless already sent); a battle
+        /// between two players is settled when both games are over (BattleFinished).
+        /// </summary>
         public void Finish(GameRun run, bool sendRoundOver = true)
         {
             End(run);
             run.User.GamesPlayed++;
             if (run.RecordId != 0) run.User.EndedGames[run.RecordId] = run;
             if (sendRoundOver) run.Session.Send(RoundOver(run, true));
+            RaiseBrain(run);
+            if (IsBattle(run.Type) && state.BattleFinished != null && state.BattleFinished(run)) return;
+            Settle(run);
+        }
+
+        /// <summary>Sends the ended game's settle, with the match's results for a battle mode.</summary>
+        public void Settle(GameRun run)
+        {
             run.Settle = SettleOf(run);
             if (IsBattle(run.Type) && state.BattleSettled != null) state.BattleSettled(run, run.Settle);
             run.SettlesSent++;
@@ -485,9 +515,11 @@ namespace GameServer
                 others++;
                 if (theirs.MaxScore < run.Score) beaten++;
             }
-            if (run.Score > record.MaxScore) MainHandlers.NoticeNewScore(state, user, run.GameId, run.Score);
+            bool best = run.Score > record.MaxScore;
+            if (best) MainHandlers.NoticeNewScore(state, user, run.GameId, run.Score);
             record.MaxScore = Math.Max(record.MaxScore, run.Score);
             record.Scores.Add(new ScoreRecord { score = run.Score, gameTime = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds });
+            if (best) RecordRank(user, RankType.Training_World, run.GameId, run.GameId.ToString());
             CollegeChallengeSettle_S2C settle = new CollegeChallengeSettle_S2C
             {
                 gameId = run.GameId,
@@ -559,7 +591,10 @@ namespace GameServer
             return new Msg_S2C { protoId = ProtoId.COLLEGE_DELEGATION_SETTLE_S2C, collegeDelegationSettle_S2C = settle };
         }
 
-        /// <summary>Qualifying: a win adds a star (three stars go up a battle level), a loss takes one.</summary>
+        /// <summary>
+        /// Qualifying: a win adds a star up to the level's stars (gamebattlelevelconfig MaxLevelNum); a win with them all
+        /// goes up a battle level, entering it with one star. A loss takes a star.
+        /// </summary>
         private Msg_S2C QualifySettle(GameRun run)
         {
             User user = run.User;
@@ -572,11 +607,17 @@ namespace GameServer
             settle.battlePlayerResult.AddRange(Results(run));
             if (Won(run))
             {
-                user.BattleLevelNum++;
-                if (user.BattleLevelNum >= 3)
+                JsonData level = RowOf("gamebattlelevelconfig", "BattleLevel", user.BattleLevel.ToString());
+                JsonData next = RowOf("gamebattlelevelconfig", "BattleLevel", (user.BattleLevel + 1).ToString());
+                if (level != null && user.BattleLevelNum < int.Parse(level["MaxLevelNum"].ToString()))
+                {
+                    user.BattleLevelNum++;
+                }
+                else if (next != null)
                 {
                     user.BattleLevel++;
-                    user.BattleLevelNum = 0;
+                    user.BattleLevelNum = 1;
+                    user.Record(LifeRecordType.BATTLE_LEVEL_UP, state.QualifyMainTitleId + "," + Text(next["Name"].ToString()));
                 }
             }
             else if (user.BattleLevelNum > 0)
@@ -592,6 +633,46 @@ namespace GameServer
             GroupMatchesSettle_S2C settle = new GroupMatchesSettle_S2C { gameId = run.GameId, remainingTime = run.TimeLeft, currentRound = 1, maxRound = 1 };
             settle.battlePlayerResult.AddRange(Results(run));
             return settle;
+        }
+
+        /// <summary>
+        /// A game raises the player's brain values by its score: the ability of the game (GameConfig AbilityID) and
+        /// the total. Each ability's progress (the brain's shape) is its share of the strongest; the player is told.
+        /// </summary>
+        private void RaiseBrain(GameRun run)
+        {
+            JsonData game = RowOf("GameConfig", "GameID", run.GameId.ToString());
+            if (run.Score <= 0 || game == null) return;
+            BrainValue brain = run.User.Brain;
+            switch ((BRAIN_TYPE)int.Parse(game["AbilityID"].ToString()))
+            {
+                case BRAIN_TYPE.REASONING: brain.reasoning += run.Score; break;
+                case BRAIN_TYPE.COMPUTING: brain.computing += run.Score; break;
+                case BRAIN_TYPE.REACTION: brain.reaction += run.Score; break;
+                case BRAIN_TYPE.ATTENTION: brain.attention += run.Score; break;
+                case BRAIN_TYPE.MEMORY: brain.memory += run.Score; break;
+                case BRAIN_TYPE.SPACE_IMAGINE: brain.spaceImagine += run.Score; break;
+            }
+            brain.brainValue += run.Score;
+            double top = Math.Max(Math.Max(Math.Max(brain.reasoning, brain.computing), Math.Max(brain.reaction, brain.attention)), Math.Max(brain.memory, brain.spaceImagine));
+            brain.reasoningProgress = brain.reasoning / top;
+            brain.computingProgress = brain.computing / top;
+            brain.reactionProgress = brain.reaction / top;
+            brain.attentionProgress = brain.attention / top;
+            brain.memoryProgress = brain.memory / top;
+            brain.spaceImagineProgress = brain.spaceImagine / top;
+            run.Session.Send(new Msg_S2C
+            {
+                protoId = ProtoId.GET_BRAIN_VALUE_S2C,
+                getBrainValue_S2C = new GetBrainValue_S2C { userId = int.Parse(run.User.UserId), brainValue = brain }
+            });
+        }
+
+        /// <summary>A life record of the player's place on a board (after a new best): infos "what,place".</summary>
+        public void RecordRank(User user, RankType board, int rankId, string what)
+        {
+            RankInfo own = RankHandlers.Ranked(state, board, rankId).Find(r => r.userId == user.UserId);
+            if (own != null) user.Record(LifeRecordType.UPDATE_TOP_LIST, what + "," + own.sort, board);
         }
 
         /// <summary>The player and the opponents, best score first (sort 1, 2...).</summary>

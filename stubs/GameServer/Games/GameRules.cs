@@ -106,7 +106,26 @@ namespace GameServer
             {
                 AddRound(cfg, level, round, rnd);
             }
+            // The target stays within what a perfect game can score.
+            int best = BestScore(cfg);
+            if (best >= 0 && best < cfg.GameCommonConfig.LevelUpScore) cfg.GameCommonConfig.LevelUpScore = best;
             return cfg;
+        }
+
+        /// <summary>
+        /// The score of a perfect game of the config (each round's goal answered right in a row), or -1 when a round
+        /// lasts the whole game (the score has no bound but the time).
+        /// </summary>
+        private int BestScore(GameConfig cfg)
+        {
+            GameRun run = new GameRun { Rules = this, Config = cfg, GameId = GameId, Level = cfg.GameCommonConfig.Level };
+            for (; run.Round <= cfg.GameCommonConfig.RoundCount; run.Round++)
+            {
+                int goal = RoundGoal(run);
+                if (goal <= 0) return -1;
+                run.Right(Points(run), goal);
+            }
+            return run.Score;
         }
 
         /// <summary>The server's data folder (the game's StreamingAssets) while a config is built on this thread.</summary>

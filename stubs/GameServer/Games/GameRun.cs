@@ -185,6 +185,11 @@ namespace GameServer
         /// GameFlow itself.
         /// </summary>
         public Action<Session, SyncReadyState_C2S, GameRun> BattleReady;
+        /// <summary>
+        /// Called when a battle-mode game ends, before its settle; true holds the settle back (a battle between two
+        /// players waits for the other game, and the match's code settles both).
+        /// </summary>
+        public Func<GameRun, bool> BattleFinished;
         /// <summary>Called with a battle-mode settle before it is sent, to add the match's results (rewards, levels).</summary>
         public Action<GameRun, Msg_S2C> BattleSettled;
         /// <summary>Called after each scored report of a battle-mode game (e.g. to move the robot's score).</summary>

@@ -47,6 +47,7 @@ namespace GameServer
             state.BattleReady = (s, req, run) => PlayerReady(state, s.User.Match, run);
             state.BattleReported = run => RobotAnswers(state, run);
             state.BattleSettled = (run, settle) => Settled(state, run, settle);
+            state.BattleFinished = run => WaitForPartner(state, run);
         }
 
         #region matches
@@ -301,6 +302,22 @@ namespace GameServer
         }
 
         /// <summary>
+        /// A friend PK's game has ended: it waits while the friend's game runs. Once both are over each has the
+        /// other's final score, and the friend's game that waited for this one is settled.
+        /// </summary>
+        private static bool WaitForPartner(ServerState state, GameRun run)
+        {
+            BattleMatch match = run.User.Match;
+            if (match == null || match.Run != run || match.Partner == null) return false;
+            GameRun theirs = match.Partner.Run;
+            if (!theirs.Over) return true;
+            run.Opponents[0].score = theirs.Score;
+            theirs.Opponents[0].score = run.Score;
+            if (theirs.Settle == null && theirs.User.Game == theirs) state.GameFlow.Settle(theirs);
+            return false;
+        }
+
+        /// <summary>
         /// The settle of a match's game: each player's result from the scores; qualifying pays its win gold and
         /// tells the new battle level; a group round gives its round, and the prize to the champion.
         /// </summary>
@@ -337,6 +354,13 @@ namespace GameServer
                     group.currentRound = entry.Round;
                     group.maxRound = entry.MaxRound;
                     JsonData row = Row(state, entry.ItemId);
+                    // The match's board holds each player's best round score.
+                    int best;
+                    if (!user.SignUpScore.TryGetValue(entry.ItemId, out best) || run.Score > best)
+                    {
+                        user.SignUpScore[entry.ItemId] = run.Score;
+                        state.GameFlow.RecordRank(user, RankType.SignUp_World, entry.ItemId, row["Title"].ToString());
+                    }
                     if (entry.Round == entry.MaxRound && entry.RoundWon == true)
                     {
                         int prize = Prize(state, row);

@@ -35,11 +35,12 @@ namespace GameServer
                 s.Send(new Msg_S2C { protoId = ProtoId.GET_GAME_INFO_LIST_S2C, getGameInfoList_S2C = reply });
             });
 
-            // The training level: never below 1 nor above the last level.
+            // The training level: never below 1 nor above the last level, nor in a grade not open.
             gate.On(ProtoId.RESET_GAME_LEVEL_C2S, (s, m) =>
             {
                 ResetGameLevel_C2S req = m.resetGameLevel_C2S;
-                bool ok = req != null && GamesOf(state, null, false).Contains(req.gameId) && req.Level >= 1 && req.Level <= GameRules.MaxLevel;
+                GameHardLevel grade = req == null ? null : state.GameFlow.GradeOf(s.User, req.gameId, req.Level);
+                bool ok = grade != null && grade.enable && GamesOf(state, null, false).Contains(req.gameId) && req.Level >= 1 && req.Level <= GameRules.MaxLevel;
                 if (ok) s.User.RecordOf(req.gameId).Level = req.Level;
                 s.Send(new Msg_S2C
                 {
@@ -186,7 +187,6 @@ namespace GameServer
             gate.On(ProtoId.ADD_APPELLATION_PROGRESS_C2S, (s, m) =>
             {
                 User user = s.User;
-                StartTitle(user);
                 bool ok = user.AppellationProgress < 1 && user.Gold >= (ulong)state.TitleCostNum;
                 if (user.AppellationProgress < 1 && !ok) UserHandlers.SendError(s, ErrorCode.ERROR_INSUFFICIENT_GOLD);
                 if (ok)
@@ -206,7 +206,6 @@ namespace GameServer
             gate.On(ProtoId.REACH_APPELLATION_C2S, (s, m) =>
             {
                 User user = s.User;
-                StartTitle(user);
                 bool ok = user.AppellationProgress >= 1 && !IsTop(state, user) && Conditions(state, user).TrueForAll(c => c.isReach);
                 if (ok)
                 {
@@ -223,6 +222,8 @@ namespace GameServer
                         user.AppellationLevel = 1;
                     }
                     user.AppellationProgress = 0;
+                    string title = state.GameFlow.Text(state.GameFlow.RowOf("rolenameconfig", "ID", user.AppellationId.ToString())["Name"].ToString());
+                    user.Record(LifeRecordType.APPELLATION_LEVEL_UP, title + " " + string.Format(state.GameFlow.Text("250200001"), user.AppellationLevel));
                 }
                 s.Send(new Msg_S2C
                 {
@@ -296,7 +297,7 @@ namespace GameServer
                     Level = level,
                     Difficulty = state.GameFlow.GradeName(user, gameId, level),
                     Power = state.GamePower,
-                    Param = kind == 1 ? rules.LevelUpScore(level) / 2 : kind == 2 ? 1 : 3 + rnd.Next(3),
+                    Param = kind == 1 ? rules.BuildConfig(state, level, GameBattleType.COLLEGE, rnd).GameCommonConfig.LevelUpScore / 2 : kind == 2 ? 1 : 3 + rnd.Next(3),
                     RewardGold = 20 * level
                 });
             }
@@ -324,14 +325,6 @@ namespace GameServer
         #endregion
 
         #region titles
-
-        /// <summary>A new player holds the first level of the first title.</summary>
-        private static void StartTitle(User user)
-        {
-            if (user.AppellationId >= 1) return;
-            user.AppellationId = 1;
-            user.AppellationLevel = 1;
-        }
 
         /// <summary>The last level of the last title.</summary>
         private static bool IsTop(ServerState state, User user)
@@ -378,7 +371,6 @@ namespace GameServer
 
         private static Msg_S2C Appellation(ServerState state, User user)
         {
-            StartTitle(user);
             bool top = IsTop(state, user);
             int nextId = user.AppellationLevel < state.TitleLevels ? user.AppellationId : user.AppellationId + 1;
             int nextLevel = user.AppellationLevel < state.TitleLevels ? user.AppellationLevel + 1 : 1;

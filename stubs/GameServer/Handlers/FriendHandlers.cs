@@ -201,7 +201,7 @@ namespace GameServer
                     UserHandlers.SendError(s, ErrorCode.ERROR_SERVER);
                     return;
                 }
-                s.User.Messages.Remove(message);
+                RemoveMessage(gate, s.User, message);
                 if (!request.isAccept)
                 {
                     Push(gate, inviter, new Msg_S2C

@@ -61,7 +61,7 @@ namespace GameServer
         /// World boards hold every player; a game's training board (rankId: game id) those who played it, by
         /// their best score; a sign-up match's board those with a score in it.
         /// </summary>
-        static List<RankInfo> Ranked(ServerState state, RankType type, int rankId)
+        public static List<RankInfo> Ranked(ServerState state, RankType type, int rankId)
         {
             List<KeyValuePair<long, User>> board = new List<KeyValuePair<long, User>>();
             foreach (User user in state.Users.Values)
