@@ -405,6 +405,18 @@ public class FriendTests
         }
     }
 
+    /// <summary>Amy, the account this machine's visitor login will use, and Bob follow each other: friends.</summary>
+    static User FriendOfBob(Player p, Peer bob)
+    {
+        User me = Account(p, "Amy");
+        lock (p.State)
+        {
+            p.State.Follow(me, bob.User);
+            p.State.Follow(bob.User, me);
+        }
+        return me;
+    }
+
     /// <summary>Bob, a friend, invites the player to a PK of game 5 at grade 1.</summary>
     static FriendPkNode Invite(Player p, Peer bob, User me)
     {
@@ -423,12 +435,7 @@ public class FriendTests
         using (Player p = new Player())
         using (Peer bob = new Peer(p, "bob-device", "Bob"))
         {
-            User me = Account(p, "Amy");
-            lock (p.State)
-            {
-                p.State.Follow(me, bob.User);
-                p.State.Follow(bob.User, me);
-            }
+            User me = FriendOfBob(p, bob);
             bob.Send(new Msg_C2S
             {
                 protoId = ProtoId.LAUNCH_FRIEND_PK_C2S,
@@ -514,13 +521,8 @@ public class FriendTests
         using (Player p = new Player())
         using (Peer bob = new Peer(p, "bob-device", "Bob"))
         {
-            User me = Account(p, "Amy");
-            lock (p.State)
-            {
-                p.State.Follow(me, bob.User);
-                p.State.Follow(bob.User, me);
-                p.State.GameSeconds = 2;
-            }
+            User me = FriendOfBob(p, bob);
+            lock (p.State) p.State.GameSeconds = 2;
             p.LoginAsVisitor();
             p.Click(PathOf(Invite(p, bob, me)) + "/btnAgree");
             bob.Wait(ProtoId.GAME_MATCH_RESULT_S2C);
@@ -554,12 +556,7 @@ public class FriendTests
         using (Player p = new Player())
         using (Peer bob = new Peer(p, "bob-device", "Bob"))
         {
-            User me = Account(p, "Amy");
-            lock (p.State)
-            {
-                p.State.Follow(me, bob.User);
-                p.State.Follow(bob.User, me);
-            }
+            User me = FriendOfBob(p, bob);
             p.LoginAsVisitor();
             MatchManager.Instance.MathFriendBattle(5, bob.User.UserId, 1);
             UserMessage invitation = bob.Wait(ProtoId.SEND_USER_MESSAGE_S2C).sendUserMessage_S2C.userMessage;
