@@ -9,11 +9,14 @@ cd "$(dirname "$0")/.."
 PORT="${PORT:-17653}"
 dotnet build example/Example.csproj -nologo -v q >&2
 dotnet build stubs/GameServer/GameServer.csproj -nologo -v q >&2
-dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll "$PORT" "${SERVER_DATA:-}" ${APK_VERSION:+"$APK_VERSION"} >&2 &
+exec 3< <(exec dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll "$PORT" "${SERVER_DATA:-}" ${APK_VERSION:+"$APK_VERSION"})
 SERVER=$!
 trap 'kill $SERVER 2>/dev/null || true' EXIT
-for i in $(seq 1 100); do
-  (exec 3<>"/dev/tcp/127.0.0.1/$PORT") 2>/dev/null && break
-  sleep 0.1
+# The server is ready once it says so (a connection while it starts would crash its HttpListener);
+# its log goes on to standard error.
+while IFS= read -r line <&3; do
+  echo "$line" >&2
+  [[ $line == "GameServer: HTTP on"* ]] && break
 done
+cat <&3 >&2 &
 dotnet example/bin/Debug/net10.0/Example.dll "http://localhost:$PORT" ${DATA:+"$DATA"}
