@@ -13,7 +13,11 @@ public static class Program
     /// <summary>args: [server address, e.g. http://localhost:17653] [persistent data folder]</summary>
     public static int Main(string[] args)
     {
-        if (args.Length > 0) NetWorkConfigUtils.ipAndPort = args[0];
+        if (args.Length > 0)
+        {
+            NetWorkConfigUtils.ipAndPort = args[0];
+            NetWorkConfigUtils.ApkDownLoadUrl = args[0] + "/apk/";
+        }
         if (args.Length > 1) Application.persistentDataPath = args[1];
 
         StartFirstScene();

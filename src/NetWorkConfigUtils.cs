@@ -18,6 +18,11 @@ public static class NetWorkConfigUtils
     /// </summary>
     public static string BundleDownLoadUrl { get { return ipAndPort + "/bundle/file/"; } }
 
+    /// <summary>
+    /// Prefix of the APK download address; the APK's name is appended.
+    /// </summary>
+    public static string ApkDownLoadUrl { get; set; } = "https://oss.example/wlzg/apk/";
+
     public static string HttpLoginUrl { get { return ipAndPort + "/user/login"; } }
 
     public static string HttpRegisterUrl { get { return ipAndPort + "/user/register"; } }

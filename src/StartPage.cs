@@ -136,7 +136,7 @@ public class StartPage : Page
         string apkName = ("lighten" + '_' + MiscUtils.GetChannel() + '_' + version + ".apk").ToLower();
         if (MiscUtils.GetChannel() == "Own")//官方员工用的apk没用版本号
             apkName = ("lighten" + '_' + MiscUtils.GetChannel() + ".apk").ToLower();
-        wwwDownAPK = new WWW("https://oss.example/wlzg/apk/" + apkName);
+        wwwDownAPK = new WWW(NetWorkConfigUtils.ApkDownLoadUrl + apkName);
         yield return wwwDownAPK;
         if (string.IsNullOrEmpty(wwwDownAPK.error))
         {

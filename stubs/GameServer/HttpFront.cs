@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -105,6 +106,7 @@ namespace GameServer
         private object Route(string path, NameValueCollection form)
         {
             if (path.StartsWith("/bundle/file/")) return BundleFile(path.Substring("/bundle/file/".Length));
+            if (path.StartsWith("/apk/")) return Apk(path.Substring("/apk/".Length));
             if (path.StartsWith("/image/")) return Image(path.Substring("/image/".Length));
             switch (path)
             {
@@ -128,8 +130,23 @@ namespace GameServer
             {
                 { "needUpdate", needUpdate },
                 { "version", state.Version },
-                { "size", state.ApkSize }
+                { "size", (state.ApkLength / 1048576.0).ToString(CultureInfo.InvariantCulture) }
             });
+        }
+
+        /// <summary>
+        /// The APK of the version this server holds, named as StartPage names it from the channel and
+        /// version: lighten_&lt;channel&gt;_&lt;version&gt;.apk, or lighten_own.apk for the staff channel "Own",
+        /// which has no version. Bytes made from that name, ApkLength long; null for any other name.
+        /// </summary>
+        private object Apk(string name)
+        {
+            string channel = state.ApkChannel.ToLower();
+            if (name != "lighten_" + channel + (channel == "own" ? "" : "_" + state.Version.ToLower()) + ".apk") return null;
+            byte[] stamp = Encoding.UTF8.GetBytes(name);
+            byte[] apk = new byte[state.ApkLength];
+            for (int i = 0; i < apk.Length; i++) apk[i] = stamp[i % stamp.Length];
+            return apk;
         }
 
         private object BundleList()

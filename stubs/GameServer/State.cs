@@ -16,9 +16,11 @@ namespace GameServer
 
         /// <summary>The game version this server holds.</summary>
         public string Version = "1.0.0";
-        /// <summary>Set to tell clients of another version to update (download size in ApkSize).</summary>
+        /// <summary>Set to tell clients of another version to update.</summary>
         public bool NeedUpdate;
-        public string ApkSize = "0";
+        /// <summary>The channel whose APK of that version this server offers (the game's is "Own"), and the APK's length in bytes.</summary>
+        public string ApkChannel = "Own";
+        public int ApkLength = 2 * 1024 * 1024;
 
         /// <summary>Where the IP location lookup places this machine.</summary>
         public string Longitude = "116.40";

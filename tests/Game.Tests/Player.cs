@@ -28,6 +28,7 @@ public sealed class Player : IDisposable
         if (dataPath != null) DataPath = dataPath;
         Application.persistentDataPath = DataPath;
         NetWorkConfigUtils.ipAndPort = "http://127.0.0.1:" + Server.Start(0, null);
+        NetWorkConfigUtils.ApkDownLoadUrl = NetWorkConfigUtils.ipAndPort + "/apk/";
         new GameObject("StartGame").AddComponent<StartGame>();
         WaitFor(() => PageManager.Instance.CurrentPage is LoginPage);
     }

@@ -29,7 +29,7 @@ public class StartTests
     }
 
     [Fact]
-    public void Job1_NewVersionAlertThenTheApkDownloadFailureTip()
+    public void Job1_NewVersionAlertTheApkDownloadFailureTipThenTheRetryInstalls()
     {
         using (Player p = new Player())
         {
@@ -38,21 +38,28 @@ public class StartTests
             {
                 p.State.Version = "1.0.1";
                 p.State.NeedUpdate = true;
+                p.State.ApkChannel = "Huawei";
             }
             Restart(p, () => TipShows(p, "AlertTip", "100100030"));
             Assert.Equal("1.0.0", p.Text(Player.Page + "UpdateVersionNode/currentVersionTxt"));
             Assert.Equal("1.0.1", p.Text(Player.Page + "UpdateVersionNode/newVersionTxt"));
 
-            // The APK host named in StartPage is not reachable from here.
+            // The server holds another channel's APK, so the game's name is not found.
             p.Click(Tips + "AlertTip/BtnSure");
             p.WaitFor(() => TipShows(p, "AlertTip", "100100032"));
             Assert.IsType<StartPage>(PageManager.Instance.CurrentPage);
             Assert.False(Directory.Exists(GlobalVariableUtils.APKFolderPath));
             Assert.Equal("1.0.0", PlayerPrefs.GetString("versionNo"));
 
-            // Retry checks the version again.
+            // Retry checks the version again; now the APK is there, is saved and goes to the installer.
+            lock (p.State) p.State.ApkChannel = "Own";
             p.Click(Tips + "AlertTip/BtnSure");
             p.WaitFor(() => TipShows(p, "AlertTip", "100100030"));
+            p.Click(Tips + "AlertTip/BtnSure");
+            string apk = GlobalVariableUtils.APKFolderPath + "lighten_own.apk";
+            p.WaitFor(() => File.Exists(apk) && !PlayerPrefs.HasKey("versionNo"));
+            Assert.Equal(2 * 1024 * 1024, new FileInfo(apk).Length);
+            p.WaitFor(() => p.Text(Player.Page + "UpdateVersionNode/progressTxt").EndsWith("MB/2.00MB"));
         }
     }
 
