@@ -70,6 +70,9 @@ public class GameOverChallengeNode : Node
         base.Init();
         recycleList = new List<GameObject>();
         historyScoreItemList = new List<GameObject>();
+        // The level-up target is read once at Init, so it reflects the game model at the time the
+        // node is first built.
+        targetScore.text = GameManager.Instance.GamePage.gameModel.levelUpScore.ToString();
         UGUIEventListener.Get(returnBtn).onClick = ReturnBtnEvent;
         UGUIEventListener.Get(nextBtn).onClick = NextBtnEvent;
         UGUIEventListener.Get(resetBtn).onClick = ResetBtnEvent;
@@ -82,8 +85,6 @@ public class GameOverChallengeNode : Node
     private void RefreshSettleData(protocol.CollegeChallengeSettle_S2C s2c)
     {
         gameOverReword.InitRewardInfo(s2c.CommonReward);
-        // The level-up target of the game just settled (the kept node is reused after the next level).
-        targetScore.text = GameManager.Instance.GamePage.gameModel.levelUpScore.ToString();
         TextUtils.NumRollAnimation(scoreText, s2c.score);
         //设置历史积分
         InitScoreRecords(s2c.scoreRecord);

@@ -39,6 +39,8 @@ public class GameReadyNode : Node
         MessageEventPoolManager.AddMessageListener(gameObject, ProtoId.REQUEST_UNLOCK_GAME_GRADE_INFO_S2C, ReceiveUnLockGameTips);
         MessageEventPoolManager.AddMessageListener(gameObject, ProtoId.REQUEST_UNLOCK_GAME_GRADE_S2C,ReceiveUnLockGame);
         
+        titleTxt.SetText(GameManager.Instance.GetGameBattleTittle());
+        gameNameTxt.SetText(GameManager.Instance.GetGameName(GameManager.Instance.GameID.ToString()));
         unlockGameHardTips.Hide();
               
     }
@@ -46,9 +48,6 @@ public class GameReadyNode : Node
     public override void Open()
     {
         base.Open();
-        // Set on each open: the kept node is opened again for other games.
-        titleTxt.SetText(GameManager.Instance.GetGameBattleTittle());
-        gameNameTxt.SetText(GameManager.Instance.GetGameName(GameManager.Instance.GameID.ToString()));
         // In match-style modes (battle, friends battle, qualify, group matches) the close button
         // is hidden, so the player can't leave the ready screen. Every other type can close it.
         if (GameManager.Instance.gameBattleType == GameBattleType.BATTLE || GameManager.Instance.gameBattleType == GameBattleType.FRIENDS_BATTLE || GameManager.Instance.gameBattleType == GameBattleType.QUALIFY || GameManager.Instance.gameBattleType == GameBattleType.GROUP_MATCHES)

@@ -9,7 +9,7 @@ public class GameRoundNode : Node
     public override void Open()
     {
         base.Open();
-        // Shows "current/total" each time the node opens (a kept node is opened again each round).
+        // Shows "current/total" each time the node opens (nothing closes it, so the open node is opened again each round).
         // For example, round 2 of 5 shows "2/5".
         Txt.SetText(GameManager.Instance.GamePage.gameModel.currentRound+"/"+GameManager.Instance.GamePage.gameModel.allRoundNum);
     }

@@ -7,7 +7,7 @@ using UnityEngine;
 /// 普通节点（OpenNode）记入历史：打开新节点时隐藏上一个；关闭时 isOpenLast 为 true 重新显示上一个，
 /// 为 false 则历史里隐藏的节点一起关闭。浮动节点（OpenFloatNode）盖在上面，不进历史。
 /// 已经打开的节点再次打开时不再实例化，只重新显示并调用 Open。
-/// 关闭的节点隐藏起来留着（消息监听仍然有效，关闭后才到的回复照样处理），再次打开时同样只重新显示并调用 Open；
+/// 关闭的节点隐藏起来留着（消息监听仍然有效，关闭后才到的回复照样处理），再次打开该类节点时销毁它，重新实例化并 Init、Open；
 /// 换页时和页面一起销毁。
 /// </summary>
 public static class NodeManager
@@ -136,15 +136,15 @@ public static class NodeManager
 
     static T ShowNode<T>(T node, List<Node> list) where T : Node
     {
-        if (!node)
-        {
-            closedNodes.RemoveAll(n => !n);
-            node = (T)closedNodes.Find(n => n is T);
-        }
-        closedNodes.Remove(node);
         bool isNew = !node;
         if (isNew)
         {
+            foreach (Node closed in closedNodes.FindAll(n => n is T))
+            {
+                closedNodes.Remove(closed);
+                if (closed)
+                    Object.DestroyImmediate(closed.gameObject);
+            }
             GameObject go = BundleManager.Instance.GetGameObject(typeof(T).Name, "Common");
             Page page = PageManager.Instance.CurrentPage;
             go.transform.SetParent(page ? page.transform : PageManager.Instance.transform, false);

@@ -111,7 +111,7 @@ public class CollegeTests
             Assert.Equal("c", p.Text(grades + "[0]/normalTxt"));
             Assert.False(p.Find(grades + "[0]/LockObj").activeSelf);
             Assert.True(p.Find(grades + "[1]/LockObj").activeSelf);
-            // Another game's ready screen shows that game (the node is kept and opened again).
+            // Another game's ready screen shows that game (the closed node is built afresh).
             p.Click(ready + "btnClose");
             int other = 0;
             foreach (int game in GameRules.All.Keys) if (game != 9 && CardOf(p, game) != null) other = game;

@@ -212,7 +212,7 @@ public class ProfileTests
             lock (p.State) Assert.Equal("13812345678", me.Phone);
 
             p.Click(Main + "btnHead");
-            p.WaitFor(() => Shows(p, Info + "btnUpdatePhone") && p.Text(Info + "btnUpdatePhone/PhoneText") == "138****5678");
+            p.WaitFor(() => Shows(p, Info + "btnUpdatePhone/PhoneText") && p.Text(Info + "btnUpdatePhone/PhoneText") == "138****5678");
             p.Click(Info + "btnUpdatePhone");
             p.WaitFor(() => Shows(p, node + "title"));
             Assert.Equal(Say("350100030"), p.Text(node + "title"));
