@@ -1,7 +1,7 @@
 // The host: does Unity's part for the game's first scene and nothing more. It creates the
 // GameObject that carries StartGame, points the game at its server and runs frames, reading
 // player commands from standard input:
-//   wait SECONDS | click PATH | down PATH | up PATH | type PATH TEXT | drag PATH DX DY | focus on|off | dump | quit
+//   wait SECONDS | click PATH | down PATH | up PATH | type PATH TEXT | drag PATH DX DY [DX DY ...] | focus on|off | dump | quit
 //   restart: closes the game and starts it again, as a player would (the server keeps running).
 using System;
 using System.Globalization;
@@ -33,8 +33,7 @@ public static class Program
                     case "up": Host.Up(words[1]); Host.RunFrame(); break;
                     case "type": Host.Type(words[1], words.Length > 2 ? words[2] : ""); Host.RunFrame(); break;
                     case "drag":
-                        string[] d = words[2].Split(' ');
-                        Host.Drag(words[1], float.Parse(d[0], CultureInfo.InvariantCulture), float.Parse(d[1], CultureInfo.InvariantCulture));
+                        Host.Drag(words[1], Array.ConvertAll(words[2].Split(' ', StringSplitOptions.RemoveEmptyEntries), d => float.Parse(d, CultureInfo.InvariantCulture)));
                         Host.RunFrame();
                         break;
                     case "focus": Host.Focus(words[1] == "on"); Host.RunFrame(); break;

@@ -122,7 +122,8 @@ namespace UnityEngine
         /// properties, [x, y, z] to Vector3 ones, [[x, y, z], ...] to List<Vector3> ones, ["path", ...] (parts under
         /// the part) to lists of parts (List<GameObject> or of a component type), "path" (from the prefab's root) to a
         /// reference field (a part the prefab wires to another, e.g. a sibling's component), and {"Component": {...}}
-        /// to the part a reference field refers to (a template asset's own values); [x, y] to Vector2 fields, [r, g, b, a] (0 to 1) to Color ones (lists or arrays of them), "name" to Sprite ones,
+        /// to the part a reference field refers to (a template asset's own values); {"field": value} to a field of a plain
+        /// serialized class (settings, a button's onClick); [x, y] to Vector2 fields, [r, g, b, a] (0 to 1) to Color ones (lists or arrays of them), "name" to Sprite ones,
         /// and lists of colours or of plain serialized classes ([{"field": value}, ...]) to list fields of them.
         /// </summary>
         internal static void ApplyValues(GameObject prefab, string json)
@@ -160,7 +161,7 @@ namespace UnityEngine
             }
         }
 
-        static void ApplyFields(Transform t, Component c, System.Text.Json.JsonElement fields)
+        static void ApplyFields(Transform t, object c, System.Text.Json.JsonElement fields)
         {
             const BindingFlags members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
             foreach (var value in fields.EnumerateObject())
@@ -169,7 +170,8 @@ namespace UnityEngine
                 PropertyInfo p = f == null ? c.GetType().GetProperty(value.Name, members) : null;
                 Type ft = f != null ? f.FieldType : p.PropertyType;
                 var e = value.Value;
-                if (ft == typeof(Color) || ft == typeof(Sprite) || ft == typeof(Vector2) || IsPlainList(ft) || ft == typeof(Color[]))
+                if (ft == typeof(Color) || ft == typeof(Sprite) || ft == typeof(Vector2) || IsPlainList(ft) || ft == typeof(Color[])
+                    || (IsPlainClass(ft) && e.ValueKind == System.Text.Json.JsonValueKind.Object))
                 {
                     object plain = ft == typeof(Color[]) ? ((List<Color>)Plain(t, e, typeof(List<Color>))).ToArray() : Plain(t, e, ft);
                     if (f != null) f.SetValue(c, plain);
@@ -186,7 +188,7 @@ namespace UnityEngine
                     // The blank part the field got when the component was added gives way to the part named.
                     object old = f != null ? f.GetValue(c) : p.GetValue(c);
                     GameObject blank = old is GameObject og ? og : old is Component oc && oc ? oc.m_GameObject : null;
-                    if (blank && blank.transform.parentField == c.transform && blank.GetName() == value.Name && !target.IsChildOf(blank.transform))
+                    if (blank && blank.transform.parentField == ((Component)c).transform && blank.GetName() == value.Name && !target.IsChildOf(blank.transform))
                         Runtime.DestroyNow(blank);
                     if (f != null) f.SetValue(c, reference);
                     else p.SetValue(c, reference);
@@ -228,12 +230,8 @@ namespace UnityEngine
             {
                 // A class made from its text (a Dropdown option) may be given as that string.
                 if (e.ValueKind == System.Text.Json.JsonValueKind.String) return Activator.CreateInstance(ft, e.GetString());
-                object o = Activator.CreateInstance(ft);
-                foreach (var v in e.EnumerateObject())
-                {
-                    FieldInfo f = ft.GetField(v.Name);
-                    f.SetValue(o, Plain(t, v.Value, f.FieldType));
-                }
+                object o = Activator.CreateInstance(ft, true);
+                ApplyFields(t, o, e);
                 return o;
             }
             Type item = ft.GetGenericArguments()[0];

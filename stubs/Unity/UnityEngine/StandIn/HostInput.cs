@@ -55,17 +55,17 @@ namespace UnityEngine.StandIn
             Release();
         }
 
-        /// <summary>Presses the object at path, drags the finger by (dx, dy) screen pixels in ten steps, one
-        /// frame each (begin drag, drag; exit and enter as it slides over the object's siblings), and lifts it
-        /// (end drag, up, exit; no click).</summary>
-        public static void Drag(string path, float dx, float dy)
+        /// <summary>Presses the object at path, drags the finger by each (dx, dy) of moves in turn, in screen pixels
+        /// and ten steps a segment, one frame each (begin drag, drag; exit and enter as it slides over the object's
+        /// siblings), and lifts it (end drag, up, exit; no click): one press for the whole path.</summary>
+        public static void Drag(string path, params float[] moves)
         {
             Down(path);
             GameObject pressed = pointerOver;
             const int steps = 10;
-            Vector2 step = new Vector2(dx / steps, dy / steps);
-            for (int i = 0; i < steps; i++)
+            for (int i = 0; i < steps * (moves.Length / 2); i++)
             {
+                Vector2 step = new Vector2(moves[i / steps * 2] / steps, moves[i / steps * 2 + 1] / steps);
                 pointer.delta = step;
                 pointer.position += step;
                 SlideOver(pressed);
