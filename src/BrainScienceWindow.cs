@@ -24,6 +24,7 @@ public class BrainScienceWindow : MonoBehaviour
         {
             CloseClick();
         };
+        GetConfig();
     }
 
     /// <summary>

@@ -11,12 +11,17 @@ public class Loom : MonoBehaviour
     static readonly List<Action> actions = new List<Action>();
 
     /// <summary>
-    /// 在主线程创建调度物体
+    /// 在主线程创建调度物体. A new one (a game started again) starts with an empty queue: the closed
+    /// game's actions are dropped.
     /// </summary>
     public static void Initialize()
     {
         if (_instance == null)
         {
+            lock (actions)
+            {
+                actions.Clear();
+            }
             GameObject loomObj = new GameObject();
             _instance = loomObj.AddComponent<Loom>();
             loomObj.name = _instance.GetType().ToString();

@@ -85,14 +85,6 @@ public class MessageProcessor
         GetUserPower_S2C power_S2C = msg.getUserPower_S2C;
         UserInfoModel.Instance.RefreshUserPower(power_S2C.currentPower, power_S2C.upLimit);
         UserInfoModel.Instance.isReceived = power_S2C.todayIsReceive;
-        // The main page may not be open, and then the sign button is left alone. Otherwise it
-        // shows only while today's reward is unclaimed.
-        MainPage mp = PageManager.Instance.GetPage<MainPage>();
-        if (mp)
-        {
-            mp.btnSign.SetActive(!power_S2C.todayIsReceive);
-        }
-
     }
 
     /// <summary>

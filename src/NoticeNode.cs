@@ -13,10 +13,10 @@ public class NoticeNode: Node
 
     Queue<CommonAnimation> allNoticeCa = new Queue<CommonAnimation>();
     /// <summary>
-    /// Static so that every NoticeNode instance shares one playing flag, which means a second
-    /// coroutine is never started while one runs.
+    /// Set while this node plays its notices, so a second coroutine is never started on it; a node
+    /// destroyed mid-notice takes its flag with it.
     /// </summary>
-    static bool isPlaying = false;
+    bool isPlaying = false;
 
     public IEnumerator PlayNotice()
     {

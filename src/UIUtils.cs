@@ -86,6 +86,9 @@ public static class UIUtils
     {
         yield return null;
         yield return new WaitForEndOfFrame();
-        callback(new Texture2D(Screen.width, Screen.height));
+        Texture2D texture = new Texture2D(Screen.width, Screen.height);
+        texture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
+        texture.Apply();
+        callback(texture);
     }
 }

@@ -115,8 +115,8 @@ namespace Game18Page
             {              
                 BattlePlayerInfo player = MatchManager.Instance.GetBattlePlayer(string.Empty);
                 player.currentScore += (int)(_time * player.MoveSpeed * player.DisPlusScore);
+                Main.GameTopRefresh();
             }
-            Main.GameTopRefresh();
         }
 
         public void SetState(GAMESTATE _state)

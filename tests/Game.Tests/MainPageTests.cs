@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using GameServer;
 using UnityEngine;
 using UnityEngine.StandIn;
@@ -246,6 +245,23 @@ public class MainPageTests
     }
 
     [Fact]
+    public void Job16_SignInStaysOpenAfterFreePowerIsClaimed()
+    {
+        using (Player p = new Player())
+        {
+            p.LoginAsVisitor();
+            lock (p.State) p.Me.Power = 50;
+            OpenPower(p);
+            p.Click(Power + "receivedFreePower/freeReceivedBtn");
+            p.WaitFor(() => p.Text(Main + "powerNumTxt") == "80/100" && !Shows(p, Main + "powerMarkIcon"));
+            p.Wait(0.3f);
+            Assert.True(Shows(p, Main + "btnSign"));
+            p.Click(Main + "btnSign");
+            p.WaitFor(() => Shows(p, Sign + "receivedBtn"));
+        }
+    }
+
+    [Fact]
     public void Job19_PowerExchangedForDiamondsAtTheServersPrice()
     {
         using (Player p = new Player())
@@ -365,8 +381,6 @@ public class MainPageTests
     {
         using (Player p = new Player())
         {
-            // A new process starts with no notice playing (the flag is static and outlives Host.Reset).
-            typeof(NoticeNode).GetField("isPlaying", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             p.LoginAsVisitor();
             const string item = Main + "NoticeNode/noticeGroup/noticeItemPf(Clone)";
             string announcement;
@@ -385,6 +399,30 @@ public class MainPageTests
             }
             string expected = string.Format(Say("450600033"), "对手", GameManager.Instance.GetGameName("2"), 880);
             p.WaitFor(() => Shows(p, item + "[1]") && p.Text(item + "[1]") == expected);
+        }
+    }
+
+    [Fact]
+    public void Job21_NoticeCutOffByAPageChangeIsFollowedByNoticesThatScrollAndClose()
+    {
+        using (Player p = new Player())
+        {
+            p.LoginAsVisitor();
+            const string item = Main + "NoticeNode/noticeGroup/noticeItemPf(Clone)";
+            p.WaitFor(() => Shows(p, item));
+            // Logging out while the notice scrolls destroys its node; the next login's notice plays on a new one.
+            p.Click(Main + "btnSetting");
+            p.WaitFor(() => Shows(p, Main + "SettingNode/setBtnsWindow/exit"));
+            p.Click(Main + "SettingNode/setBtnsWindow/exit");
+            p.Click(Tips + "ChooseTip/BtnSure");
+            p.WaitFor(() => PageManager.Instance.CurrentPage is LoginPage);
+            p.LoginAsVisitor();
+            p.WaitFor(() => Shows(p, item));
+            Transform scrolled = p.Find(item).transform;
+            float start = scrolled.localPosition.x;
+            p.Wait(0.5f);
+            Assert.True(scrolled.localPosition.x < start);
+            p.WaitFor(() => NodeManager.GetNode<NoticeNode>() == null, 30);
         }
     }
 

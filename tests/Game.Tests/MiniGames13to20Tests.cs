@@ -317,6 +317,24 @@ public class MiniGames13to20Tests
         }
     }
 
+    [Fact]
+    public void Job91_Game18HelpMakesTheCarInvincible()
+    {
+        using (Player p = new Player())
+        {
+            Start(p, 18, 14);
+            Game18Page.Game18Page page = (Game18Page.Game18Page)PageManager.Instance.CurrentPage;
+            string help = Player.Page + "Game18Page/Main/GameTop/gameSingleTop/btn_Help";
+            // The running game refreshes its top bar every frame; the help button stays shown.
+            p.WaitFor(() => page.GamePass.CurState == Game18Page.GAMESTATE.NORMAL && p.Find(help).activeInHierarchy);
+            p.Wait(0.5f);
+            Assert.True(p.Find(help).activeInHierarchy);
+            p.Click(help);
+            p.WaitFor(() => page.GamePass.CurState == Game18Page.GAMESTATE.INVINCIBLE);
+            lock (p.State) Assert.Equal(0, p.Me.Game.HelpsLeft[0].HelpCount);
+        }
+    }
+
     /// <summary>
     /// Taps the track to switch lanes until done: into the lane of the nearest item of the kind wanted ahead of
     /// the car, or away from the nearest item of the other kind.

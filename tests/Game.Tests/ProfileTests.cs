@@ -439,26 +439,27 @@ public class ProfileTests
     {
         using (Player p = new Player())
         {
-            p.LoginAsVisitor();
+            OpenSettings(p);
             User me = p.Me;
-            // Nothing in the game opens the panels (the missing prefab held them); they are made from the bundle.
-            GameObject program = BundleManager.Instance.GetGameObject("TrainingProgram", "Common");
-            program.transform.SetParent(p.Find(Player.Page + "MainPage").transform, false);
-            p.Click(Main + "TrainingProgram/OptionNode/2");
-            p.Click(Main + "TrainingProgram/OptionNode/4");
-            p.Click(Main + "TrainingProgram/btnConfirm");
+            string program = Settings + "TrainingProgram/", reminder = Settings + "TrainingReminder/";
+            p.Click(Settings + "trainingProgramBtn");
+            p.WaitFor(() => Shows(p, program + "OptionNode/2"));
+            p.Click(program + "OptionNode/2");
+            p.Click(program + "OptionNode/4");
+            p.Click(program + "btnConfirm");
             p.WaitFor(() => { lock (p.State) return me.TrainingProgram.Count == 2; });
             lock (p.State) Assert.Equal(new List<int> { 3, 5 }, me.TrainingProgram);
+            Assert.False(Shows(p, program));
 
-            GameObject reminder = BundleManager.Instance.GetGameObject("TrainingReminder", "Common");
-            reminder.transform.SetParent(p.Find(Player.Page + "MainPage").transform, false);
-            p.Click(Main + "TrainingReminder/OptionNode/6");
-            p.Click(Main + "TrainingReminder/Hour");
-            p.Click(Main + "TrainingReminder/Hour/DropdownList/Item7");
-            p.Click(Main + "TrainingReminder/Minute");
-            p.Click(Main + "TrainingReminder/Minute/DropdownList/Item30");
-            p.Click(Main + "TrainingReminder/Switch");
-            p.Click(Main + "TrainingReminder/btnConfirm");
+            p.Click(Settings + "trainingReminderBtn");
+            p.WaitFor(() => Shows(p, reminder + "OptionNode/6"));
+            p.Click(reminder + "OptionNode/6");
+            p.Click(reminder + "Hour");
+            p.Click(reminder + "Hour/DropdownList/Item7");
+            p.Click(reminder + "Minute");
+            p.Click(reminder + "Minute/DropdownList/Item30");
+            p.Click(reminder + "Switch");
+            p.Click(reminder + "btnConfirm");
             p.WaitFor(() => { lock (p.State) return me.TrainingReminderTime == "7:30"; });
             lock (p.State)
             {
@@ -467,15 +468,16 @@ public class ProfileTests
             }
 
             Restart(p);
-            p.WaitFor(() => UserInfoModel.Instance.trainingProgram != null && UserInfoModel.Instance.trainingReminderTime == "7:30");
-            Assert.Equal(new List<int> { 3, 5 }, UserInfoModel.Instance.trainingProgram);
-            Assert.Equal(new List<int> { 6 }, UserInfoModel.Instance.trainingReminder);
-            Assert.True(UserInfoModel.Instance.isReminder);
-            program = BundleManager.Instance.GetGameObject("TrainingProgram", "Common");
-            program.transform.SetParent(p.Find(Player.Page + "MainPage").transform, false);
-            p.Wait(0.1f);
-            Assert.False(p.Find(Main + "TrainingProgram/OptionNode/2").GetComponent<Toggle>().isOn);
-            Assert.True(p.Find(Main + "TrainingProgram/OptionNode/3").GetComponent<Toggle>().isOn);
+            p.Click(Main + "btnSetting");
+            p.WaitFor(() => Shows(p, Settings + "trainingProgramBtn") && UserInfoModel.Instance.trainingReminderTime == "7:30");
+            p.Click(Settings + "trainingProgramBtn");
+            p.Click(Settings + "trainingReminderBtn");
+            p.WaitFor(() => Shows(p, program + "OptionNode/2") && Shows(p, reminder + "Hour"));
+            Assert.False(p.Find(program + "OptionNode/2").GetComponent<Toggle>().isOn);
+            Assert.True(p.Find(program + "OptionNode/3").GetComponent<Toggle>().isOn);
+            Assert.False(p.Find(reminder + "OptionNode/6").GetComponent<Toggle>().isOn);
+            Assert.Equal("7", p.Text(reminder + "Hour/Label"));
+            Assert.True(p.Find(reminder + "Switch").GetComponent<Toggle>().isOn);
         }
     }
 
@@ -517,6 +519,12 @@ public class ProfileTests
             OpenSettings(p);
             p.Click(Settings + "brainScience");
             p.WaitFor(() => Shows(p, Settings + "brainScienceWindow/backBtn"));
+            // One item per ability of the table, with its name and description.
+            Transform items = p.Find(Settings + "brainScienceWindow/btainScienceItemParent").transform;
+            LitJson.JsonData table = BundleManager.Instance.GetJsonData("SetBrainScienceConfig", "Common");
+            Assert.Equal(table.Count, items.childCount);
+            Assert.Equal(Say(table[0]["AbilityName"].ToString()), items.GetChild(0).Find("AbilityName").GetComponent<Text>().text);
+            Assert.Equal(Say(table[0]["Describe"].ToString()), items.GetChild(0).Find("Describe").GetComponent<Text>().text);
             p.Click(Settings + "brainScienceWindow/backBtn");
             p.WaitFor(() => !Shows(p, Settings + "brainScienceWindow"));
             p.Click(Settings + "aboutUs");

@@ -25,12 +25,14 @@ namespace UnityEngine.UI
         }
     }
 
-    /// <summary>A button: a left click on an active, interactable button invokes onClick.</summary>
+    /// <summary>A button: a left click on an active, interactable button invokes onClick (with the calls the
+    /// Inspector wired into it).</summary>
     public class Button : Selectable, IPointerClickHandler
     {
+        [Serializable]
         public class ButtonClickedEvent : UnityEvent { }
 
-        [NonSerialized] private ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+        [SerializeField] private ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
 
         public ButtonClickedEvent onClick
         {

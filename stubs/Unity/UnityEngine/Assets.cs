@@ -24,6 +24,12 @@ namespace UnityEngine
         /// <summary>A blank texture has no pixels to encode: the answer is empty.</summary>
         public byte[] EncodeToJPG() => new byte[0];
 
+        /// <summary>Reads the screen into the texture: nothing is drawn here, so there are no pixels to read.</summary>
+        public void ReadPixels(Rect source, int destX, int destY) { }
+
+        /// <summary>Uploads the pixels set: a blank texture has none.</summary>
+        public void Apply() { }
+
     }
 
     public sealed class Sprite : Object
