@@ -78,7 +78,8 @@ public class StoreTests
             OpenStore(p, "btnGold", "GoldPage");
             Buy(p, GoldItem, 2);
             p.WaitFor(() => p.Text(Store + "RuleTips/title") == Say("150100008"));
-            p.WaitFor(() => p.Text(Store + "goldNumTxt") == "4000");
+            // The gold and diamond balances are pushed one after the other.
+            p.WaitFor(() => p.Text(Store + "goldNumTxt") == "4000" && p.Text(Store + "gemNumTxt") == "70");
             // 3 x 1000 gold for 3 x 10 diamonds, pushed to the main page too.
             AssertBalances(p, 4000, 70, 0);
             Assert.Equal("70", p.Text(Player.Page + "MainPage/diamondNumTxt"));
