@@ -499,12 +499,7 @@ namespace GameServer
         /// <summary>The signupbattleconfig row of a group match, or null.</summary>
         private static JsonData Row(ServerState state, int itemId)
         {
-            JsonData rows = state.GameFlow.CommonTable("signupbattleconfig");
-            for (int i = 0; rows != null && i < rows.Count; i++)
-            {
-                if (rows[i]["BattleID"].ToString() == itemId.ToString()) return rows[i];
-            }
-            return null;
+            return state.GameFlow.RowOf("signupbattleconfig", "BattleID", itemId.ToString());
         }
 
         /// <summary>Rounds of a group match: halving its MemberCnt players down to one (8: 3).</summary>

@@ -1,6 +1,5 @@
 // Stand-in for the game's server: the store (lists, purchases with gold/diamonds/badges, real-money orders).
 using System;
-using System.IO;
 using LitJson;
 using protocol;
 
@@ -89,14 +88,8 @@ namespace GameServer
         /// <summary>ShopConfig.BuyQuantityMax of the item (0 when the table or row is missing).</summary>
         static int BuyQuantityMax(ServerState state, int shopItemId)
         {
-            string file = Path.Combine(state.DataFolder, "Common", "ShopConfig.json");
-            if (!File.Exists(file)) return 0;
-            JsonData rows = JsonMapper.ToObject(File.ReadAllText(file));
-            for (int i = 0; i < rows.Count; i++)
-            {
-                if (rows[i]["ItemId"].ToString() == shopItemId.ToString()) return int.Parse(rows[i]["BuyQuantityMax"].ToString());
-            }
-            return 0;
+            JsonData row = state.GameFlow.RowOf("ShopConfig", "ItemId", shopItemId.ToString());
+            return row == null ? 0 : int.Parse(row["BuyQuantityMax"].ToString());
         }
 
         /// <summary>The balance of a currency by its item id (1 gold, 2 diamonds, 3 badges).</summary>
