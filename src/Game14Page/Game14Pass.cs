@@ -308,6 +308,10 @@ namespace Game14Page {
         }
 
         public void OnHelp() {
+            // The timeout is stopped so one question cannot be scored twice.
+            if (coroutine != null) {
+                StopCoroutine(coroutine);
+            }
             rollMap.PauseRoll();
             Main.RightAction();
             // Counts as a right answer. The new question comes straight after the pop, without the

@@ -70,6 +70,27 @@ public class MiniGames13to20Tests
         }
     }
 
+    [Fact]
+    public void Game14HelpStopsTheAnsweredQuestionsTimeout()
+    {
+        using (Player p = new Player())
+        {
+            Start(p, 14, 30);
+            Game14Page.Game14Page page = (Game14Page.Game14Page)PageManager.Instance.CurrentPage;
+            Answer(p, page);
+            int before = Reports(p);
+            p.Click(Path(page.gamePass.Main.GetComponentInChildren<GameSingleTop>().transform) + "/btn_Help");
+            WaitReport(p, before);
+            DateTime helped = DateTime.UtcNow;
+            lock (p.State) Assert.Equal(5, p.Me.Game.ErrorsLeft);
+            // No input: the next mistake is the next question's own timeout, not the answered one's.
+            before = Reports(p);
+            WaitReport(p, before);
+            Assert.True((DateTime.UtcNow - helped).TotalSeconds >= page.Record.NoInputAutoSwitchTime);
+            lock (p.State) Assert.Equal(4, p.Me.Game.ErrorsLeft);
+        }
+    }
+
     /// <summary>
     /// The direction the lit hint asks for, as the player reads it: the arrows' moving way (watched for a moment)
     /// or their facing (rotation), reversed for the REVERSE hints.
