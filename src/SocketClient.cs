@@ -66,6 +66,9 @@ public class SocketClient : MonoBehaviour
         NetworkStream connectedStream = client.GetStream();
         lock (sendQueue)
         {
+            // 连接前加入的消息带上这次登录的 token 发出
+            foreach (Msg_C2S queued in sendQueue)
+                queued.token = UserInfoModel.Instance.currentToken;
             stream = connectedStream;
             isConnected = true;
         }
@@ -76,18 +79,13 @@ public class SocketClient : MonoBehaviour
     }
 
     /// <summary>
-    /// 加入发送队列；未连接时（如登录前）消息不发送
+    /// 加入发送队列；未连接时（如登录前）消息在队列里等到连接后发出
     /// </summary>
     /// <param name="isPrevent">防止重复发送：同一消息号还在队列里等待时不再加入</param>
     public void AddSendMessageQueue(Msg_C2S msg, bool isPrevent)
     {
         lock (sendQueue)
         {
-            if (!isConnected)
-            {
-                UIUtils.Log("未连接，消息未发送: " + msg.protoId);
-                return;
-            }
             if (isPrevent)
             {
                 foreach (Msg_C2S queued in sendQueue)
@@ -97,6 +95,8 @@ public class SocketClient : MonoBehaviour
                 }
             }
             sendQueue.Enqueue(msg);
+            if (!isConnected)
+                UIUtils.Log("未连接，消息等连接后发送: " + msg.protoId);
             Monitor.Pulse(sendQueue);
         }
     }
@@ -182,7 +182,6 @@ public class SocketClient : MonoBehaviour
         {
             isConnected = false;
             stream = null;
-            sendQueue.Clear();
             Monitor.PulseAll(sendQueue);
         }
         if (client != null)
@@ -192,8 +191,13 @@ public class SocketClient : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// 登出时销毁：还在队列里的消息不再发送
+    /// </summary>
     void OnDestroy()
     {
+        lock (sendQueue)
+            sendQueue.Clear();
         CloseSocket();
     }
 }

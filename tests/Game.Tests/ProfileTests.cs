@@ -64,6 +64,9 @@ public class ProfileTests
             User me = OpenProfile(p);
             Assert.Equal("ID：" + me.UserId, p.Text(Info + "userId"));
             Assert.Equal(me.Nick, p.Text(Info + "nickNameText"));
+            // The city the location was given before the connection reached the server.
+            lock (p.State) Assert.Equal(p.State.City, me.City);
+            Assert.Equal(me.City, p.Text(Info + "posText"));
             Assert.Equal(Say("350100001"), p.Text(Info + "title"));
             // A new account holds the first title.
             Assert.Equal("学徒 1级", p.Text(Info + "currentName"));
