@@ -202,6 +202,14 @@ public class FriendTests
                 p.WaitFor(() => Shows(p, friends + "rtfListParent/" + bob.User.UserId + "/online"));
                 Assert.Equal("1/2", p.Text(friends + "onlineCountTxt"));
             }
+
+            // A new follower while the list is open joins "follows me".
+            using (Peer frank = new Peer(p, "frank-device", "Frank"))
+            {
+                frank.Send(new Msg_C2S { protoId = ProtoId.ADD_FRIEND_C2S, addFriend_C2S = new AddFriend_C2S { friendUserId = me.UserId } });
+                p.WaitFor(() => Shows(p, Node + "friendPnlParent/2/5/rtfListParent/" + frank.User.UserId));
+                Assert.Equal("Frank", p.Text(Node + "friendPnlParent/2/5/rtfListParent/" + frank.User.UserId + "/nickNameTxt"));
+            }
         }
     }
 
@@ -249,6 +257,7 @@ public class FriendTests
             Assert.Equal(Say("601000039"), p.Text(row + "buttonTxt"));
             p.Click(Node + "friendPnlParent/2/6/tabTitle");
             Assert.True(Shows(p, Node + "friendPnlParent/2/6/rtfListParent/" + bob.User.UserId));
+            Assert.Equal(FriendlyType.FOLLOW_ME, bob.Wait(ProtoId.ADD_FRIEND_S2C).addFriend_S2C.friendlyInfo.friendlyType);
             Assert.Equal(UserMessageTypeEnum.ADDFRIEND, bob.Wait(ProtoId.SEND_USER_MESSAGE_S2C).sendUserMessage_S2C.userMessage.userMessageType);
             lock (p.State)
             {
@@ -436,25 +445,33 @@ public class FriendTests
         using (Peer bob = new Peer(p, "bob-device", "Bob"))
         {
             User me = FriendOfBob(p, bob);
-            bob.Send(new Msg_C2S
+            for (int i = 0; i < 2; i++)
             {
-                protoId = ProtoId.LAUNCH_FRIEND_PK_C2S,
-                launchFriendPK_C2S = new LaunchFriendPK_C2S { pkUserId = me.UserId, gameId = 5, gameGrade = 1 }
-            });
-            p.WaitFor(() => { lock (p.State) return me.Messages.Count == 1; });
+                bob.Send(new Msg_C2S
+                {
+                    protoId = ProtoId.LAUNCH_FRIEND_PK_C2S,
+                    launchFriendPK_C2S = new LaunchFriendPK_C2S { pkUserId = me.UserId, gameId = 5, gameGrade = 1 }
+                });
+            }
+            p.WaitFor(() => { lock (p.State) return me.Messages.Count == 2; });
 
-            // An invitation made while offline waits in the message list; refused from there.
+            // Invitations made while offline wait in the message list; the newer is refused from there.
             OpenFriends(p);
             p.Click(Node + "messageListPnlParent/1/tabTitle");
-            string row;
-            lock (p.State) row = Node + "messageListPnlParent/1/rtfListParent/" + me.Messages[0].messageId + "/";
+            string row, older;
+            lock (p.State)
+            {
+                row = Node + "messageListPnlParent/1/rtfListParent/" + me.Messages[1].messageId + "/";
+                older = Node + "messageListPnlParent/1/rtfListParent/" + me.Messages[0].messageId + "/";
+            }
             Assert.Equal("Bob", p.Text(row + "nickNameTxt"));
             Assert.Equal(GameManager.Instance.GetGameName("5"), p.Text(row + "gameNameTxt"));
             Assert.Equal("c", p.Text(row + "gameDifficultTxt"));
             p.Click(row + "btnCancel");
             Assert.Equal("Amy", bob.Wait(ProtoId.USER_REFUSE_PK_S2C).userRefusePK_S2C.nickName);
+            // The answer settles both invitations of that game and grade, and the client is told of each.
             lock (p.State) Assert.Empty(me.Messages);
-            // The client is told: the answered invitation leaves its messages (no new-message mark).
+            p.WaitFor(() => !Shows(p, older + "nickNameTxt") && FriendManager.Instance.userMessages[UserMessageTypeEnum.PK].Count == 0);
             p.WaitFor(() => !Shows(p, Node + "newMessageTip"));
 
             // A live invitation pops up; refused, the inviter hears of it.

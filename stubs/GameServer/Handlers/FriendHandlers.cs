@@ -68,7 +68,7 @@ namespace GameServer
             });
 
             // Follow (or agree to a follow request): a follow-back makes friends, else the other
-            // player gets a follow message.
+            // player is told of a new follower (FOLLOW_ME) and gets a follow message.
             gate.On(ProtoId.ADD_FRIEND_C2S, (s, m) =>
             {
                 User me = s.User;
@@ -102,6 +102,11 @@ namespace GameServer
                 }
                 else
                 {
+                    Push(gate, other, new Msg_S2C
+                    {
+                        protoId = ProtoId.ADD_FRIEND_S2C,
+                        addFriend_S2C = new AddFriend_S2C { isSuccess = true, isInitiative = false, friendlyInfo = FriendlyInfoOf(state, other, me) }
+                    });
                     UserMessage message = MessageFrom(state, me, other, UserMessageTypeEnum.ADDFRIEND);
                     other.Messages.Add(message);
                     Push(gate, other, new Msg_S2C
@@ -188,20 +193,25 @@ namespace GameServer
                 });
             });
 
-            // The answer to an invitation (by its id, or by inviter and game from the list row):
-            // a refusal tells the inviter, an acceptance starts the match.
+            // The answer to an invitation (by its id, or by inviter, game and grade from the list row)
+            // settles every pending invitation of that inviter, game and grade: a refusal tells the
+            // inviter, an acceptance starts the match.
             gate.On(ProtoId.USER_OPERATE_PK_MESSAGE_C2S, (s, m) =>
             {
                 UserOperatePKMessage_C2S request = m.userOperatePKMessage_C2S;
                 UserMessage message = s.User.Messages.Find(x => x.userMessageType == UserMessageTypeEnum.PK
-                    && (string.IsNullOrEmpty(request.messageId) ? x.userId == request.pkUserId && x.pkGameId == request.gameId : x.messageId == request.messageId));
+                    && (string.IsNullOrEmpty(request.messageId) ? x.userId == request.pkUserId && x.pkGameId == request.gameId && x.gameGrade == request.gameGrade : x.messageId == request.messageId));
                 User inviter;
                 if (message == null || !state.Users.TryGetValue(message.userId, out inviter))
                 {
                     UserHandlers.SendError(s, ErrorCode.ERROR_SERVER);
                     return;
                 }
-                RemoveMessage(gate, s.User, message);
+                foreach (UserMessage answered in s.User.Messages.FindAll(x => x.userMessageType == UserMessageTypeEnum.PK
+                    && x.userId == message.userId && x.pkGameId == message.pkGameId && x.gameGrade == message.gameGrade))
+                {
+                    RemoveMessage(gate, s.User, answered);
+                }
                 if (!request.isAccept)
                 {
                     Push(gate, inviter, new Msg_S2C
