@@ -6,7 +6,8 @@ using UnityEngine;
 /// DontDestroyAtChangePage 把节点移到 PageManager 下，换页时保留。
 /// 普通节点（OpenNode）记入历史：打开新节点时隐藏上一个；关闭时 isOpenLast 为 true 重新显示上一个，
 /// 为 false 则历史里隐藏的节点一起关闭。浮动节点（OpenFloatNode）盖在上面，不进历史。
-/// 已经打开的节点再次打开时不再实例化，只重新显示并调用 Open。
+/// 已经打开的普通节点再次打开时只移到最上面（不再调用 Open，节点保持原样）；浮动节点再次打开时重新调用 Open。
+/// 上面的节点关闭后，重新显示的上一个节点也保持原样，不再调用 Open。
 /// 关闭的节点隐藏起来留着（消息监听仍然有效，关闭后才到的回复照样处理），再次打开该类节点时销毁它，重新实例化并 Init、Open；
 /// 换页时和页面一起销毁。
 /// </summary>
@@ -25,7 +26,7 @@ public static class NodeManager
         T node = GetNode<T>();
         if (history.Count > 0 && history[history.Count - 1] != node)
             history[history.Count - 1].gameObject.SetActive(false);
-        return ShowNode(node, history);
+        return ShowNode(node, history, false);
     }
 
     /// <summary>
@@ -33,7 +34,7 @@ public static class NodeManager
     /// </summary>
     public static T OpenFloatNode<T>() where T : Node
     {
-        return ShowNode(GetNode<T>(), floatNodes);
+        return ShowNode(GetNode<T>(), floatNodes, true);
     }
 
     /// <summary>
@@ -89,11 +90,7 @@ public static class NodeManager
         if (isOpenLast)
         {
             if (history.Count > 0)
-            {
-                Node last = history[history.Count - 1];
-                last.gameObject.SetActive(true);
-                last.Open();
-            }
+                history[history.Count - 1].gameObject.SetActive(true);
         }
         else
         {
@@ -134,7 +131,7 @@ public static class NodeManager
             Object.Destroy(node.gameObject);
     }
 
-    static T ShowNode<T>(T node, List<Node> list) where T : Node
+    static T ShowNode<T>(T node, List<Node> list, bool openAgain) where T : Node
     {
         bool isNew = !node;
         if (isNew)
@@ -160,7 +157,8 @@ public static class NodeManager
         node.transform.SetAsLastSibling();
         if (isNew)
             node.Init();
-        node.Open();
+        if (isNew || openAgain)
+            node.Open();
         return node;
     }
 }

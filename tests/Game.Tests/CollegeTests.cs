@@ -240,6 +240,8 @@ public class CollegeTests
             p.WaitFor(() => p.Find(b + "LockObj") != null && !p.Find(b + "LockObj").activeSelf);
             lock (p.State) Assert.Equal(gold - 300, p.Me.Gold);
             Assert.False(p.Find(ready + "unlockGameHardTips").activeSelf);
+            // The ready screen, opened again with the new grades, still holds one how-to animation.
+            Assert.Equal(1, Guides());
 
             // Grade a with no gold or diamonds: refused, and the tip leads to the store.
             lock (p.State)
@@ -256,6 +258,18 @@ public class CollegeTests
             lock (p.State) Assert.False(p.Me.RecordOf(9).BoughtGrades.Contains(3));
             p.Click("Canvas/TipManager/ChooseTip/BtnSure");
             p.WaitFor(() => NodeManager.GetNode<StoreNode>() != null);
+            // Back from the store: the ready screen as it was, one how-to animation.
+            p.Click(Player.Page + "MainPage/StoreNode/btnClose");
+            p.WaitFor(() => NodeManager.GetNode<StoreNode>() == null && p.Find(ready + "btnPlayGame").activeInHierarchy);
+            Assert.Equal(1, Guides());
+        }
+
+        static int Guides()
+        {
+            int count = 0;
+            foreach (Transform child in NodeManager.GetNode<GameReadyNode>().gameNewGuide.transform)
+                if (child.name == "Game9NewGuide") count++;
+            return count;
         }
     }
 

@@ -56,8 +56,9 @@ public class FrameTests
         Host.Click("Canvas/PageManager/FrameTestUpperNode/btnClose");
         Host.RunFrame();
         Assert.Null(NodeManager.GetNode<FrameTestUpperNode>());
+        // The node below is shown again as it was, not opened again.
         Assert.True(lower.gameObject.activeSelf);
-        Assert.Equal(2, lower.openCount);
+        Assert.Equal(1, lower.openCount);
 
         NodeManager.OpenNode<FrameTestUpperNode>();
         NodeManager.CloseNode<FrameTestUpperNode>(false);

@@ -344,6 +344,8 @@ public class FriendTests
                 p.Click(bobRow + "btnAgree");
                 p.WaitFor(() => Shows(p, Node + "friendPnlParent/1/1/rtfListParent/" + bob.User.UserId) && !Shows(p, bobRow + "nickNameTxt"));
                 lock (p.State) Assert.Contains(bob.User.UserId, me.Friends);
+                // The search list holds only what a search returned: none was made.
+                Assert.Null(p.Find(Node + "friendSearchPnl/findResultParent/" + bob.User.UserId));
 
                 // Delete Carol's: cancel keeps it, confirm removes it.
                 p.Click(carolRow + "btnCancel");

@@ -1,6 +1,7 @@
 // Stand-in for the prefabs whose data is missing (DESIGN.md "Placeholders"): a placeholder prefab carries the
 // game's MonoBehaviour named like it; a component added to a placeholder object gets a blank child for each
-// empty serialized reference field; and on a placeholder, a lookup that finds nothing makes a blank part.
+// empty serialized reference field; and on a placeholder, a lookup that finds nothing makes a blank part
+// (not a row looked up in a list the game fills, a part named ...Parent).
 // Plain, written from the game's callers.
 using System;
 using System.Collections.Generic;
@@ -130,7 +131,7 @@ namespace UnityEngine
         {
             using (var doc = System.Text.Json.JsonDocument.Parse(json))
                 foreach (var part in doc.RootElement.EnumerateObject())
-                    ApplyPart(part.Name.Length == 0 ? prefab.transform : prefab.transform.Find(part.Name), part.Value);
+                    ApplyPart(part.Name.Length == 0 ? prefab.transform : prefab.transform.Find(part.Name, true), part.Value);
         }
 
         static void ApplyPart(Transform t, System.Text.Json.JsonElement components)
@@ -182,7 +183,7 @@ namespace UnityEngine
                 {
                     Transform root = t;
                     while (root.parentField != null) root = root.parentField;
-                    Transform target = root.Find(e.GetString());
+                    Transform target = root.Find(e.GetString(), true);
                     object reference = ft == typeof(GameObject) ? target.gameObject
                         : typeof(Transform).IsAssignableFrom(ft) ? (object)target : target.m_GameObject.GetComponent(ft);
                     // The blank part the field got when the component was added gives way to the part named.
@@ -264,7 +265,7 @@ namespace UnityEngine
                     parts.Add(new Sprite(path.GetString(), new Texture2D(path.GetString())));
                     continue;
                 }
-                Transform part = t.Find(path.GetString());
+                Transform part = t.Find(path.GetString(), true);
                 parts.Add(item == typeof(GameObject) ? part.gameObject : (object)part.m_GameObject.GetComponent(item));
             }
             return parts;

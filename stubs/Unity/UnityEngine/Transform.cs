@@ -153,7 +153,12 @@ namespace UnityEngine
         }
 
         /// <summary>Child by name, or by path "a/b" through children; inactive children included.</summary>
-        public Transform Find(string n)
+        public Transform Find(string n) => Find(n, false);
+
+        /// <summary>Find; on a placeholder, a missing part is made (the part a missing prefab would hold), but not
+        /// under a part named ...Parent, a list the game fills itself with its rows, unless the prefab's values
+        /// declare the part there.</summary>
+        internal Transform Find(string n, bool declared)
         {
             Transform t = this;
             foreach (string part in n.Split('/'))
@@ -162,7 +167,8 @@ namespace UnityEngine
                 Transform next = null;
                 foreach (Transform c in t.children)
                     if (c.m_GameObject.GetName() == part) { next = c; break; }
-                if (next == null && t.m_GameObject.placeholder) next = Placeholders.MakeChild(t, part, null).transform;
+                if (next == null && t.m_GameObject.placeholder && (declared || !t.m_GameObject.GetName().EndsWith("Parent")))
+                    next = Placeholders.MakeChild(t, part, null).transform;
                 if (next == null) return null;
                 t = next;
             }
