@@ -35,9 +35,9 @@ public static class MiniGamePlay
     }
 
     /// <summary>The game's settle: the challenge result node is shown and the server's game is over.</summary>
-    public static void WaitSettle(Player p)
+    public static void WaitSettle(Player p, float seconds = 20)
     {
-        p.WaitFor(() => NodeManager.GetNode<GameOverChallengeNode>() != null, 20);
+        p.WaitFor(() => NodeManager.GetNode<GameOverChallengeNode>() != null, seconds);
         lock (p.State) Assert.True(p.Me.Game.Over);
     }
 

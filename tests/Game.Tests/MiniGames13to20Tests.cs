@@ -277,7 +277,7 @@ public class MiniGames13to20Tests
     {
         using (Player p = new Player())
         {
-            Start(p, 17, 8);
+            Start(p, 17, 14);
             Game17Page page = (Game17Page)PageManager.Instance.CurrentPage;
             p.WaitFor(() => page.isPlaying);
             Game17RoundConfig config = page.game17DataModel.currentConfig;

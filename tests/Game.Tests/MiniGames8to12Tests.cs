@@ -176,7 +176,7 @@ public class MiniGames8to12Tests
     {
         using (Player p = new Player())
         {
-            Start(p, 11, 9);
+            Start(p, 11, 25);
             Game11Page page = (Game11Page)PageManager.Instance.CurrentPage;
             Game11Item item = null;
             p.WaitFor(() => (item = Shown(page, true)) != null);
@@ -184,12 +184,21 @@ public class MiniGames8to12Tests
             p.Click(Path(item.transform));
             WaitReport(p, before);
             Assert.Equal(10, Score(p));
-            p.WaitFor(() => (item = Shown(page, false)) != null);
+            // Decoys come at random: right items are tapped as they come (one left alone is missed, a mistake)
+            // until a decoy shows.
+            p.WaitFor(() =>
+            {
+                if ((item = Shown(page, false)) != null) return true;
+                Game11Item right = Shown(page, true);
+                if (right != null) Host.Click(Path(right.transform));
+                return false;
+            }, 22);
+            Assert.Equal(5, ErrorsLeft(p));
             before = Reports(p);
             p.Click(Path(item.transform));
             WaitReport(p, before);
             Assert.Equal(4, ErrorsLeft(p));
-            WaitSettle(p);
+            WaitSettle(p, 30);
         }
     }
 
