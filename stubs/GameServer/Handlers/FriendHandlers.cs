@@ -89,24 +89,20 @@ namespace GameServer
                     protoId = ProtoId.ADD_FRIEND_S2C,
                     addFriend_S2C = new AddFriend_S2C { isSuccess = true, isInitiative = true, friendlyInfo = FriendlyInfoOf(state, me, other) }
                 });
+                // The other player is told of the new follower, or of the new friend.
+                Push(gate, other, new Msg_S2C
+                {
+                    protoId = ProtoId.ADD_FRIEND_S2C,
+                    addFriend_S2C = new AddFriend_S2C { isSuccess = true, isInitiative = false, friendlyInfo = FriendlyInfoOf(state, other, me) }
+                });
                 if (me.Friends.Contains(other.UserId))
                 {
                     // The request other sent is answered.
                     UserMessage request = me.Messages.Find(x => x.userMessageType == UserMessageTypeEnum.ADDFRIEND && x.userId == other.UserId);
                     if (request != null) RemoveMessage(gate, me, request);
-                    Push(gate, other, new Msg_S2C
-                    {
-                        protoId = ProtoId.ADD_FRIEND_S2C,
-                        addFriend_S2C = new AddFriend_S2C { isSuccess = true, isInitiative = false, friendlyInfo = FriendlyInfoOf(state, other, me) }
-                    });
                 }
                 else
                 {
-                    Push(gate, other, new Msg_S2C
-                    {
-                        protoId = ProtoId.ADD_FRIEND_S2C,
-                        addFriend_S2C = new AddFriend_S2C { isSuccess = true, isInitiative = false, friendlyInfo = FriendlyInfoOf(state, other, me) }
-                    });
                     UserMessage message = MessageFrom(state, me, other, UserMessageTypeEnum.ADDFRIEND);
                     other.Messages.Add(message);
                     Push(gate, other, new Msg_S2C
