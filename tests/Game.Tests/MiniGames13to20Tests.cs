@@ -297,12 +297,16 @@ public class MiniGames13to20Tests
             // Next sum: numbers past the target can't make it any more.
             p.WaitFor(() => page.isPlaying && page.numberSum == 0);
             before = Reports(p);
+            // The largest number left that doesn't make the target is picked each time (a skipped one may
+            // overshoot later), so the sum passes the target unless a mistake comes first.
             int sum = 0;
-            foreach (Game17Item item in page.currentTargetItems.OrderByDescending(i => i.num).ToList())
+            List<Game17Item> left = page.currentTargetItems.OrderByDescending(i => i.num).ToList();
+            Game17Item pick;
+            while ((pick = left.FirstOrDefault(i => sum + i.num != page.currentTargetNum)) != null)
             {
-                if (sum + item.num == page.currentTargetNum) continue;
-                sum += item.num;
-                p.Click(Path(item.transform));
+                left.Remove(pick);
+                sum += pick.num;
+                p.Click(Path(pick.transform));
                 // A mistake shows the wrong mark and builds the next sum.
                 if (!page.isPlaying || page.numberSum != sum) break;
             }
