@@ -185,13 +185,20 @@ public class FriendTests
             Assert.False(Shows(p, friends + "rtfListParent/" + carol.UserId + "/online"));
             Assert.Equal(bob.User.UserId, p.Find(friends + "rtfListParent").transform.GetChild(0).name);
 
-            // The follow lists come when their sections are opened.
-            p.Click(Node + "friendPnlParent/2/6/tabTitle");
-            p.WaitFor(() => Shows(p, Node + "friendPnlParent/2/6/rtfListParent/" + dave.UserId));
-            Assert.Equal("Dave", p.Text(Node + "friendPnlParent/2/6/rtfListParent/" + dave.UserId + "/nickNameTxt"));
-            p.Click(Node + "friendPnlParent/2/5/tabTitle");
-            p.WaitFor(() => Shows(p, Node + "friendPnlParent/2/5/rtfListParent/" + erin.UserId));
-            Assert.False(Shows(p, Node + "friendPnlParent/2/5/rtfListParent/" + dave.UserId));
+            // The follow lists show when their sections are opened; one pushed before then joins
+            // those the login brought.
+            using (Peer gina = new Peer(p, "gina-device", "Gina"))
+            {
+                gina.Send(new Msg_C2S { protoId = ProtoId.ADD_FRIEND_C2S, addFriend_C2S = new AddFriend_C2S { friendUserId = me.UserId } });
+                p.WaitFor(() => FriendManager.Instance.friends[FriendlyType.FOLLOW_ME].ContainsKey(gina.User.UserId));
+                p.Click(Node + "friendPnlParent/2/6/tabTitle");
+                p.WaitFor(() => Shows(p, Node + "friendPnlParent/2/6/rtfListParent/" + dave.UserId));
+                Assert.Equal("Dave", p.Text(Node + "friendPnlParent/2/6/rtfListParent/" + dave.UserId + "/nickNameTxt"));
+                p.Click(Node + "friendPnlParent/2/5/tabTitle");
+                p.WaitFor(() => Shows(p, Node + "friendPnlParent/2/5/rtfListParent/" + gina.User.UserId));
+                Assert.True(Shows(p, Node + "friendPnlParent/2/5/rtfListParent/" + erin.UserId));
+                Assert.False(Shows(p, Node + "friendPnlParent/2/5/rtfListParent/" + dave.UserId));
+            }
 
             // Bob goes offline and comes back: the pushes move his mark and the count.
             bob.Dispose();

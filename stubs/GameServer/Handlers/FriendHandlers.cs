@@ -18,24 +18,17 @@ namespace GameServer
 
         public static void Register(Gate gate, ServerState state)
         {
-            // One page of the list of the asked kind (limit 0: the whole list).
+            // One page of the list of the asked kind (limit 0: the whole list). The login's whole
+            // FRIEND list also brings both follow lists, each in its own reply keyed by its type.
             gate.On(ProtoId.GET_FRIENDLY_LIST_C2S, (s, m) =>
             {
                 GetFriendlyList_C2S request = m.getFriendlyList_C2S;
-                GetFriendlyList_S2C reply = new GetFriendlyList_S2C
+                SendList(state, s, request.type, request.friendlyTabType, request.currentPage, request.limit);
+                if (request.limit <= 0 && request.type == FriendlyType.FRIEND)
                 {
-                    type = request.type,
-                    friendlyTabType = request.friendlyTabType,
-                    currentPage = request.currentPage
-                };
-                List<User> list = state.UsersOf(s.User, request.type);
-                int skip = request.limit > 0 ? (request.currentPage - 1) * request.limit : 0;
-                for (int i = skip; i < list.Count && (request.limit <= 0 || i < skip + request.limit); i++)
-                {
-                    reply.friendlyInfoList.Add(FriendlyInfoOf(state, s.User, list[i]));
+                    SendList(state, s, FriendlyType.ME_FOLLOW, FriendlyTabType.TAB_FOLLOW, request.currentPage, 0);
+                    SendList(state, s, FriendlyType.FOLLOW_ME, FriendlyTabType.TAB_FOLLOW, request.currentPage, 0);
                 }
-                reply.onlineNum = list.FindAll(u => u.Connections > 0).Count;
-                s.Send(new Msg_S2C { protoId = ProtoId.GET_FRIENDLY_LIST_S2C, getFriendlyList_S2C = reply });
             });
 
             // The counts the friend tab shows (the follow tab shows none); the server keeps game friends only.
@@ -241,6 +234,20 @@ namespace GameServer
                     });
                 }
             };
+        }
+
+        /// <summary>One page of the list of the given kind (limit 0: the whole list).</summary>
+        private static void SendList(ServerState state, Session s, FriendlyType type, FriendlyTabType tab, int page, int limit)
+        {
+            GetFriendlyList_S2C reply = new GetFriendlyList_S2C { type = type, friendlyTabType = tab, currentPage = page };
+            List<User> list = state.UsersOf(s.User, type);
+            int skip = limit > 0 ? (page - 1) * limit : 0;
+            for (int i = skip; i < list.Count && (limit <= 0 || i < skip + limit); i++)
+            {
+                reply.friendlyInfoList.Add(FriendlyInfoOf(state, s.User, list[i]));
+            }
+            reply.onlineNum = list.FindAll(u => u.Connections > 0).Count;
+            s.Send(new Msg_S2C { protoId = ProtoId.GET_FRIENDLY_LIST_S2C, getFriendlyList_S2C = reply });
         }
 
         /// <summary>other as user sees them.</summary>
