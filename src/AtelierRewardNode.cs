@@ -58,14 +58,11 @@ public class CommonRewardNode : Node
 
         string[] titleStr = msg.rewardList_S2C.titleParam.ToArray();
 
-        // When the title has parameters, it is formatted with one of them. With none, the raw
+        // When the title has parameters, it is formatted with all of them. With none, the raw
         // localized title is used.
         if (titleStr.Length > 0)
         {
-            for (int a = 0; a < titleStr.Length; ++a)
-            {
-                node.titleTxt.text = string.Format(MultilingualManager.Instance.GetTextDescribeFromId(msg.rewardList_S2C.title), titleStr[a]);
-            }
+            node.titleTxt.text = string.Format(MultilingualManager.Instance.GetTextDescribeFromId(msg.rewardList_S2C.title), (object[])titleStr);
         }
         else
         {
