@@ -44,7 +44,7 @@ public class BattleFriendItem : MonoBehaviour
 
         ageTxt.text = friendInfo.age;
 
-        RuntimeTool.GetSexSprite(friendInfo.sex);
+        sexImg.sprite = RuntimeTool.GetSexSprite(friendInfo.sex);
     }
     #endregion
 }
