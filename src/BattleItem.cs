@@ -29,6 +29,7 @@ public class BattleItem : MonoBehaviour
     public int BattleID;
     public int Weight;
     public MatchStatus State;
+    private string signUpCaption;
 
     public void Init(SignUpPage _page)
     {
@@ -112,6 +113,16 @@ public class BattleItem : MonoBehaviour
         img.color = new Color(0f, 185f / 255f, 1f, 255f / 255f);
         MultilingualText txtBtn = btn.transform.GetComponentInChildren<MultilingualText>();
         txtBtn.color = Color.white;
+        Text captionText = btn.transform.GetComponentInChildren<Text>();
+        if (signUpCaption == null && captionText != null)
+        {
+            signUpCaption = captionText.text;
+        }
+        btn.interactable = true;
+        if (signUpCaption != null)
+        {
+            txtBtn.SetText(signUpCaption);
+        }
 		switch (status)
 		{
             case MatchStatus.NORMAL:
