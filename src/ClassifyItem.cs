@@ -74,10 +74,11 @@ public class ClassifyItem : MonoBehaviour
     public void InitTopThreeClassifyList(List<RankInfo> rankInfoList)
     {
         // Indexes the item list with the info index, so more entries than prepared items throws.
-        // Items past the info count keep their old content.
+        // Items past the info count are hidden.
         for (int i = 0; i < rankInfoList.Count; i++)
         {
             var rankItem = classifyRankItemList[i].GetComponent<RankInfoItem>();
+            rankItem.gameObject.SetActive(true);
             rankItem.nullRank.gameObject.SetActive(false);
             // Qualifying lists show the battle level badge; all other lists show the numeric
             // score.
@@ -92,6 +93,10 @@ public class ClassifyItem : MonoBehaviour
                 rankItem.GetComponent<RankInfoItem>().RankingLevelItmp.gameObject.SetActive(false);
             }
             rankItem.Init(rankInfoList[i]);
+        }
+        for (int i = rankInfoList.Count; i < classifyRankItemList.Count; i++)
+        {
+            classifyRankItemList[i].gameObject.SetActive(false);
         }
     }
 
