@@ -39,10 +39,15 @@ public class ClassifyPage : MonoBehaviour
     //创建各类游戏的下拉页面
     private void CreatPageWithIDCount(List<RankInfoList> rankInfoLists, GameObject pfb, Transform parent)
     {
+        for (int i = 0; i < parentList.Count; i++)
+        {
+            Destroy(parentList[i]);
+        }
+        parentList.Clear();
         for (int i = 0; i < rankInfoLists.Count; i++)
         {
-            // Pages are created and appended on every call and never recycled, so parentList
-            // grows. Items on later calls still use indices from 0 and get the earliest pages.
+            // Pages from the previous call are destroyed above, so parentList matches the item
+            // indices from 0.
             pageItem = Instantiate(pfb, parent);
             pageItem.name = rankInfoLists[i].id.ToString();
             pageItem.gameObject.SetActive(false);
