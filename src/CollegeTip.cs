@@ -35,7 +35,7 @@ public class CollegeTip : MonoBehaviour
     /// </summary>
     void Close()
     {
-        // Without CommonAnimation the popup stays open, since hiding happens only in the
+        // Without CommonAnimation the popup is hidden at once; otherwise hiding happens in the
         // animation's end callback.
         if (CommonAnimation)
         {
@@ -46,6 +46,10 @@ public class CollegeTip : MonoBehaviour
                 CloseCollegeTip();
             };
             CommonAnimation.Play();
+        }
+        else
+        {
+            CloseCollegeTip();
         }
 
     }
