@@ -30,6 +30,7 @@ public class CommonTextTipNode : Node
         else if (width > node.maxWidth)
         {
             rectTransform.sizeDelta = new Vector2(node.maxWidth, height);
+            rectTransform.sizeDelta = new Vector2(node.maxWidth, node.content.preferredHeight);
         }
         else
         {
