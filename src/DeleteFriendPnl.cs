@@ -57,7 +57,7 @@ public class DeleteFriendPnl : MonoBehaviour
         titleTxt.text = RoleNameManager.GetTitleDescribe(info.appellationId, info.appellationLv);
         titleTxt.gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(titleTxt.preferredWidth, titleTxt.preferredHeight);
         ageTxt.text = info.age;
-        RuntimeTool.GetSexSprite(info.sex);
+        sexImg.sprite = RuntimeTool.GetSexSprite(info.sex);
 
         pnlTitleTxt.text = MultilingualManager.Instance.GetTextDescribeFromId(pnlTitleId);
 
