@@ -73,7 +73,7 @@ public class FriendFindItem : MonoBehaviour
         titleTxt.text = RoleNameManager.GetTitleDescribe(friendInfo.appellationId, friendInfo.appellationLv);
         titleTxt.GetComponent<RectTransform>().sizeDelta = new Vector2(titleTxt.preferredWidth, titleTxt.preferredHeight);
         ageTxt.text = friendInfo.age;
-        RuntimeTool.GetSexSprite(friendInfo.sex);
+        sexImg.sprite = RuntimeTool.GetSexSprite(friendInfo.sex);
         online.SetActive(friendInfo.isOnline);
     }
 
