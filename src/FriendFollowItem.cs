@@ -68,7 +68,7 @@ public class FriendFollowItem : MonoBehaviour
         titleTxt.text = RoleNameManager.GetTitleDescribe(message.appellationId, message.appellationLv);
         titleTxt.GetComponent<RectTransform>().sizeDelta = new Vector2(titleTxt.preferredWidth, titleTxt.preferredHeight);
         ageTxt.text = message.age;
-        RuntimeTool.GetSexSprite(message.sex);
+        sexImg.sprite = RuntimeTool.GetSexSprite(message.sex);
     }
 
     /// <summary>
