@@ -64,7 +64,7 @@ public class FriendItem : MonoBehaviour
         titleTxt.GetComponent<RectTransform>().sizeDelta = new Vector2(titleTxt.preferredWidth, titleTxt.preferredHeight);
         ageTxt.text = friendInfo.age;
         signTxt.text = friendInfo.sign;
-        RuntimeTool.GetSexSprite(friendInfo.sex);
+        sexImg.sprite = RuntimeTool.GetSexSprite(friendInfo.sex);
         ChangeOnLineStatu(friendInfo.isOnline);
         gameObject.SetActive(true);
     }
