@@ -31,6 +31,7 @@ public class Game10CheckPointDataModel : GameCheckPointDataModel
         // Only the first childCount items are candidates, and each is picked at most once.
         // targetCount must not exceed the grid's child count.
         List<Game10Item> currentList = new List<Game10Item>(itemsList.GetRange(0, page.map.gridGroup.transform.childCount));
+        currentList.RemoveAll(x => !x.gameObject.activeSelf);
         List<int> itemsCount = new List<int>();
         int totalCount = currentConfig.targetCount;
         // Splits targetCount into AlternateNum + 1 runs, which alternate in colour. The upper
@@ -169,7 +170,10 @@ public class Game10Item : MonoBehaviour
         // the wrong-tap one.
         targetOb.GetComponents<CommonAnimation>()[0].scaleEndAction = () =>
         {
-            page.SetRoundOver(true);
+            if (page.map.currentTargetItems.Count - index == 1)
+            {
+                page.SetRoundOver(true);
+            }
         };
         targetOb.GetComponents<CommonAnimation>()[0].Play();
 
