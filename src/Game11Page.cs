@@ -154,6 +154,7 @@ public class Game11Page:GamePageBase
 			}
 			gi.transform.SetParent(this.GetRandomParent());
 			gi.transform.localPosition = Vector3.zero;
+			gi.gameObject.SetActive(false);
 			gi.gameObject.SetActive(true);
 			
 			
