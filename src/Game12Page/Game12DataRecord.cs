@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 using UnityEngine;
 using UnityEngine.UI;
@@ -62,7 +63,7 @@ namespace Game12Page
         {
             string[] targetInfos = _roundConfig.GenTarget.Split(',');
             TargetID = targetInfos[0];
-            TargetScale = float.Parse(targetInfos[1]);
+            TargetScale = float.Parse(targetInfos[1], CultureInfo.InvariantCulture);
             TargetNum = int.Parse(targetInfos[2]);
             
 
@@ -72,7 +73,7 @@ namespace Game12Page
             {
                 string[] interferonInfos = _roundConfig.GenInterferon.Split(',');
                 InterferonID = interferonInfos[0];
-                InterferonScale = float.Parse(interferonInfos[1]);
+                InterferonScale = float.Parse(interferonInfos[1], CultureInfo.InvariantCulture);
                 InterferonNum = int.Parse(interferonInfos[2]);
             }
             else
@@ -85,7 +86,7 @@ namespace Game12Page
             {
                 string[] envInfos = _roundConfig.GenEnv.Split(',');
                 EnvID = envInfos[0];
-                EnvScale = float.Parse(envInfos[1]);
+                EnvScale = float.Parse(envInfos[1], CultureInfo.InvariantCulture);
                 EnvNum = int.Parse(envInfos[2]);
             }
             else
