@@ -45,7 +45,7 @@ public class Game13Item : MonoBehaviour
             {
                 Right();
             }
-            else
+            else if (num != int.MaxValue)
             {
                 page.WrongAction();
             }
