@@ -94,7 +94,7 @@ namespace Game15Page
 
                         if (useGrid != null)
                         {
-                            if (curItem.GridDic[tempdim].TargetGrid != null)
+                            if (curItem.GridDic[tempdim].TargetGrid != null && curItem.GridDic[tempdim].TargetGrid.TargetItemGrid == curItem.GridDic[tempdim])
                             {
                                 curItem.GridDic[tempdim].TargetGrid.SetState(GridBase.GRIDSTATE.NORMAL);
                                 curItem.GridDic[tempdim].TargetGrid.TargetItemGrid = null;
@@ -108,8 +108,11 @@ namespace Game15Page
                         {
                             if (curItem.GridDic[tempdim].TargetGrid != null)
                             {
-                                curItem.GridDic[tempdim].TargetGrid.SetState(GridBase.GRIDSTATE.NORMAL);
-                                curItem.GridDic[tempdim].TargetGrid.TargetItemGrid = null;
+                                if (curItem.GridDic[tempdim].TargetGrid.TargetItemGrid == curItem.GridDic[tempdim])
+                                {
+                                    curItem.GridDic[tempdim].TargetGrid.SetState(GridBase.GRIDSTATE.NORMAL);
+                                    curItem.GridDic[tempdim].TargetGrid.TargetItemGrid = null;
+                                }
                                 curItem.GridDic[tempdim].TargetGrid = null;
                             }
                         }
