@@ -59,6 +59,11 @@ namespace Game15Page
         void GenPass()
         {
             Game15RoundConfig roundConfig = Main.Record.GetCurRound();
+            if (roundConfig == null)
+            {
+                PageManager.Instance.OpenPage<MainPage>();
+                return;
+            }
             JsonData config = MiscUtils.MathJsonByIndex(Main.GameMapConfig ,roundConfig.passID.ToString(),"PassID");
             // With no map entry for this pass ID, the game falls back to the main page and builds
             // nothing.
