@@ -21,6 +21,8 @@ namespace Game15Page
 
         public Vector3 ItemScale;
 
+        Vector2? baseItemSize;
+
         List<ItemNode> ItemNodeList;
 
         /// <summary>
@@ -56,10 +58,14 @@ namespace Game15Page
             ClearItemNodeList();
             MaxDimItem = Vector2Int.zero;
 
-            // ItemSize is scaled in place, so every call to GenItemNode compounds the factor, e.g.
-            // 100 at scale 0.8 becomes 80, then 64.
-            ItemSize.x *= PageManager.canvasWidthScale;
-            ItemSize.y *= PageManager.canvasWidthScale;
+            // ItemSize is scaled from the size it had on the first call, so repeated calls to
+            // GenItemNode do not compound the factor, e.g. 100 at scale 0.8 stays 80.
+            if (!baseItemSize.HasValue)
+            {
+                baseItemSize = ItemSize;
+            }
+            ItemSize.x = baseItemSize.Value.x * PageManager.canvasWidthScale;
+            ItemSize.y = baseItemSize.Value.y * PageManager.canvasWidthScale;
             ItemNodeLayout.cellSize = ItemSize;
 
             // Ratio of piece cell to board cell, e.g. 80 over 100 gives 0.8 on that axis;
