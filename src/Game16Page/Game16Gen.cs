@@ -375,17 +375,18 @@ namespace Game16Page
                     {
                         if (string.IsNullOrEmpty(_inputstr[j - 1]))
                         {
-                            // A minuend drawn at least as large as the running value keeps the
-                            // difference from going negative.
-                            _number = Random.Range(_resultnum, (int)Mathf.Pow(10, maxDigit) - 1);
+                            // A minuend drawn at least as large as the term it subtracts, and as
+                            // large as the terms after it take away, keeps the value from going negative.
+                            int min = Mathf.Max(_resultnum, 2 * _resultnum - _result);
+                            _number = Random.Range(min, Mathf.Max(min + 1, (int)Mathf.Pow(10, maxDigit) - 1));
                             _inputstr[j - 1] = _number.ToString();
                         }
                         else
                         {
                             _number = int.Parse(_inputstr[j - 1]);
                         }
-                        _resultnum += _number;
-                        _result = _number - _result;
+                        _result = _number - 2 * _resultnum + _result;
+                        _resultnum = _number;
                     }
                     else if (_inputstr[j] == ConvertOparetor(OPERATORTYPE.ADD))
                     {
@@ -398,10 +399,11 @@ namespace Game16Page
                         {
                             _number = int.Parse(_inputstr[j - 1]);
                         }
-                        _resultnum -= _number;
+                        _resultnum = _number;
                         _result = _number + _result;
                     }
                 }
+                _resultnum = _result;
                 // 右边
                 for (int j = _rignum + 2; j < _inputstr.Length; j += 2)
                 {
@@ -410,9 +412,9 @@ namespace Game16Page
                     {
                         if (string.IsNullOrEmpty(_inputstr[j + 1]))
                         {
-                            // A subtrahend drawn below the running value keeps the total
+                            // A subtrahend drawn no larger than the running value keeps the total
                             // non-negative.
-                            _number = Random.Range((int)Mathf.Pow(10, minDigit - 1), _resultnum);
+                            _number = Random.Range(Mathf.Min((int)Mathf.Pow(10, minDigit - 1), _resultnum), _resultnum);
                             _inputstr[j + 1] = _number.ToString();
                         }
                         else
@@ -462,17 +464,18 @@ namespace Game16Page
                         {
                             if (string.IsNullOrEmpty(_inputstr[j - 1]))
                             {
-                                // When the product already exceeds the largest maxDigit number,
-                                // the minuend is drawn from the product up to ten times the
-                                // product instead.
+                                // The minuend is at least the term it subtracts and what the terms
+                                // after it take away. When that already exceeds the largest
+                                // maxDigit number, it is drawn from there up to ten times as much.
                                 int max = (int)Mathf.Pow(10, maxDigit) - 1;
-                                if (_resultnum > max)
+                                int min = Mathf.Max(_resultnum, 2 * _resultnum - _result);
+                                if (min > max)
                                 {
-                                    _number = Random.Range(_resultnum, _resultnum * 10);
+                                    _number = Random.Range(min, min * 10);
                                 }
                                 else
                                 {
-                                    _number = Random.Range(_resultnum, (int)Mathf.Pow(10, maxDigit) - 1);
+                                    _number = Random.Range(min, (int)Mathf.Pow(10, maxDigit) - 1);
                                 }
                                 _inputstr[j - 1] = _number.ToString();
                             }
@@ -480,8 +483,8 @@ namespace Game16Page
                             {
                                 _number = int.Parse(_inputstr[j - 1]);
                             }
-                            _resultnum += _number;
-                            _result = _number - _result;
+                            _result = _number - 2 * _resultnum + _result;
+                            _resultnum = _number;
                         }
                         else if (_inputstr[j] == ConvertOparetor(OPERATORTYPE.ADD))
                         {
@@ -494,10 +497,11 @@ namespace Game16Page
                             {
                                 _number = int.Parse(_inputstr[j - 1]);
                             }
-                            _resultnum -= _number;
+                            _resultnum = _number;
                             _result = _number + _result;
                         }
                     }
+                    _resultnum = _result;
                     // 右边
                     for (int j = _rignum + 2; j < _inputstr.Length; j += 2)
                     {
@@ -506,7 +510,7 @@ namespace Game16Page
                         {
                             if (string.IsNullOrEmpty(_inputstr[j + 1]))
                             {
-                                _number = Random.Range((int)Mathf.Pow(10, minDigit - 1), _resultnum);
+                                _number = Random.Range(Mathf.Min((int)Mathf.Pow(10, minDigit - 1), _resultnum), _resultnum);
                                 _inputstr[j + 1] = _number.ToString();
                             }
                             else
@@ -556,7 +560,7 @@ namespace Game16Page
                                 }
                                 else
                                 {
-                                    _number = Random.Range((int)Mathf.Pow(10, minDigit - 1), _resultnum);
+                                    _number = Random.Range(Mathf.Min((int)Mathf.Pow(10, minDigit - 1), _resultnum), _resultnum);
                                 }
                                 _inputstr[j + 1] = _number.ToString();
                             }

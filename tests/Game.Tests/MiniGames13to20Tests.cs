@@ -213,16 +213,19 @@ public class MiniGames13to20Tests
             Start(p, 16, 30);
             Game16Page.Game16Page page = (Game16Page.Game16Page)PageManager.Instance.CurrentPage;
             Game16Page.Game16Gen gen = page.gamePass.Gen;
-            // Every operator (OPERATORTYPE codes 1..4) with one or two operators and numbers of one or two digits.
+            // Every operator (OPERATORTYPE codes 1..4) with one or two operators, then three or four, and numbers of one or two digits.
             page.Record.Operator = "1,2,3,4";
-            page.Record.OperatorMinNum = 1;
-            page.Record.OperatorMaxNum = 3;
             page.Record.MinDigitsNum = 1;
             page.Record.MaxDigitsNum = 3;
-            gen.LoadRound();
             HashSet<char> seen = new HashSet<char>();
-            for (int i = 0; i < 300; i++)
+            for (int i = 0; i < 600; i++)
             {
+                if (i % 300 == 0)
+                {
+                    page.Record.OperatorMinNum = i == 0 ? 1 : 3;
+                    page.Record.OperatorMaxNum = i == 0 ? 3 : 5;
+                    gen.LoadRound();
+                }
                 gen.GenEntity(Game16Page.ENTITYTYPE.NORMAL);
                 Game16Page.Game16Entity entity = gen.GetComponentsInChildren<Game16Page.Game16Entity>().Last(e => e.IsDie);
                 Assert.True(entity.Answer == Evaluate(entity.Content.text), entity.Content.text + " = " + entity.Answer);
