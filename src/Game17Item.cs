@@ -29,7 +29,7 @@ public class Game17Item : MonoBehaviour
         {
             // Ignores taps while the right or wrong feedback animation plays or the game is
             // settled.
-            if (!page.isPlaying) return;
+            if (!page.isPlaying || page.numberSum == page.currentTargetNum) return;
             imageDisable.gameObject.SetActive(true);
             transform.GetComponent<Button>().interactable = false;
             isDisable = true;
