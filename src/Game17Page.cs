@@ -99,6 +99,7 @@ public class Game17Page : GamePageBase
     /// </summary>
     void GetNumGroup(int targetNum, int formCount)
     {
+        int total = targetNum;
         for (int i = 0; i < formCount; i++)
         {
             if (i == formCount - 1)
@@ -108,10 +109,18 @@ public class Game17Page : GamePageBase
             }
             int avge = targetNum / formCount;
             int randomInt;
+            int tries = 0;
             do
             {
+                // When the parts drawn so far leave no valid draw, the split starts again.
+                if (++tries > 1000)
+                {
+                    formNumGroup.Clear();
+                    GetNumGroup(total, formCount);
+                    return;
+                }
                 randomInt = UnityEngine.Random.Range((int)(avge * 0.6f), avge + formCount);
-            } while (formNumGroup.Contains(randomInt) || formNumGroup.Contains(targetNum - randomInt) || targetNum - randomInt == randomInt);
+            } while (randomInt < 1 || targetNum - randomInt < (formCount - i - 1) * (formCount - i) / 2 || formNumGroup.Contains(randomInt) || formNumGroup.Contains(targetNum - randomInt) || targetNum - randomInt == randomInt);
             formNumGroup.Add(randomInt);
             targetNum -= randomInt;
         }
