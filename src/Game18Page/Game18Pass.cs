@@ -66,7 +66,7 @@ namespace Game18Page
         /// </summary>
         public void ChangePlusSpeed()
         {
-            if (Main.Record.Mileage >= Main.Record.CurPlusSpeedLimit && Main.Record.SetPlusSpeed(Main.Record.CurPlusSpeedNum + 1))
+            if (CurState == GAMESTATE.NORMAL && Main.Record.Mileage >= Main.Record.CurPlusSpeedLimit && Main.Record.SetPlusSpeed(Main.Record.CurPlusSpeedNum + 1))
             {
                 Main.Record.CurPlusSpeedNum++;
                 RollLand.SetSpeed(Main.Record.CurMoveSpeed);
@@ -135,6 +135,7 @@ namespace Game18Page
                     RollLand.SetSpeed(Main.Record.CurMoveSpeed);
                     // Invoke runs on scaled time and is not cancelled by GamePause, so the
                     // invincible period can end during a pause.
+                    CancelInvoke("SetNormalState");
                     Invoke("SetNormalState", Main.Record.CurCDTime);
                     break;
             }
