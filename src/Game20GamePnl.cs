@@ -210,7 +210,7 @@ public class Game20GamePnl : MonoBehaviour
         // items than the current grid.
         int targetDeleteNum = Mathf.Min(palaceNum * palaceNum - knownNum, palaceNum * palaceNum, items.Count);
         var basePercent = targetDeleteNum * 1f / (palaceNum * palaceNum);
-        List<Game20Item> copyItemsList = new List<Game20Item>(items);
+        List<Game20Item> copyItemsList = items.GetRange(0, palaceNum * palaceNum);
         List<Game20Item> deleteItemsList = new List<Game20Item>();
 
         // Each pass picks each remaining item with probability basePercent, so the loop repeats
