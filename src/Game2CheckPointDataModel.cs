@@ -191,8 +191,8 @@ public class Game2CheckPointDataModel : GameCheckPointDataModel
                 count = count - 1;
             }
         }
-        // 剩余数大于0时生成其他item
-        if (targetItems.Count > 0 && count > 0)
+        // 剩余数大于1时生成其他item
+        if (targetItems.Count > 0 && count > 1)
         {
             // Each group needs at least 2 copies, so the number of groups is capped at count/2.
             // For example, count 7 gives 1..3 groups.
