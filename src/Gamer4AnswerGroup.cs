@@ -35,6 +35,10 @@ public class Gamer4AnswerGroup : MonoBehaviour
             {
                 for (int j = 0; j < Checker.Dim.y; ++j)
                 {
+                    if (checkerGrid[AnswerArray[i].Dim.x, j] == null)
+                    {
+                        continue;
+                    }
                     // A cell keeps one horizontal and one vertical answer; a later group of the
                     // same direction on the same line overwrites it.
                     checkerGrid[AnswerArray[i].Dim.x, j].HAnswer = AnswerArray[i]; // 加载水平数据
@@ -45,6 +49,10 @@ public class Gamer4AnswerGroup : MonoBehaviour
             {
                 for (int j = 0; j < Checker.Dim.x; ++j)
                 {
+                    if (checkerGrid[j, AnswerArray[i].Dim.y] == null)
+                    {
+                        continue;
+                    }
                     checkerGrid[j, AnswerArray[i].Dim.y].VAnswer = AnswerArray[i]; // 加载垂直数据
                     group.Add(checkerGrid[j, AnswerArray[i].Dim.y]); // 加入到答案组中
                 }

@@ -104,6 +104,7 @@ namespace Game4Page
             // corner. This leaves the clue strips along the top and left. It relies on both rects
             // having centred pivots.
             Opretion.localPosition = new Vector3(rightDown.x - opretionSize.x * 0.5f, rightDown.y + opretionSize.y * 0.5f, 0f);
+            OrgOpretionPos = Opretion.localPosition;
             CheckerGridNode.cellSize = GridSize;
             gamePass.Answer.transform.localScale = Vector3.zero;
             gamePass.AnswerName.SetMultilingualID(_roundConfig.AnswerName);
@@ -156,7 +157,7 @@ namespace Game4Page
                 for (int j = 0; j < CheckerGrid.GetLength(1); j++)
                 {
                     // Cells whose Change() returns false are the candidates for a hint.
-                    if (!CheckerGrid[i, j].Change())
+                    if (CheckerGrid[i, j] != null && !CheckerGrid[i, j].Change())
                     {
                         noDisableList.Add(CheckerGrid[i, j]);
                     }
@@ -236,7 +237,7 @@ namespace Game4Page
                 {
                     for (int j = 1; j < _mapConfig[i].Count; j++)
                     {
-                        if (_mapConfig[i][j].ToString() != "-1")
+                        if (_mapConfig[i][j] != null && _mapConfig[i][j].ToString() != "-1")
                         {
                             GameObject _gridGO = GameObject.Instantiate(CheckerGridClone);
                             // The name and Dim use j - 1 because config column 0 is not a cell.
@@ -379,7 +380,7 @@ namespace Game4Page
                     {
                         // Crosses are cleared so only the filled cells remain under the revealed
                         // picture.
-                        if (CheckerGrid[i, j].CurState == Game4Grid.GRIDSTATE.DISBALE)
+                        if (CheckerGrid[i, j] != null && CheckerGrid[i, j].CurState == Game4Grid.GRIDSTATE.DISBALE)
                         {
                             CheckerGrid[i, j].SetState(Game4Grid.GRIDSTATE.UNSELECT);
                         }
@@ -400,6 +401,10 @@ namespace Game4Page
             {
                 for (int j = 0; j < CheckerGrid.GetLength(1); j++)
                 {
+                    if (CheckerGrid[i, j] == null)
+                    {
+                        continue;
+                    }
                     // A cell's bounds are its local position plus or minus half a cell, offset
                     // into the board's parent space by the original Opretion position and the
                     // board position. The comparisons are strict, so a touch exactly on an edge
