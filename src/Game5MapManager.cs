@@ -186,10 +186,10 @@ public class Game5MapManager : MonoBehaviour
         }
         else
         {
-            // Sequential mode index: with flipCount 3 and remaining 3 this gives 1, then 2, then
-            // 3; entry 0 is used only when the count wraps, e.g. 3 modes and 3 flips gives 1, 2,
-            // 0.
-            return (Game5MapFlipType)(roundConfig.flipMode[(roundConfig.flipCount - flipCount + 1) % roundConfig.flipMode.Count]);
+            // Sequential mode index: with flipCount 3 and remaining 3 this gives 0, then 1, then
+            // 2; the index wraps when there are more flips than modes, e.g. 2 modes and 3 flips
+            // gives 0, 1, 0.
+            return (Game5MapFlipType)(roundConfig.flipMode[(roundConfig.flipCount - flipCount) % roundConfig.flipMode.Count]);
         }
     }
 }
