@@ -182,9 +182,9 @@ public class Game7MapManager : MonoBehaviour {
         if (roundConfig.isRandom == 1) {
             return (Game7MapFlipType)roundConfig.flipMode[Random.Range(0, roundConfig.flipMode.Count)];
         } else {
-            // Cycles flipMode in order, starting at the second entry: with flipCount 3 and 2
-            // remaining, the index is (3-2+1)%n = 2%n.
-            return (Game7MapFlipType)roundConfig.flipMode[(roundConfig.flipCount - flipCount + 1) % roundConfig.flipMode.Count];
+            // Cycles flipMode in order, starting at the first entry: with flipCount 3 and 2
+            // remaining, the index is (3-2)%n = 1%n.
+            return (Game7MapFlipType)roundConfig.flipMode[(roundConfig.flipCount - flipCount) % roundConfig.flipMode.Count];
         }
     }
 }
