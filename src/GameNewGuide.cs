@@ -53,15 +53,15 @@ public class GameNewGuide : MonoBehaviour
         {
             // Pausing sets the clip speed to 0, so isPlaying stays true; speed tells pause from
             // play.
-            if (currentAnimation[currentAnimation.name].speed == 0f)
+            if (currentAnimation[currentAnimation.clip.name].speed == 0f)
             {
-                currentAnimation[currentAnimation.name].speed = 1f;
+                currentAnimation[currentAnimation.clip.name].speed = 1f;
                 reset.SetActive(false);
                 play.SetActive(false);
             }
             else
             {
-                currentAnimation[currentAnimation.name].speed = 0f;
+                currentAnimation[currentAnimation.clip.name].speed = 0f;
                 play.SetActive(true);
             }
         }

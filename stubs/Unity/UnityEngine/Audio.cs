@@ -1,4 +1,4 @@
-// Stand-in for Unity's AudioSource, Animator, Animation and AnimationState: there is no sound and no
+// Stand-in for Unity's AudioSource, Animator, Animation, AnimationClip and AnimationState: there is no sound and no
 // animation data, so these keep their state and play nothing. Plain, written from the game's callers.
 using System.Collections.Generic;
 
@@ -42,8 +42,14 @@ namespace UnityEngine
             }
         }
 
+        public AnimationClip clip { get; set; }
+
         public bool isPlaying => false;
 
         public bool Play() => false;
+    }
+
+    public sealed class AnimationClip : Object
+    {
     }
 }
