@@ -171,6 +171,7 @@ public class GameOverChallengeNode : Node
         {
             go = recycleList[0];
             recycleList.RemoveAt(0);
+            go.transform.SetAsLastSibling();
             go.SetActive(true);
         }
         else
