@@ -148,14 +148,14 @@ public class InfoTrackItem : MonoBehaviour {
 			//资格赛第几
 			case protocol.RankType.Qualifying_World:
 
-				SetTrackContent(string.Format(text3, MultilingualManager.Instance.GetTextDescribeFromId(MultilingualManager.Instance.GetTextDescribeFromId(_str[0])), _str[1]));
+				SetTrackContent(string.Format(text3, MultilingualManager.Instance.GetTextDescribeFromId(_str[0]), _str[1]));
 				break;
 
 			//SignUp World
 			//报名赛第几
 			case protocol.RankType.SignUp_World:
 
-				SetTrackContent(string.Format(text2, MultilingualManager.Instance.GetTextDescribeFromId(MultilingualManager.Instance.GetTextDescribeFromId(_str[0])), _str[1]));
+				SetTrackContent(string.Format(text2, MultilingualManager.Instance.GetTextDescribeFromId(_str[0]), _str[1]));
 				break;
 
 			//Training World
