@@ -8,8 +8,8 @@ using XLua;
 
 
 /// <summary>
-/// One page per tier. Each page listens for the gift-claim success message itself, so every page
-/// handles each success it receives and works from the level the server reports.
+/// One page per tier. Each page listens for the gift-claim success message itself and handles
+/// only a success whose reported level matches its own tier.
 /// </summary>
 [Hotfix]
 public class LevelPage : MonoBehaviour  {
@@ -282,10 +282,15 @@ public class LevelPage : MonoBehaviour  {
     private void GetVipGiftsSuccess(Msg_S2C msg)
     {
         GetVipGiftsSuccess_S2C successMsg = msg.getVipGiftsSuccess_S2C;
+        if (successMsg.lv != Lv)
+        {
+            return;
+        }
         // Keeps the node on the claimed tier's page, so the rebuild after confirming puts that
         // page in place.
         VIPNode.currentPageIndex = successMsg.lv;
         GetTargetVipGift((successMsg.lv).ToString());
+        isReceived = true;
         JudgeBtnStatus(successMsg.lv);
         ShowGiftPanl.SetActive(true);
     }

@@ -397,6 +397,8 @@ public class ProfileTests
             p.Click(first + "receiveBtn");
             p.WaitFor(() => Shows(p, first + "ShowGiftPanl") && Shows(p, first + "giftPrefabParent/giftPrefab(Clone)"));
             Assert.Equal("100", p.Find(first + "giftPrefabParent/giftPrefab(Clone)").transform.GetChild(2).GetComponent<Text>().text);
+            // Only the claimed tier's page shows its gifts.
+            Assert.False(p.Find(Info + "VIPPage/vipContent/pagePrefabParent").transform.GetChild(1).Find("ShowGiftPanl").gameObject.activeSelf);
             lock (p.State)
             {
                 Assert.Equal(gold + 100, me.Gold);
