@@ -132,6 +132,7 @@ public class LoginPage : Page
         {
             TipManager.Instance.OpenTip(TipType.SimpleTip, MultilingualManager.Instance.GetTextDescribeFromId("100100023"));
             UIUtils.Log(www.error);
+            LoadingNode.CloseLoadingNode();
             loginPnl.SetActive(true);
         }
     }
@@ -248,6 +249,7 @@ public class LoginPage : Page
             UIUtils.Log(www.error);
             // After a network error, the login panel is shown again so the player can choose
             // another method.
+            LoadingNode.CloseLoadingNode();
             loginPnl.SetActive(true);
         }
     }
@@ -277,6 +279,7 @@ public class LoginPage : Page
             else
             {
                 TipManager.Instance.OpenTip(TipType.SimpleTip, MultilingualManager.Instance.GetTextDescribeFromId("100100026"));
+                LoadingNode.CloseLoadingNode();
                 loginPnl.SetActive(true);
             }
         }
@@ -285,6 +288,7 @@ public class LoginPage : Page
             // On failure, the server's message is used as a text id for the tip.
             TipManager.Instance.OpenTip(TipType.SimpleTip, MultilingualManager.Instance.GetTextDescribeFromId(message));
             UIUtils.Log("请求失败，错误码：" + status + " :" + message);
+            LoadingNode.CloseLoadingNode();
             loginPnl.SetActive(true);
         }
     }

@@ -313,6 +313,8 @@ public class AccountTests
             p.Type(Win + "inputPass", "wrong");
             p.Click(Win + "LoginBtn");
             p.WaitFor(() => TipShows(p, "SimpleTip", Say("100100045")));
+            // The loading overlay goes with the refusal, so the player can try again.
+            p.WaitFor(() => NodeManager.GetNode<LoadingNode>() == null);
             Assert.NotEqual("100100045", Say("100100045"));
             Assert.IsType<LoginPage>(PageManager.Instance.CurrentPage);
             Assert.False(PlayerPrefs.HasKey("tk"));
