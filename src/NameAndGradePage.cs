@@ -143,5 +143,6 @@ public class NameAndGradePage : MonoBehaviour
         namePage.SliderValue.value = (float)achiveNameInfo.process;
         // Same rounding as ApplationInfo; e.g. 0.25 reads "25%".
         namePage.percentTxt.text = ((float)achiveNameInfo.process * 100f).ToString("f0") + "%";
+        namePage.JudgeTrainBtnStation();
     }
 }

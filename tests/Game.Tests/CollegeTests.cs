@@ -493,9 +493,8 @@ public class CollegeTests
                 Assert.Equal(gold - 400, p.Me.Gold);
                 Assert.Equal(1f, p.Me.AppellationProgress);
             }
-            p.Click(names + "trainingBtn");
-            p.WaitFor(() => p.Find(names + "openNameBtn").activeSelf);
-            lock (p.State) Assert.Equal(gold - 400, p.Me.Gold);
+            // The last training reply itself swaps the training button for the open-title button.
+            p.WaitFor(() => p.Find(names + "openNameBtn").activeSelf && !p.Find(names + "trainingBtn").activeSelf);
 
             // Opening the next title is refused with the conditions still unmet.
             p.Click(names + "openNameBtn");
