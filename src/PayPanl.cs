@@ -139,8 +139,8 @@ public class PayPanl : MonoBehaviour
         goodsNum = (int)slider.value;
         goodsNameTxt.text = string.Format("{0} x{1}", tempTitle, goodsNum);
 
-        // Total price is quantity times the unit price of the last pay option built, e.g. 3 x 2.5
-        // = 7.5, and it is written into that last option's price text only.
+        // Total price is quantity times the unit price of the selected pay option, e.g. 3 x 2.5
+        // = 7.5, and it is written into that selected option's price text only.
         resultPayNum = goodsNum * unitPrice;
         payTypeItem.transform.GetChild(3).GetComponent<Text>().text = resultPayNum.ToString();
     }
@@ -222,20 +222,28 @@ public class PayPanl : MonoBehaviour
             {
                 toggle.isOn = true;
                 payTypeID = commonItemInfo.payPanlList[i].payId;
+                unitPrice = commonItemInfo.payPanlList[i].unitPrice;
             }
             // The GameObject name carries the pay id so the click handler can recover it by
             // parsing the name back to an int.
             payTypeItem.name =commonItemInfo.payPanlList[i].payId.ToString();
+            double optionPrice = commonItemInfo.payPanlList[i].unitPrice;
             UGUIEventListener.Get(payTypeItem, "BtnClick").onClick = (go) =>
             {
+                payTypeItem.transform.GetChild(3).GetComponent<Text>().text = unitPrice.ToString();
                 payTypeID = int.Parse(go.name);
+                unitPrice = optionPrice;
+                payTypeItem = go;
+                ValueChange(goodsNum);
             };
             payTypeList.Add(payTypeItem);
             payTypeItem.transform.GetChild(2).GetComponent<Image>().sprite = commonItemInfo.GetItemIcon(commonItemInfo.payPanlList[i].payId);
-            // unitPrice is overwritten on each pass, so after the loop it holds the last option's
-            // price, not the selected one's.
-            unitPrice = commonItemInfo.payPanlList[i].unitPrice;
-            payTypeItem.transform.GetChild(3).GetComponent<Text>().text = unitPrice.ToString();
+            // unitPrice and payTypeItem follow the selected option, which starts as the first.
+            payTypeItem.transform.GetChild(3).GetComponent<Text>().text = optionPrice.ToString();
+        }
+        if (payTypeList.Count > 0)
+        {
+            payTypeItem = payTypeList[0];
         }
     }
 
