@@ -221,7 +221,7 @@ public class RankNode : Node {
 	private void ShareBtnClick(RankType rankType)
 	{
         // This flag makes the next RANK_LIST reply go to the share panel instead of the page. Tab
-        // switches clear it, but RankList does not.
+        // switches clear it, and RankList clears it once the share reply is handled.
         isClickShare = true;
         if (rankType == RankType.SignUpAll_World)
         {
@@ -329,6 +329,7 @@ public class RankNode : Node {
         // While sharing, the reply fills the share panel and is not shown on the page.
         var rankList = msg.rankList_S2C;
         if (isClickShare == true) {
+            isClickShare = false;
             RankSharePanl.InitData(rankList.ranks, rankList.currentUser);
             CutDownShareScreen();
         }
