@@ -22,7 +22,7 @@ public class ResetHeadPanl : MonoBehaviour
         BindMsgEvent();
         BtnClick();
         // Listeners are added only after the initial isOn is set, so the current avatar's toggle
-        // is marked on without running ChangeToggleStatus or setting _headUrl.
+        // is marked on without running ChangeToggleStatus; Judge sets _headUrl for it directly.
         Judge();
     }
 
@@ -50,6 +50,7 @@ public class ResetHeadPanl : MonoBehaviour
             if (list[i].name == UserInfoModel.Instance.headImg.name)
             {
                 list[i].GetComponent<Toggle>().isOn = true;
+                _headUrl = list[i].name;
             }
 
             ToggleBtnClick(list[i].GetComponent<Toggle>());
@@ -67,8 +68,8 @@ public class ResetHeadPanl : MonoBehaviour
     {
         if (toggle.isOn)
         {
-            // _headUrl stays null until a toggle is switched on by the player or a server reply
-            // arrives, so confirming without a change sends that value.
+            // _headUrl starts as the current avatar's toggle name and changes when a toggle is
+            // switched on by the player or a server reply arrives.
             _headUrl = toggle.name;
             // Child 0 is taken as the selection highlight, so the toggle's child order must keep
             // it first.
