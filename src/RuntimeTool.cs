@@ -179,9 +179,14 @@ public static class RuntimeTool{
 			}
 		}
 
-		// Throws KeyNotFoundException for an id missing from ErrorCodeConfig; the text appends the
+		// An id missing from ErrorCodeConfig yields only the code; the text appends the
 		// configured id, e.g. "Timeout 错误码:1002".
-		return errorCinfigs[errorId].des + " 错误码:" + errorCinfigs[errorId].id;
+		ErrorMessageModel model;
+		if (!errorCinfigs.TryGetValue(errorId, out model))
+		{
+			return "错误码:" + errorId;
+		}
+		return model.des + " 错误码:" + model.id;
 	}
 	
 	public static string UploadShareImage(Texture2D t2d)
