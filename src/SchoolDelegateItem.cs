@@ -101,7 +101,7 @@ public class SchoolDelegateItem : MonoBehaviour
             // games" with 3 gives "Win 3 games".
             describeText.text = string.Format( MultilingualManager.Instance.GetTextDescribeFromId(json["TaskDescribe"].ToString()), taskParam);
             // TaskName is optional; without it otherTitleText keeps its current text.
-            if (json["TaskName"]!=null)
+            if (json.ContainsKey("TaskName") && json["TaskName"]!=null)
             {
                 otherTitleText.text = MultilingualManager.Instance.GetTextDescribeFromId(json["TaskName"].ToString());
             }
