@@ -249,7 +249,7 @@ public class SchoolDelegatePage : MonoBehaviour
             sd.bgImg.transform.localRotation = Quaternion.identity;
             // The button is placed back at its fixed start position so the next StartAnim plays
             // from the same point.
-            sd.btnCommonAnimation.gameObject.transform.position = new Vector3(-136, 0, 0);
+            sd.btnCommonAnimation.gameObject.transform.localPosition = new Vector3(-136, 0, 0);
         }
     }
     public void ShowPayCount(int payTypeId, int count)
