@@ -25,7 +25,9 @@ public class SelectHardContrl : MonoBehaviour
             return;
         }
 
+        gameObject.SetActive(true);
         ClearItem();
+        curSelectItem = null;
         List<GameHardLevel> levelConfigInfos = GameManager.Instance.GetGameHardConfig();
 
         for (int i = 0; i < levelConfigInfos.Count; i++)
@@ -51,7 +53,10 @@ public class SelectHardContrl : MonoBehaviour
 
         // Writes the chosen item's TargetLevel and Grade back. CurGameLevel becomes that item's
         // level, not necessarily the one it matched on.
-        SelectHard(curSelectItem);
+        if (curSelectItem != null)
+        {
+            SelectHard(curSelectItem);
+        }
     }
 
     private void SelectHard(SelectHardItem curSelectItem)
@@ -82,7 +87,10 @@ public class SelectHardContrl : MonoBehaviour
         }
         
         RestHardItemState();
-        curSelectItem.SetEnable(true);
+        if (curSelectItem != null)
+        {
+            curSelectItem.SetEnable(true);
+        }
     }
 
     public void ClearItem()
