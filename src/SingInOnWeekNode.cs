@@ -101,12 +101,9 @@ public class SingInOnWeekNode : Node
     /// </summary>
     public override void Close(bool isOpenLast = true)
     {
-        if (CommonAnimation)
-        {
-            CommonAnimation.isFoward = false;
-            // Teardown runs only once the reverse animation ends; with no CommonAnimation set,
-            // Close does nothing and the node stays open.
-            CommonAnimation.pointEndAction = () =>
+        // Teardown runs once the reverse animation ends; with no CommonAnimation set,
+        // it runs at once.
+        System.Action teardown = () =>
             {
                 base.Close(isOpenLast);
                 ClearItem();
@@ -122,7 +119,15 @@ public class SingInOnWeekNode : Node
                     main.FinishSign();
                 }
             };
+        if (CommonAnimation)
+        {
+            CommonAnimation.isFoward = false;
+            CommonAnimation.pointEndAction = () => teardown();
             CommonAnimation.Play();
+        }
+        else
+        {
+            teardown();
         }
     }
 	
