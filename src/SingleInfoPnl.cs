@@ -28,7 +28,7 @@ public class SingleInfoPnl : MonoBehaviour
 
         content = MultilingualManager.Instance.GetTextDescribeFromId("450400046");
         // The description is cut to 46 by MiscUtils before it is shown.
-        describeText.SetMultilingualID(MiscUtils.ReduceStringToLength(content, 46));
+        describeText.text = MiscUtils.ReduceStringToLength(content, 46);
         gameNameTxt.text = GameManager.Instance.GetGameName(null);
         
         gameIcon.sprite = GameManager.Instance.GetGameDisPlay(null);
