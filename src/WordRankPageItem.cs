@@ -111,11 +111,12 @@ public class WordRankPageItem : MonoBehaviour
     }
 
     /// <summary>
-    /// Creates a self row under the given parent and keeps it as the item that Refresh updates.
+    /// Creates a self row under the given parent, or reuses the one already there, and keeps it as
+    /// the item that Refresh updates.
     /// </summary>
     public void InitSelfRankInfo(RankInfo _info, Transform parent)
     {
-        var obj = Instantiate(infoItemPfb, parent);
+        var obj = parent.childCount > 0 ? parent.GetChild(0).gameObject : Instantiate(infoItemPfb, parent);
         RankInfoItem = obj.GetComponent<RankInfoItem>();
         RankInfoItem.InitSelf(_info);
         RankTypeQuality(obj);
