@@ -200,8 +200,8 @@ public class Game10MapManager : MonoBehaviour
         else
         {
             // Sequential mode steps through flipMode cyclically; with flipCount 3 and two modes,
-            // the first call picks index (3-3+1)%2 = 1, then 0, then 1.
-            return (Game10MapFlipType)gcc.flipMode[(gcc.flipCount - flipCount+1) % gcc.flipMode.Count];
+            // the first call picks index (3-3)%2 = 0, then 1, then 0.
+            return (Game10MapFlipType)gcc.flipMode[(gcc.flipCount - flipCount) % gcc.flipMode.Count];
         }
     }
 }
