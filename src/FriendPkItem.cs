@@ -56,7 +56,7 @@ public class FriendPkItem : MonoBehaviour {
         titleTxt.GetComponent<RectTransform>().sizeDelta = new Vector2(titleTxt.preferredWidth, titleTxt.preferredHeight);
 
         ageTxt.text = message.age;
-        RuntimeTool.GetSexSprite(message.sex);
+        sexImg.sprite = RuntimeTool.GetSexSprite(message.sex);
 
         gameNameTxt.text = GameManager.Instance.GetGameName(message.pkGameId.ToString());
         gameDifficultTxt.text = message.gameDifficult;
