@@ -5,26 +5,26 @@ using XLua;
 [Hotfix]
 public class ResultBase : MonoBehaviour
 {
-    public bool IsDie;
+    public bool IsAlive;
 
     /// <summary>
-    /// Revived marks the node as in use with IsDie true. Die clears the flag so the pool can hand
+    /// Revived marks the node as in use with IsAlive true. Die clears the flag so the pool can hand
     /// the node out again.
     /// </summary>
     public virtual void Revived(bool _result, Transform _target, UnityAction ua = null)
     {
-        IsDie = true;
+        IsAlive = true;
         gameObject.SetActive(true);
     }
     public virtual void Revived(bool _result, Vector3 origPos, Vector3 targetPos, UnityAction ua = null)
     {
-        IsDie = true;
+        IsAlive = true;
         gameObject.SetActive(true);
     }
 
     public virtual void Die()
     {
-        IsDie = false;
+        IsAlive = false;
         gameObject.SetActive(false);
     }
 }

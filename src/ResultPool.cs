@@ -48,7 +48,7 @@ public class ResultPool : MonoBehaviour
     #region Method
 
     /// <summary>
-    /// Returns the first node with IsDie false, or a new clone when every node is in use, so the
+    /// Returns the first node with IsAlive false, or a new clone when every node is in use, so the
     /// list only grows.
     /// </summary>
     ResultBase SearchUseResult()
@@ -56,7 +56,7 @@ public class ResultPool : MonoBehaviour
         ResultBase node = null;
         for (int i = 0; i < ResultList.Count; i++)
         {
-            if (ResultList[i].IsDie == false) { node = ResultList[i]; break; }
+            if (ResultList[i].IsAlive == false) { node = ResultList[i]; break; }
         }
         if (node == null)
         {

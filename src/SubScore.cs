@@ -7,7 +7,7 @@ using XLua;
 [Hotfix]
 public class SubScore : MonoBehaviour
 {
-    public bool IsDie = false;
+    public bool IsAlive = false;
     public Text Txt;
     public CommonAnimation Anim;
 
@@ -32,14 +32,13 @@ public class SubScore : MonoBehaviour
 
     public void Die()
     {
-        // Here IsDie true means in use, so Die makes the pop-up free for reuse while leaving it
-        // active on screen.
-        IsDie = false;
+        // Die makes the pop-up free for reuse while leaving it active on screen.
+        IsAlive = false;
     }
 
     public void Active()
     {
-        IsDie = true;
+        IsAlive = true;
         gameObject.SetActive(true);
     }
 }

@@ -38,7 +38,7 @@ public class TopPlusScore : MonoBehaviour
         {
             // The first entry that is not in use is reused; a new clone is made only when all
             // entries are busy, so the pool only grows.
-            if (!SubScoreList[i].IsDie)
+            if (!SubScoreList[i].IsAlive)
             {
                 Score = SubScoreList[i];
                 break;

@@ -55,7 +55,7 @@ public class Game12ActorBase : MonoBehaviour
     /// <summary>
     /// Set true by Active and false by Die, so true here means alive.
     /// </summary>
-    public bool IsDie;
+    public bool IsAlive;
     protected bool IsMove;
     protected Vector3 TargetPoint = new Vector3(0, 0, 0);
     protected float MoveSpeed;
@@ -199,8 +199,7 @@ public class Game12ActorBase : MonoBehaviour
     /// </summary>
     public virtual void Active()
     {
-        // True means active (see IsDie).
-        IsDie = true;
+        IsAlive = true;
         SetState(ACROESTATE.IDEL);
     }
 
@@ -210,7 +209,7 @@ public class Game12ActorBase : MonoBehaviour
     public virtual void Die()
     {
         // False means inactive.
-        IsDie = false;
+        IsAlive = false;
     }
 
 }

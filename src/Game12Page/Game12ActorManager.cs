@@ -149,7 +149,7 @@ namespace Game12Page
         {
             for (int i = 0; i < ActorPool.Count; i++)
             {
-                if (ActorPool[i].Type == type && !ActorPool[i].IsDie)
+                if (ActorPool[i].Type == type && !ActorPool[i].IsAlive)
                 {
                     return ActorPool[i];
                 }

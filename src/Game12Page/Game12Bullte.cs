@@ -17,14 +17,14 @@ public class Game12Bullte : MonoBehaviour
     private float LocalCDTime; //CD计时器
 
     private bool IsFill;    //是否填充了
-    public bool IsDie;      //子弹是否死亡
+    public bool IsAlive;      //子弹是否存活
     public bool IsMove;     //子弹是否移动起来
     public bool CDOver;     //子弹填充 -- 表示可以发射了
 
     private void Update()
     {
         //子弹不为死，进行CD填充或移动
-        if (IsDie)
+        if (IsAlive)
         {
             if (IsFill == true)
             {
@@ -105,7 +105,7 @@ public class Game12Bullte : MonoBehaviour
     /// <param name="_target"></param>
     public void Attack(Game12Fish _target)
     {
-        IsDie = true;
+        IsAlive = true;
         gameObject.SetActive(true);
         Target = _target;
         // Start distance, the reference that makes the scale 1 at launch.
@@ -135,7 +135,7 @@ public class Game12Bullte : MonoBehaviour
         Mask.gameObject.SetActive(false);
         SetFill(1);
         // True means live; filling starts only after LoadCD.
-        IsDie = true;
+        IsAlive = true;
         IsMove = false;
         IsFill = false;
         CDOver = false;
@@ -150,7 +150,7 @@ public class Game12Bullte : MonoBehaviour
     {
         IsFill = false;
         IsMove = false;
-        IsDie = false;
+        IsAlive = false;
          
         //隐藏
         gameObject.SetActive(false);

@@ -39,7 +39,7 @@ namespace Game12Page
         /// </summary>
         public override void Revived(bool _res, Transform _target,UnityAction ua = null)
         {
-            IsDie = true;
+            IsAlive = true;
             Target = _target;
             transform.position = Target.transform.position;
             transform.localScale = Vector3.zero;

@@ -168,7 +168,7 @@ namespace Game12Page
         {
             for (int i = 0; i < BullteList.Count; i++)
             {
-                if (!BullteList[i].IsDie)
+                if (!BullteList[i].IsAlive)
                 {
                     return BullteList[i];
                 }

@@ -23,7 +23,7 @@ namespace Game16Page
 
         public ENTITYTYPE eEntityType;
         public int Answer;
-        public bool IsDie = false;
+        public bool IsAlive = false;
         public float Hight = 0;
         public float widthSpace;
 
@@ -103,8 +103,8 @@ namespace Game16Page
         public void Active()
         {
             this.transform.localScale = Vector3.one;
-            // IsDie is true while the entity is live on screen, and Die sets it false.
-            this.IsDie = true;
+            // IsAlive is true while the entity is live on screen, and Die sets it false.
+            this.IsAlive = true;
             HitFrameAnim.gameObject.SetActive(false);
             Pic.gameObject.SetActive(true);
             Content.gameObject.SetActive(true);
@@ -114,7 +114,7 @@ namespace Game16Page
 
         public void Die()
         {
-            IsDie = false;
+            IsAlive = false;
             gameObject.SetActive(false);
         }
 

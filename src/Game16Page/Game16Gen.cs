@@ -50,9 +50,9 @@ namespace Game16Page
             float deltaY = Time.deltaTime * gamePass.Main.Record.CurMoveSpeed;
             for (int i = 0; i < EntityList.Count; i++)
             {
-                // Only entities whose IsDie is true are on screen and moving; the others wait in
+                // Only entities whose IsAlive is true are on screen and moving; the others wait in
                 // the pool for SearchEntity.
-                if (EntityList[i].IsDie)
+                if (EntityList[i].IsAlive)
                 {
                     EntityList[i].Move(deltaY);
                 }
@@ -183,7 +183,7 @@ namespace Game16Page
             // answer explodes and scores.
             for (int i = 0; i < EntityList.Count; i++)
             {
-                if (EntityList[i].IsDie && _answer == EntityList[i].Answer)
+                if (EntityList[i].IsAlive && _answer == EntityList[i].Answer)
                 {
                     gamePass.Main.RightAction(1, -1, -1);
                     EntityList[i].Boom();
@@ -203,7 +203,7 @@ namespace Game16Page
         {
             for (int i = 0; i < EntityList.Count; i++)
             {
-                if (EntityList[i].IsDie)
+                if (EntityList[i].IsAlive)
                 {
                     EntityList[i].Boom();
                 }
@@ -216,11 +216,11 @@ namespace Game16Page
         private Game16Entity SearchEntity()
         {
             Game16Entity entity = null;
-            // Returns the last pooled entity whose IsDie is false; a new one is created only when
+            // Returns the last pooled entity whose IsAlive is false; a new one is created only when
             // none is free.
             for (int i = 0; i < EntityList.Count; i++)
             {
-                if (!EntityList[i].IsDie)
+                if (!EntityList[i].IsAlive)
                 {
                     entity = EntityList[i];
                 }

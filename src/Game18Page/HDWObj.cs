@@ -6,12 +6,12 @@ namespace Game18Page
 {
     /// <summary>
     /// Base for the player and track items. The virtual methods are empty here, so subclasses
-    /// supply the behaviour. The pool and the recycle trigger rely on IsDie.
+    /// supply the behaviour. The pool and the recycle trigger rely on IsAlive.
     /// </summary>
     public class HDWObj : MonoBehaviour
     {
         public Game18Pass BasePass;
-        public bool IsDie;
+        public bool IsAlive;
         public HDWOBJTYPE OBJType;
 
         public virtual void SetType(HDWOBJTYPE _type)

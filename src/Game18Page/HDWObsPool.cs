@@ -44,7 +44,7 @@ namespace Game18Page
             HDWObstacle obs = null;
             for (int i = 0; i < ObsPool.Count; i++)
             {
-                if (!ObsPool[i].IsDie)
+                if (!ObsPool[i].IsAlive)
                 {
                     obs = ObsPool[i];
                     break;
@@ -91,7 +91,7 @@ namespace Game18Page
         }
 
         /// <summary>
-        /// Only entries flagged IsDie are changed.
+        /// Only entries flagged IsAlive are changed.
         /// </summary>
         public void AllPauseMove()
         {
@@ -99,7 +99,7 @@ namespace Game18Page
                 return;
             for (int i = 0; i < ObsPool.Count; i++)
             {
-                if (ObsPool[i].IsDie)
+                if (ObsPool[i].IsAlive)
                 {
                     ObsPool[i].IsMove = false;
                 }
@@ -110,7 +110,7 @@ namespace Game18Page
         {
             for (int i = 0; i < ObsPool.Count; i++)
             {
-                if (ObsPool[i].IsDie)
+                if (ObsPool[i].IsAlive)
                 {
                     ObsPool[i].IsMove = true;
                 }

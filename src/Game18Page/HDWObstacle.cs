@@ -33,9 +33,9 @@ namespace Game18Page
 
         void Update()
         {
-            // It moves only while both flags are set. SetPerporty sets IsDie, Activa sets IsMove,
+            // It moves only while both flags are set. SetPerporty sets IsAlive, Activa sets IsMove,
             // and Die clears both.
-            if (IsDie && IsMove)
+            if (IsAlive && IsMove)
             {
                 AutoMove();
             }
@@ -76,7 +76,7 @@ namespace Game18Page
             SetType(type);
 
             // Gen must be assigned before SetType, because the NONE case calls Die right away.
-            IsDie = true;
+            IsAlive = true;
         }
 
         void SetPic(Sprite _sprite)
@@ -99,7 +99,7 @@ namespace Game18Page
         {
             PlusAnim.enabled = false;
             gameObject.SetActive(false);
-            IsDie = false;
+            IsAlive = false;
             IsMove = false;
             Pic.gameObject.SetActive(true);
             transform.localRotation = Quaternion.identity;

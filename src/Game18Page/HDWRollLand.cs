@@ -6,7 +6,7 @@ namespace Game18Page
     [Hotfix]
     public class HDWRollLand : MonoBehaviour
     {
-        public bool IsDie;
+        public bool IsAlive;
         public Transform LMiddleLine;
         public Transform RMiddleLine;
 

@@ -89,15 +89,14 @@ namespace Game8Page
         //æœå°‹æœªä½¿ç”¨å­å½ˆ
         private GPBullet SreachUseBullet()
         {
-            // In this pool IsDie true means "in use", so an entry with IsDie false is free to
-            // reuse.
+            // An entry with IsAlive false is free to reuse.
             if (BulletList.Count == 0)
             {
                 return null;
             }
             for (int i = 0; i < BulletList.Count; i++)
             {
-                if (!BulletList[i].IsDie)
+                if (!BulletList[i].IsAlive)
                 {
                     return BulletList[i];
                 }
@@ -116,7 +115,7 @@ namespace Game8Page
                 for (int i = 0; i < BulletList.Count; i++)
                 {
                     // Only bullets in use are reset through Die, but every bullet is destroyed.
-                    if (BulletList[i].IsDie)
+                    if (BulletList[i].IsAlive)
                     {
                         BulletList[i].Die();
                     }
@@ -160,7 +159,7 @@ namespace Game8Page
                 for (int i = 0; i < BulletList.Count; i++)
                 {
                     // Only bullets in use are deactivated. They stay in the list for reuse.
-                    if (BulletList[i].IsDie)
+                    if (BulletList[i].IsAlive)
                     {
                         BulletList[i].Die();
                     }

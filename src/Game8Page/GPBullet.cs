@@ -27,7 +27,7 @@ namespace Game8Page
         public Image Pic;           //åœ–åƒ
 
         //state
-        public bool IsDie;          //æœªç”Ÿæˆ
+        public bool IsAlive;          //æœªç”Ÿæˆ
         public bool IsMove;         //æ˜¯å¦å‘ä¸‹ç§»å‹•
 
         #region ç§»å‹•æ§åˆ¶
@@ -62,9 +62,8 @@ namespace Game8Page
         public void Die()
         {
             IsMove = false;
-            // IsDie false marks the bullet as free in the pool, the opposite of what the name
-            // suggests.
-            IsDie = false;
+            // IsAlive false marks the bullet as free in the pool.
+            IsAlive = false;
 
             BoxCollider2D.enabled = false;
             gameObject.SetActive(false);
@@ -107,7 +106,7 @@ namespace Game8Page
             //é—œé–‰æ­»äº¡åœ–åƒ
             hitAnim.gameObject.SetActive(false);
             //è¨­ç½®æ˜¯å¦æ­»äº¡
-            IsDie = true;
+            IsAlive = true;
             //ç§»å‹•
             IsMove = true;
         }
@@ -126,7 +125,7 @@ namespace Game8Page
         public void PauseMove()
         {
             // Only bullets in use change movement. Free bullets stay still.
-            if (IsDie)
+            if (IsAlive)
             {
                 IsMove = false;
             }
@@ -135,7 +134,7 @@ namespace Game8Page
         //æ¢å¾©ç§»å‹•
         public void ResumeMove()
         {
-            if (IsDie)
+            if (IsAlive)
             {
                 IsMove = true;
             }

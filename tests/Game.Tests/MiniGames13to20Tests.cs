@@ -170,8 +170,8 @@ public class MiniGames13to20Tests
             Start(p, 16, 8);
             Game16Page.Game16Page page = (Game16Page.Game16Page)PageManager.Instance.CurrentPage;
             Game16Page.Game16Gen gen = page.gamePass.Gen;
-            p.WaitFor(() => gen.GetComponentsInChildren<Game16Page.Game16Entity>().Any(e => e.IsDie));
-            Game16Page.Game16Entity entity = gen.GetComponentsInChildren<Game16Page.Game16Entity>().First(e => e.IsDie);
+            p.WaitFor(() => gen.GetComponentsInChildren<Game16Page.Game16Entity>().Any(e => e.IsAlive));
+            Game16Page.Game16Entity entity = gen.GetComponentsInChildren<Game16Page.Game16Entity>().First(e => e.IsAlive);
             Assert.Equal(entity.Answer, Evaluate(entity.Content.text));
             string keys = Path(page.gamePass.InputMgr.InputNode.transform) + "/";
             string input = Path(page.gamePass.InputMgr.InputFiled.transform);
@@ -181,7 +181,7 @@ public class MiniGames13to20Tests
             Assert.Equal((entity.Answer + 1).ToString(), p.Text(input));
             p.Click(keys + "Confirm");
             Assert.Equal("", p.Text(input));
-            Assert.True(entity.IsDie && entity.Content.gameObject.activeSelf);
+            Assert.True(entity.IsAlive && entity.Content.gameObject.activeSelf);
             // The right answer, with a typo deleted: the formula bursts and scores.
             Type(p, keys, entity.Answer + "7");
             p.Click(Path(page.gamePass.InputMgr.Btn_Delete.transform));
@@ -227,7 +227,7 @@ public class MiniGames13to20Tests
                     gen.LoadRound();
                 }
                 gen.GenEntity(Game16Page.ENTITYTYPE.NORMAL);
-                Game16Page.Game16Entity entity = gen.GetComponentsInChildren<Game16Page.Game16Entity>().Last(e => e.IsDie);
+                Game16Page.Game16Entity entity = gen.GetComponentsInChildren<Game16Page.Game16Entity>().Last(e => e.IsAlive);
                 Assert.True(entity.Answer == Evaluate(entity.Content.text), entity.Content.text + " = " + entity.Answer);
                 Assert.True(entity.Answer >= 0, entity.Content.text);
                 foreach (char c in entity.Content.text) if (!char.IsDigit(c)) seen.Add(c);
@@ -375,7 +375,7 @@ public class MiniGames13to20Tests
             Assert.True(DateTime.Now < end, "no " + wanted + " met");
             Transform car = track.Player.transform;
             List<Game18Page.HDWObstacle> ahead = track.trackManager.gamePass.ObsPool.GetComponentsInChildren<Game18Page.HDWObstacle>()
-                .Where(o => o.IsDie && o.IsMove && o.transform.position.y > car.position.y - 40).OrderBy(o => o.transform.position.y).ToList();
+                .Where(o => o.IsAlive && o.IsMove && o.transform.position.y > car.position.y - 40).OrderBy(o => o.transform.position.y).ToList();
             if (ahead.Count > 0 && !track.trackManager.gamePass.IsCollisonPause)
             {
                 List<Game18Page.HDWObstacle> row = ahead.Where(o => o.transform.position.y - ahead[0].transform.position.y < 20).ToList();

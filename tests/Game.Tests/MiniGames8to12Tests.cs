@@ -35,7 +35,7 @@ public class MiniGames8to12Tests
             Game8Page.Game8Pass pass = page.gamePass;
             Assert.Equal(2, pass.UseTrackList.Count);
             Game8Page.GPBullet bug = null;
-            p.WaitFor(() => (bug = page.GetComponentsInChildren<Game8Page.GPBullet>().FirstOrDefault(b => b.IsDie && b.IsMove)) != null);
+            p.WaitFor(() => (bug = page.GetComponentsInChildren<Game8Page.GPBullet>().FirstOrDefault(b => b.IsAlive && b.IsMove)) != null);
             Game8Page.GPTrack own = pass.UseTrackList.First(t => t.TrackID == bug.TrackID);
             Game8Page.GPTrack other = pass.UseTrackList.First(t => t.TrackID != bug.TrackID);
             // Holding the other track's button strikes the stranger when it is in that track's attack zone.
@@ -49,7 +49,7 @@ public class MiniGames8to12Tests
             Assert.Contains(page.GetComponentsInChildren<ResultTips>(), r => r.Text.text == "正确");
             // Striking a bug of the track's own colour is wrong.
             Game8Page.GPBullet mine = null;
-            p.WaitFor(() => (mine = page.GetComponentsInChildren<Game8Page.GPBullet>().FirstOrDefault(b => b.IsDie && b.IsMove && b.BoxCollider2D.enabled)) != null);
+            p.WaitFor(() => (mine = page.GetComponentsInChildren<Game8Page.GPBullet>().FirstOrDefault(b => b.IsAlive && b.IsMove && b.BoxCollider2D.enabled)) != null);
             own = pass.UseTrackList.First(t => t.TrackID == mine.TrackID);
             mine.transform.position = own.Attack.transform.position;
             Host.Down(Path(own.Btn_Press.transform));
