@@ -22,7 +22,8 @@ public class CommonTextTipNode : Node
         node.content.text = MultilingualManager.Instance.GetTextDescribeFromId(content);
         float width = node.content.preferredWidth;
         float height = node.content.preferredHeight;
-        // Text wider than maxWidth is clamped to it, and preferredHeight sets the height.
+        // Text wider than maxWidth is clamped to it first, since the wrapped preferredHeight depends
+        // on the width; that height is then set.
         if (node.maxWidth <= 0)
         {
             rectTransform.sizeDelta = new Vector2(width, height);
