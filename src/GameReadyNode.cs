@@ -60,9 +60,9 @@ public class GameReadyNode : Node
         }
         gameNewGuide.PlayNewGuide();
 
-        // When no new-player guide is running, this moves the stored guide step on to its
+        // While the new-player guide has not been played, this moves the stored guide step on to its
         // NextGuideID. If that step has no config, nothing changes.
-        if (!NewGuideManager.Instance.IsNewGuide)
+        if (!NewGuideManager.Instance.IsGuidePlayed)
         {
             GuideInfo guideInfo = NewGuideManager.Instance.GetGuideConfig(NewGuideManager.Instance.CurNewGuideID);
 

@@ -37,7 +37,7 @@ public class LevelPage : MonoBehaviour  {
     /// True means this page's tier gift has already been claimed; claiming is blocked while it is
     /// true.
     /// </summary>
-    private bool isReceived;//是否可以领取
+    private bool isReceived;//是否已领取
 
     private Dictionary<BuffType, float> vipBuffDic;
     private void Awake()

@@ -83,7 +83,7 @@ public class MainPage : Page
         ReflushSingUpState();     //体力领取
         ReflushPowerState();      //七日签到
         RefreshPower(UserInfoModel.Instance.currentPower, UserInfoModel.Instance.upLimitPower);
-        if (!NewGuideManager.Instance.IsNewGuide)
+        if (!NewGuideManager.Instance.IsGuidePlayed)
         {
             NodeManager.OpenFloatNode<NewGuideNode>();
         }

@@ -35,9 +35,9 @@ public class NewGuideManager : MonoBehaviour
     public NewGuideManager()
     {
         // Stays true until the server's reply in ReveiceGuide overwrites it.
-        IsNewGuide = true;
+        IsGuidePlayed = true;
     }
-    public bool IsNewGuide;//是否新手引导
+    public bool IsGuidePlayed;//新手引导是否已播放
     public int CurNewGuideID;
     private List<GuideInfo> GuideInfoList;
 
@@ -69,7 +69,7 @@ public class NewGuideManager : MonoBehaviour
 
     void ReveiceGuide(Msg_S2C msg)
     {
-        IsNewGuide = msg.noviceGuideIsPlay_S2C.isPlay;
+        IsGuidePlayed = msg.noviceGuideIsPlay_S2C.isPlay;
     }
 
     public void RequestNewGuideProgress()
@@ -163,7 +163,7 @@ public class NewGuideManager : MonoBehaviour
             case GuideStep.Guide_20:
                 // Sends the finish message. The welcome node opens only on the day's first start.
                 GuideOver();
-                IsNewGuide = true;
+                IsGuidePlayed = true;
                 if (UserInfoModel.Instance.isTodayFirstStart)
                 {
                     NodeManager.OpenNode<WelcomeNode>();

@@ -305,11 +305,11 @@ public class GameFlowTests
             Assert.True(battle);
             p.WaitFor(() => { lock (p.State) return p.Me.GuideFinished; });
             Assert.Null(NodeManager.GetNode<BattleCentreNode>());
-            Assert.True(NewGuideManager.Instance.IsNewGuide);
+            Assert.True(NewGuideManager.Instance.IsGuidePlayed);
             // The server keeps it: asked again, the guide is done.
-            NewGuideManager.Instance.IsNewGuide = false;
+            NewGuideManager.Instance.IsGuidePlayed = false;
             NewGuideManager.Instance.RequestNewGuideProgress();
-            p.WaitFor(() => NewGuideManager.Instance.IsNewGuide);
+            p.WaitFor(() => NewGuideManager.Instance.IsGuidePlayed);
         }
     }
 

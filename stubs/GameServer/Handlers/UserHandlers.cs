@@ -57,7 +57,7 @@ namespace GameServer
                 MainHandlers.AfterStart(s, state);
             });
 
-            // isPlay: the guide has been played (NewGuideManager.IsNewGuide); MainPage opens the guide when it is false.
+            // isPlay: the guide has been played (NewGuideManager.IsGuidePlayed); MainPage opens the guide when it is false.
             gate.On(ProtoId.NOVICE_GUIDE_ISPLAY_C2S, (s, m) => s.Send(new Msg_S2C
             {
                 protoId = ProtoId.NOVICE_GUIDE_ISPLAY_S2C,
