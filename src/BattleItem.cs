@@ -113,16 +113,13 @@ public class BattleItem : MonoBehaviour
         img.color = new Color(0f, 185f / 255f, 1f, 255f / 255f);
         MultilingualText txtBtn = btn.transform.GetComponentInChildren<MultilingualText>();
         txtBtn.color = Color.white;
-        Text captionText = btn.transform.GetComponentInChildren<Text>();
-        if (signUpCaption == null && captionText != null)
+        // The caption from before any DISANBLE change is kept, so a later status can put it back.
+        if (signUpCaption == null)
         {
-            signUpCaption = captionText.text;
+            signUpCaption = txtBtn.text;
         }
         btn.interactable = true;
-        if (signUpCaption != null)
-        {
-            txtBtn.SetText(signUpCaption);
-        }
+        txtBtn.SetText(signUpCaption);
 		switch (status)
 		{
             case MatchStatus.NORMAL:

@@ -103,7 +103,7 @@ public class SingInOnWeekNode : Node
     {
         // Teardown runs once the reverse animation ends; with no CommonAnimation set,
         // it runs at once.
-        System.Action teardown = () =>
+        UnityAction teardown = () =>
             {
                 base.Close(isOpenLast);
                 ClearItem();
@@ -122,7 +122,7 @@ public class SingInOnWeekNode : Node
         if (CommonAnimation)
         {
             CommonAnimation.isFoward = false;
-            CommonAnimation.pointEndAction = () => teardown();
+            CommonAnimation.pointEndAction = teardown;
             CommonAnimation.Play();
         }
         else
