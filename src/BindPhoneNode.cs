@@ -110,7 +110,7 @@ public class BindPhoneNode: Node {
 
 	private void BindPhone(GameObject go) {
 
-		if(inputPhone.text.Equals(phone) && inputVerificationCode.text.Equals(code)) {
+		if(inputPhone.text.Equals(phone)) {
 
 			MessageProcessor.SendMessage(new protocol.Msg_C2S()
 			{

@@ -203,14 +203,16 @@ public class ProfileTests
 
             p.Type(node + "inputPhone", "13812345678");
             p.Click(node + "btnGetVerCode");
-            p.WaitFor(() => { lock (p.State) return me.PendingPhoneCode != null; });
+            // The code goes out by SMS only: the reply names the phone and leaves the code out.
+            p.WaitFor(() => NodeManager.GetNode<BindPhoneNode>().phone == "13812345678");
+            Assert.True(string.IsNullOrEmpty(NodeManager.GetNode<BindPhoneNode>().code));
             p.Type(node + "inputVerificationCode", "000000");
             p.Click(node + "btnBind");
-            Assert.True(TipShows(p, Say("100100038")));
+            // The server checks the code and refuses a wrong one.
+            p.WaitFor(() => TipShows(p, Say("350100027")));
 
             string code;
             lock (p.State) code = me.PendingPhoneCode;
-            p.WaitFor(() => NodeManager.GetNode<BindPhoneNode>().code == code);
             p.Type(node + "inputVerificationCode", code);
             p.Click(node + "btnBind");
             p.WaitFor(() => NodeManager.GetNode<BindPhoneNode>() == null);

@@ -54,7 +54,7 @@ namespace GameServer
                 });
             });
 
-            // The phone alone asks for a code (logged, and sent to the client as the SMS would be);
+            // The phone alone asks for a code (logged as the SMS; the reply names the phone only);
             // the phone with that code binds it, unless another account holds the number.
             gate.On(ProtoId.UPDATE_PHONE_C2S, (s, m) =>
             {
@@ -67,7 +67,7 @@ namespace GameServer
                     s.Send(new Msg_S2C
                     {
                         protoId = ProtoId.PHONE_CODE_S2C,
-                        phoneCode_S2C = new PhoneCode_S2C { phone = request.phone, code = s.User.PendingPhoneCode }
+                        phoneCode_S2C = new PhoneCode_S2C { phone = request.phone }
                     });
                     return;
                 }
