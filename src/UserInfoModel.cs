@@ -95,9 +95,6 @@ public class UserInfoModel
         // The title name is looked up by the appellation id in string form.
         currentName = RoleNameManager.Instance.GetLevelName(user.appellationId.ToString());
         currentNameLevel = user.appellationLevel;
-        // If the head sprite is already at hand, userInfoChange fires here, before age, privacy,
-        // progress, friend flag and city below are updated.
-        LoadHeadIconToUserInfo(headImgUrl, user);
         this.age = user.age;
         this.PrivacyType = user.lifeRecordPrivacyType;
         this.nameProgress = user.appellationProgress;
@@ -112,6 +109,8 @@ public class UserInfoModel
         {
             this.city = user.city;
         }
+        // Last, as userInfoChange fires here when the head sprite is already at hand.
+        LoadHeadIconToUserInfo(headImgUrl, user);
     }
 
     public void RefreshSign(UpdateSign_S2C ussc)

@@ -152,6 +152,10 @@ public class ProfileTests
             lock (p.State) Assert.Equal("head_3", me.HeadImgUrl);
             Assert.False(Shows(p, Info + "ResetHeadPanl"));
             Assert.Equal("head_3", SpriteOf(p, Main + me.UserId + "/Head"));
+            // A refresh from the server shows its new values, the head sprite now being at hand.
+            lock (p.State) me.City = "Elsewhere";
+            MessageProcessor.SendMessage(ProtoId.GET_USER_INFO_C2S, false);
+            p.WaitFor(() => p.Text(Info + "posText") == "Elsewhere");
         }
     }
 
