@@ -78,8 +78,8 @@ public class ClassifyPage : MonoBehaviour
             // items.
             go.transform.SetSiblingIndex(i);
             var classifyItem = go.GetComponent<ClassifyItem>();
-            classifyItem.InitTopThreeClassifyList(rankInfoLists[i].users);
             classifyItem.TrainingGetGameNameWithId(RankToggleType, rankInfoLists[i].id);
+            classifyItem.InitTopThreeClassifyList(rankInfoLists[i].users);
             // The button name carries the group id, which ClassifyItem parses when it is clicked.
             classifyItem.classifyTypeBtn.name = rankInfoLists[i].id.ToString();
             classifyItem.currentWordRankPageItem = pullDownWorkRnnkPage;
