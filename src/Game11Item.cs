@@ -37,7 +37,8 @@ public class Game11Item : MonoBehaviour
 
     float stayTime;
 
-    bool isWillDisplay = false;
+    [HideInInspector]
+    public bool isWillDisplay = false;
     private void Awake()
     {
         // Reads the round config in Awake, so page and currentConfig must be set before the item

@@ -198,6 +198,11 @@ public class Game11Page:GamePageBase
 			// activityItems.
 			for (var i = this.activityItems.Count -1; i >= 0; i--)
 			{
+				// An item already resolved by a tap or a miss leaves through its own animation.
+				if (this.activityItems[i].isWillDisplay)
+				{
+					continue;
+				}
 				// Items with positive score are resolved as right; the rest are hidden and
 				// recycled at once.
 				if (this.activityItems[i].score > 0)

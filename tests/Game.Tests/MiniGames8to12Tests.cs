@@ -203,6 +203,30 @@ public class MiniGames8to12Tests
     }
 
     [Fact]
+    public void Game11HelpLeavesAnItemAlreadyTappedToItsAnimation()
+    {
+        using (Player p = new Player())
+        {
+            Start(p, 11, 40);
+            Game11Page page = (Game11Page)PageManager.Instance.CurrentPage;
+            Game11Item item = null;
+            // Decoys come at random, so the first right item may take a while.
+            p.WaitFor(() => (item = Shown(page, true)) != null, 30);
+            // Its right mark plays for a while (a hundred steps), as on a device.
+            item.RightAnim.scaleList = Enumerable.Repeat(Vector3.one, 101).ToList();
+            p.Click(Path(item.transform));
+            int rights = page.gameModel.currentRoundContinueRightCount;
+            // The right items the help resolves are still on the board when its reply has been handled.
+            int resolved = -1;
+            MessageEventPoolManager.AddMessageListener(page.gameObject, ProtoId.GAME_USE_HELP_S2C,
+                m => resolved = page.produceRegion.GetComponentsInChildren<Game11Item>().Count(i => i != item && i.score > 0));
+            p.Click(Path(page.GetComponentInChildren<GameSingleTop>().transform) + "/btn_Help");
+            p.WaitFor(() => resolved >= 0);
+            Assert.Equal(rights + resolved, page.gameModel.currentRoundContinueRightCount);
+        }
+    }
+
+    [Fact]
     public void Job85_Game12ShootEachTargetFishOnce()
     {
         using (Player p = new Player())
