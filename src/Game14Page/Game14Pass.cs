@@ -130,11 +130,12 @@ namespace Game14Page {
                 return;
             }
 
-            // After a timeout, swipes are ignored until ReflushActorState starts the next
-            // question.
+            // After a swipe, a help or a timeout, swipes are ignored until ReflushActorState
+            // starts the next question.
             if (IsInputTimeOut) {
                 return;
             }
+            IsInputTimeOut = true;
 
             // The timeout is stopped so one question cannot be scored twice.
             if (coroutine != null) {
@@ -312,6 +313,7 @@ namespace Game14Page {
             if (coroutine != null) {
                 StopCoroutine(coroutine);
             }
+            IsInputTimeOut = true;
             rollMap.PauseRoll();
             Main.RightAction();
             // Counts as a right answer. The new question comes straight after the pop, without the

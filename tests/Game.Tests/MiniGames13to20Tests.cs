@@ -54,7 +54,10 @@ public class MiniGames13to20Tests
             Vector2 answer = Answer(p, page);
             p.Wait(0.1f);
             Host.Drag(input, answer.x * 300, answer.y * 300);
+            // A second swipe while the first one's result plays is not scored.
+            Host.Drag(input, -answer.x * 300, -answer.y * 300);
             WaitReport(p, before);
+            Answer(p, page);
             lock (p.State)
             {
                 Assert.Equal(10, p.Me.Game.Score);
