@@ -144,8 +144,8 @@ public class Game17Page : GamePageBase
     List<Game17Item> temp = new List<Game17Item>();
     /// <summary>
     /// Checks whether the untapped tiles, added to the current sum, can still reach the target. It
-    /// scans once in order, then once reversed. surplusFormItems is left holding the last
-    /// combination tried, which hint animations then use.
+    /// tries every combination of them, once in order, then once reversed. surplusFormItems is left
+    /// holding the last combination tried, which hint animations then use.
     /// </summary>
     public bool CheckSurplusNum(bool isFront = true)
     {
@@ -156,35 +156,23 @@ public class Game17Page : GamePageBase
             temp.AddRange(currentTargetItems);
         }
         int sum;
-        for (int i = 0; i < temp.Count; i++)
+        // Each bit of the mask picks one tile.
+        for (int mask = 1; mask < 1 << temp.Count; mask++)
         {
-            int interval = 1;
-            for (int j = temp.Count - i - 1; j > 0; j++)
+            sum = numberSum;
+            surplusFormItems.Clear();
+            for (int k = 0; k < temp.Count; k++)
             {
-                sum = numberSum;
-                surplusFormItems.Clear();
-                for (int m = 0; m < interval - 1; m++)
-                {
-                    sum += temp[i + m].num;
-                    surplusFormItems.Add(temp[i + m]);
-                }
-
-                for (int k = interval + i - 1; k < temp.Count; k++)
+                if ((mask & 1 << k) != 0)
                 {
                     sum += temp[k].num;
                     surplusFormItems.Add(temp[k]);
-                    if (sum == currentTargetNum)
-                    {
-                        temp.Clear();
-                        return true;
-                    }
-                    sum -= temp[k].num;
                 }
-                interval++;
-                if (interval + i > temp.Count)
-                {
-                    break;
-                }
+            }
+            if (sum == currentTargetNum)
+            {
+                temp.Clear();
+                return true;
             }
         }
         if (isFront)

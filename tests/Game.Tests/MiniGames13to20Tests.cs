@@ -324,6 +324,32 @@ public class MiniGames13to20Tests
     }
 
     [Fact]
+    public void Game17ASumThatNeedsScatteredTilesCanStillBeMade()
+    {
+        using (Player p = new Player())
+        {
+            // Level 5 deals six tiles.
+            lock (p.State)
+            {
+                User me = p.State.CreateUser("Me");
+                me.MachineCode = SystemInfo.deviceUniqueIdentifier;
+                me.RecordOf(17).Level = 5;
+            }
+            Start(p, 17, 14);
+            Game17Page page = (Game17Page)PageManager.Instance.CurrentPage;
+            p.WaitFor(() => page.isPlaying);
+            // After the 4, only 1 + 2 + 3 make the 10, and those tiles are not side by side in either order.
+            int[] nums = { 4, 1, 9, 2, 8, 3 };
+            List<Game17Item> tiles = page.currentTargetItems;
+            for (int i = 0; i < tiles.Count; i++) tiles[i].num = i < nums.Length ? nums[i] : 50 + i;
+            page.currentTargetNum = 10;
+            p.Click(Path(tiles[0].transform));
+            Assert.True(page.isPlaying);
+            Assert.Equal(4, page.numberSum);
+        }
+    }
+
+    [Fact]
     public void Job91_Game18TapLanesToMeetPlusItemsAndDodgeObstacles()
     {
         using (Player p = new Player())
